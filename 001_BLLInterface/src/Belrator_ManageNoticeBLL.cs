@@ -1,0 +1,20 @@
+using DBUtility;
+using Model;
+using System.Data.SqlClient;
+
+namespace BLL.Interface
+{
+    /// <summary>
+    /// 接口接收消息
+    /// </summary>
+    public class Belrator_ManageNoticeBLL
+    {
+        /// <summary>
+        /// 新增接口消息接收
+        /// </summary>
+        public int Add(string DbName, Model.Belrator_ManageNotice model)
+        {
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,301 @@
+using System;
+using Maticsoft.DBUtility;
+using System.Data.OleDb;
+using System.Text;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace BLL.Interface
+{
+    public  class GetPTypeSaleReport
+    {
+        #region 第一种
+
+        /// <summary>
+        /// 产品销售明细报表
+        /// </summary>
+        /// <param name="sortid"></param>
+        /// <param name="STypeID_"></param>
+        /// <param name="BeginDate"></param>
+        /// <param name="EndDate"></param>
+        /// <returns></returns>
+        public List<PTypeSaleReport> GetList(string EditionName, string sortid, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string CountNub, string UserId, string Num, string BNum, string DTypeID_, string ENum, string DbName)
+        {
+            StringBuilder strsql = new StringBuilder();
+            if (KTypeID_ == null)
+            {
+                if (PTypeID_ != null)
+                {
+                    strsql.AppendFormat("SELECT SeedPTypeTemp.PTypeID_,PType.ParID_,PType.Num as Sonnum,PType.UserCode," +
+               "PType.Name as PTypeName, PType.Typestandard as PStandard, " +
+               "PType.TypeClass as PType,Meter.Scale ,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price," +
+                " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty,SLPTypeAndMeter.ScalePrice)) as Qty, " +
+                " sum(dbo.f_SquareRound(SeedPTypeTemp.Total,SLPTypeAndMeter.ScalePrice)) as Total ," +
+               " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice)) as SQty, " +
+               " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice))  as BSQty, " +
+               " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SLPTypeAndMeter.Price,SLPTypeAndMeter.ScalePrice))  as MTotal , " +
+                " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SeedPTypeTemp.PriceCost ,SLPTypeAndMeter.ScalePrice)) as CostTotal" +
+               " FROM SeedPTypeTemp LEFT JOIN  SLPTypeAndMeter ON SeedPTypeTemp.PTypeID_ = SLPTypeAndMeter.PTypeID_ " +
+               " LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_  INNER JOIN PTypeAndPType3 ON SeedPTypeTemp.PTypeID_ = PTypeAndPType3.PTypeID_ " +
+               " LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品' AND SeedPTypeTemp.PTypeID_ = '{0}'",
+               PTypeID_
+             );
+                }
+                else if (ETypeID != null)
+                {
+                    strsql.AppendFormat("SELECT SeedPTypeTemp.PTypeID_,PType.ParID_,PType.Num as Sonnum,PType.UserCode," +
+              "PType.Name as PTypeName, PType.Typestandard as PStandard, " +
+              "PType.TypeClass as PType,Meter.Scale ,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price," +
+              " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty,SLPTypeAndMeter.ScalePrice)) as Qty, " +
+              " sum(dbo.f_SquareRound(SeedPTypeTemp.Total,SLPTypeAndMeter.ScalePrice)) as Total ," +
+             " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice)) as SQty, " +
+             " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice))  as BSQty, " +
+             " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SLPTypeAndMeter.Price,SLPTypeAndMeter.ScalePrice))  as MTotal , " +
+                   " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SeedPTypeTemp.PriceCost ,SLPTypeAndMeter.ScalePrice)) as CostTotal" +
+             " FROM SeedPTypeTemp LEFT JOIN  SLPTypeAndMeter ON SeedPTypeTemp.PTypeID_ = SLPTypeAndMeter.PTypeID_ " +
+             " LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_  INNER JOIN PTypeAndPType3 ON SeedPTypeTemp.PTypeID_ = PTypeAndPType3.PTypeID_ " +
+             " LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品' AND SeedPTypeTemp.UserID_ = '{0}'",
+             ETypeID
+           );
+                  
+                }
+                  if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
+                    {
+                        strsql.AppendFormat("AND Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+                    }
+
+                strsql.Append(" GROUP BY SeedPTypeTemp.PTypeID_,PType.ParID_,PType.UserCode,PType.Name, PType.Typestandard, " +
+                "PType.TypeClass,Meter.Scale ,Meter.Name,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,ScalePrice,PType.Num;");
+
+                strsql.AppendFormat("WITH A AS " +
+"( select row_number() over(order by PType.ParID_, PType.UserCode) as rowNumber, PType.ParID_,PType.UserCode, PType.Num as Sonnum,Meter.MeterID_, " +
+"Meter.Scale, Meter.Name as MeterName, PType.PTypeID_, PType.Typestandard as PStandard, SLPTypeAndMeter.Price, SLPTypeAndMeter.Unit,  " +
+"PType.TypeClass  as PType,PType.Name AS PTypeName,dbo.f_SquareRound(SeedPTypeTemp.Qty,SLPTypeAndMeter.ScalePrice) as Qty,  " +
+"dbo.f_SquareRound(SeedPTypeTemp.Total,SLPTypeAndMeter.ScalePrice) as Total, dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice) as SQty,  " +
+"dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice) as BSQty,dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SLPTypeAndMeter.Price,SLPTypeAndMeter.ScalePrice) as MTotal,  " +
+ "dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SeedPTypeTemp.PriceCost ,SLPTypeAndMeter.ScalePrice) as CostTotal  " +
+" From SeedPTypeTemp  INNER JOIN SLPTypeAndMeter ON SLPTypeAndMeter.PTypeID_ = SeedPTypeTemp.PTypeID_ AND SLPTypeAndMeter.mLevel = 1  " +
+ "INNER JOIN PTypeAndPType3 ON PTypeAndPType3.PTypeID_ = SeedPTypeTemp.PTypeID_ INNER JOIN PType On PTypeAndPType3.PTypeID_ = PType.PTypeID_  " +
+" INNER JOIN Meter ON Meter.MeterID_ = SLPTypeAndMeter.MeterID_ WHERE PType.HasChild_ = 0 And PType.Type = '商品'" +
+(string.IsNullOrEmpty(sortid) ? "" : string.Format(" AND PTypeAndPType3.TreeCode LIKE '{0}%'", sortid)) +
+" )  " +
+" select*from A where rowNumber > (@j-1) * @CountNub And rowNumber <= @j * @CountNub; " +
+
+
+$"WITH B AS " +
+$"( select PType.ParID_,PType.UserCode, PType.Num as Sonnum,Meter.MeterID_, " +
+$"Meter.Scale, Meter.Name as MeterName, PType.PTypeID_, PType.Typestandard as PStandard, SLPTypeAndMeter.Price, SLPTypeAndMeter.Unit,  " +
+ " PType.TypeClass as PType,PType.Name as PTypeName,dbo.f_SquareRound(SeedPTypeTemp.Qty,SLPTypeAndMeter.ScalePrice) as Qty,  " +
+$"dbo.f_SquareRound(SeedPTypeTemp.Total,SLPTypeAndMeter.ScalePrice) as Total, dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice) as SQty,  " +
+$"dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice) as BSQty,dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SLPTypeAndMeter.Price,SLPTypeAndMeter.ScalePrice) as MTotal,  " +
+ "dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SeedPTypeTemp.PriceCost ,SLPTypeAndMeter.ScalePrice) as CostTotal  " +
+$" From SeedPTypeTemp  INNER JOIN SLPTypeAndMeter ON SLPTypeAndMeter.PTypeID_ = SeedPTypeTemp.PTypeID_ AND SLPTypeAndMeter.mLevel = 1  " +
+$" INNER JOIN PTypeAndPType3 ON PTypeAndPType3.PTypeID_ = SeedPTypeTemp.PTypeID_ INNER JOIN PType On PTypeAndPType3.PTypeID_ = PType.PTypeID_  " +
+$" INNER JOIN Meter ON Meter.MeterID_ = SLPTypeAndMeter.MeterID_ WHERE PType.HasChild_ = 0 And PType.Type = '商品' ) " +
+$" select count(*) from B; ");
+            }
+            else
+            {
+                if (PTypeID_ == null)
+            {
+                strsql.AppendFormat("SELECT Store.PTypeID_ ,PType.ParID_,PType.UserCode,PType.Num as Sonnum,PType.Name as PTypeName, PType.Typestandard as PStandard, " +
+               "PType.TypeClass as PType,Meter.Scale,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Sum(Store.Qty) as RQty, " +
+                "Sum( dbo.f_SquareRound(Store.Total,ScalePrice) ) as Total ," +
+               "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as SQty, " +
+               "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as BSQty, " +
+                "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale * SLPTypeAndMeter.Price,ScalePrice)) as MTotal , " +
+               "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale *  PBegin.BPrice,ScalePrice)) as CostTotal," +
+                           "PBegin.BPrice, dbo.f_SquareRound(PBegin.SBProcur / Meter.Scale,ScalePrice) AS BSPQty,dbo.f_SquareRound(PBegin.BProcur / Meter.Scale,ScalePrice) AS BPQty, " +
+                           " Store.KTypeID_ " +
+                " FROM Store LEFT JOIN " +
+               "SLPTypeAndMeter ON Store.PTypeID_ = SLPTypeAndMeter.PTypeID_ LEFT JOIN " +
+               "Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_ INNER JOIN " +
+                "PBegin ON PBegin.PTypeID_ = Store.PTypeID_ AND PBegin.MeterID_ = SLPTypeAndMeter.MeterID_ INNER JOIN " +
+               "PTypeAndPType3 ON Store.PTypeID_ = PTypeAndPType3.PTypeID_ LEFT JOIN " +
+               "PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ LEFT JOIN" +
+                "  KType ON Store.KTypeID_ = KType.KTypeID_ " +
+               "WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') " +
+                  " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品'" +
+                  "AND Store.KTypeID_ = '{0}' GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
+                "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_",KTypeID_
+             );
+            }
+            else
+            {
+                strsql.AppendFormat("SELECT Store.PTypeID_ ,PType.ParID_,PType.UserCode,PType.Num as Sonnum,PType.Name as PTypeName, PType.Typestandard as PStandard, " +
+               "PType.TypeClass as PType,Meter.Scale,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Sum(Store.Qty) as RQty, " +
+                "Sum(dbo.f_SquareRound(Store.Total,ScalePrice) ) as Total ," +
+               "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as SQty, " +
+               "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as BSQty, " +
+                "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale * SLPTypeAndMeter.Price,ScalePrice)) as MTotal , " +
+               "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale *  PBegin.BPrice,ScalePrice)) as CostTotal," +
+                           "PBegin.BPrice, dbo.f_SquareRound(PBegin.SBProcur / Meter.Scale,ScalePrice) AS BSPQty,dbo.f_SquareRound(PBegin.BProcur / Meter.Scale,ScalePrice) AS BPQty, " +
+                           " Store.KTypeID_ " +
+                " FROM Store LEFT JOIN " +
+               "SLPTypeAndMeter ON Store.PTypeID_ = SLPTypeAndMeter.PTypeID_ LEFT JOIN " +
+               "Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_ INNER JOIN " +
+                "PBegin ON PBegin.PTypeID_ = Store.PTypeID_ AND PBegin.MeterID_ = SLPTypeAndMeter.MeterID_ INNER JOIN " +
+               "PTypeAndPType3 ON Store.PTypeID_ = PTypeAndPType3.PTypeID_ LEFT JOIN " +
+               "PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ LEFT JOIN" +
+                "  KType ON Store.KTypeID_ = KType.KTypeID_ " +
+               "WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') " +
+                  " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品'" +
+                  "AND Store.KTypeID_ = '{0}' And Store.PTypeID_ = '{1}' GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
+                "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_",KTypeID_, PTypeID_
+             );
+                }
+            if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
+            {
+                    strsql.AppendFormat(" And Store.Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+            }
+
+            strsql.AppendFormat("WITH A AS ( SELECT " +
+    "*from(SELECT row_number() OVER(order by PType.ParID_) as rowNumber," +
+    "Store.PTypeID_ ,PType.ParID_,PType.UserCode,PType.Num as Sonnum,PType.Name as PTypeName, PType.Typestandard as PStandard, " +
+       "PType.TypeClass as PType,Meter.Scale,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Sum(Store.Qty) as RQty, " +
+         "  Sum( dbo.f_SquareRound(Store.Total,ScalePrice) ) as Total , " +
+      " sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as SQty, " +
+       "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as BSQty, " +
+        "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale * SLPTypeAndMeter.Price,ScalePrice)) as MTotal , " +
+       "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale *  PBegin.BPrice,ScalePrice)) as CostTotal," +
+                   "PBegin.BPrice, dbo.f_SquareRound(PBegin.SBProcur / Meter.Scale,ScalePrice) AS BSPQty,dbo.f_SquareRound(PBegin.BProcur / Meter.Scale,ScalePrice) AS BPQty, " +
+                   " Store.KTypeID_ " +
+        " FROM Store LEFT JOIN " +
+       "SLPTypeAndMeter ON Store.PTypeID_ = SLPTypeAndMeter.PTypeID_ LEFT JOIN " +
+       "Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_ INNER JOIN " +
+        "PBegin ON PBegin.PTypeID_ = Store.PTypeID_ AND PBegin.MeterID_ = SLPTypeAndMeter.MeterID_ INNER JOIN " +
+       "PTypeAndPType3 ON Store.PTypeID_ = PTypeAndPType3.PTypeID_ LEFT JOIN " +
+       "PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ LEFT JOIN" +
+        "  KType ON Store.KTypeID_ = KType.KTypeID_ " +
+       "WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') " +
+          " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品' {0}" +
+          "GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
+        "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_" + ") h " +
+       " where rowNumber > (@j-1)*@CountNub And rowNumber <=@j*@CountNub;" +
+
+       ";WITH B AS ( SELECT PType.TypeClass as PType,PType.Typestandard as PStandard,PType.Name as PTypeName, Meter.Scale, Meter.Name as MeterName, SLPTypeAndMeter.Unit," +
+                "SLPTypeAndMeter.Price,Store.KTypeID_,Sum( dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice) ) as SQty2,Sum( dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice) ) as BQty,Sum(Store.Qty) as RQty, " +
+                "  Sum( dbo.f_SquareRound(Store.Total,ScalePrice) ) as Total , " +
+                "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as SQty, ParID_,Num as Sonnum,UserCode " +
+                "            FROM Store LEFT JOIN  SLPTypeAndMeter ON Store.PTypeID_ = SLPTypeAndMeter.PTypeID_ LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_" +
+                "          INNER JOIN PTypeAndPType3 ON Store.PTypeID_ = PTypeAndPType3.PTypeID_ LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ LEFT JOIN KType ON Store.KTypeID_ = KType.KTypeID_" +
+                "            WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品' ) ",
+                string.IsNullOrEmpty(sortid) ? "" : string.Format(" AND PTypeAndPType3.TreeCode LIKE '{0}%'", sortid));
+            strsql.AppendFormat("SELECT count(*)  from B");
+            }
+            return null;
+        }
+        #endregion
+        #region 新的手写语句
+        /// <summary>
+        /// 客户的进销存统计报表的接口
+        /// </summary>
+        /// <param name="KTypeID_">仓库名称</param>
+        /// <param name="SortID">仓库的编码（ParID_,）</param>
+        /// <param name="STypeID_">产品编码</param>
+        /// <param name="BeginDate">开始日期</param>
+        /// <param name="EndDate">结束日期</param>
+        /// <param name="PTypeID_">客户ID</param>
+        /// <param name="ETypeID">需要查询的业务员</param>
+        /// <param name="BTypeID_">部门ID</param>
+        /// <param name="j">当前页数</param>
+        /// <param name="CountNub">每页要显示的条数</param>
+        /// <param name="UserId">当前的业务员ID</param>
+        /// <returns></returns>
+        public List<KTypeSaleReport> GetStockList(string EditionName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string CountNub, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, string DbName)
+        {
+            StringBuilder strsql = new StringBuilder();
+            if (KTypeID_ == null)
+            {
+                strsql.AppendFormat("SELECT PType.PTypeID_,PType.ParID_,PType.Num as Sonnum ,PType.UserCode, " +
+                   "PType.TypeParID_,PType.Num as PTypeNum,PType.Name as PTypeName, PType.Typestandard as PStandard, " +
+                   "PType.TypeClass as PType,Meter.Scale ,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,0 as Qty," +
+                    " ROUND(0 ,SLPTypeAndMeter.ScalePrice) as Total ," +
+                   " ROUND(0 * Meter.Scale ,SLPTypeAndMeter.ScalePrice) as SQty, " +
+                   " ROUND(0 * Meter.Scale ,SLPTypeAndMeter.ScalePrice)  as BSQty, " +
+                   " ROUND(0 * Meter.Scale *SLPTypeAndMeter.Price,SLPTypeAndMeter.ScalePrice)  as MTotal ,0 as SQty2,0 as BQty," +
+                   " PTypeTotal= CASE WHEN SUM (PBegin.BProcur * PBegin.BPrice)  IS NULL " +
+                  "   THEN 0 ELSE ROUND(SUM (PBegin.BProcur * PBegin.BPrice  ) / SUM (PBegin.BProcur  ),ScalePrice) END, " +
+                  "  PTypeQty=CASE WHEN SUM (PBegin.BProcur  )  IS NULL " +
+                  "  THEN 0 ELSE  SUM (PBegin.BProcur ) / Meter.Scale END " +
+                  " FROM  PType LEFT JOIN  SLPTypeAndMeter ON PType.PTypeID_ = SLPTypeAndMeter.PTypeID_ " +
+                  " LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_ " +
+                  " INNER JOIN PTypeAndPType3 ON PType.PTypeID_  = PTypeAndPType3.PTypeID_  LEFT JOIN  PBegin ON PType.PTypeID_  = PBegin.PTypeID_  " +
+                  " WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品'{0} ",
+                  string.IsNullOrEmpty(SortID) ? "" : string.Format(" AND PTypeAndPType3.TreeCode LIKE '{0}%'", SortID)
+                );
+                if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
+                {
+                    strsql.AppendFormat("AND TDate BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+                }
+                strsql.Append(" GROUP BY PType.PTypeID_,PType.ParID_,PType.UserCode,PType.Name, PType.Typestandard, " +
+                "PType.TypeClass,Meter.Scale ,Meter.Name,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,ScalePrice,PType.Num,PType.TypeParID_,PType.Name");
+            }
+            else
+            {
+                strsql.AppendFormat("SELECT Store.PTypeID_ ,PType.ParID_,PType.UserCode, PType.Num as Sonnum ,PType.TypeParID_,PType.Num as PTypeNum,PType.Name as PTypeName, PType.Typestandard as PStandard, " +
+               "PType.TypeClass as PType,Meter.Scale,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Sum(Store.Qty) as RQty, " +
+                "Sum( ROUND(Store.Total,ScalePrice) ) as Total ," +
+               "sum(ROUND(Store.Qty * Meter.Scale,ScalePrice)) as SQty, " +
+               "sum(ROUND(Store.Qty * Meter.Scale,ScalePrice)) as BSQty, " +
+                "sum(ROUND(Store.Qty * Meter.Scale * SLPTypeAndMeter.Price,ScalePrice)) as MTotal , " +
+               " ROUND(PBegin.BPrice,ScalePrice) AS BPrice, ROUND(sum(PBegin.SBProcur / Meter.Scale),ScalePrice) AS BSPQty,ROUND(sum(PBegin.BProcur / Meter.Scale),ScalePrice) AS BPQty, " +
+               "  PTypeTotal= CASE WHEN SUM (PBegin.BProcur * PBegin.BPrice)  IS NULL " +
+                "   THEN 0 ELSE ROUND(SUM (PBegin.BProcur * PBegin.BPrice  ) / SUM (PBegin.BProcur  ),ScalePrice) END, " +
+                " PTypeQty=CASE WHEN SUM (PBegin.BProcur  )  IS NULL " +
+                " THEN 0 ELSE  SUM (PBegin.BProcur ) / Meter.Scale END ," +
+                                "  PBegin.BPrice,Store.KTypeID_  " +
+
+                " FROM Store LEFT JOIN " +
+               "SLPTypeAndMeter ON Store.PTypeID_ = SLPTypeAndMeter.PTypeID_ LEFT JOIN " +
+               "Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_ INNER JOIN " +
+                "PBegin ON PBegin.PTypeID_ = Store.PTypeID_ AND PBegin.MeterID_ = SLPTypeAndMeter.MeterID_ INNER JOIN " +
+               "PTypeAndPType3 ON Store.PTypeID_ = PTypeAndPType3.PTypeID_ LEFT JOIN " +
+               "PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ LEFT JOIN" +
+                "  KType ON Store.KTypeID_ = KType.KTypeID_ " +
+               "WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') " +
+                  " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品'" +
+                  "AND Store.KTypeID_ = '{0}'",KTypeID_
+             );
+                if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
+                {
+                    strsql.AppendFormat("AND Store.Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+                }
+                strsql.Append("GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num ,PType.TypeParID_,PType.Name, PType.Typestandard, PType.TypeClass, " +
+                 "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_");
+            }
+            return null;
+        }
+        #endregion
+
+
+        public class PTypeSaleReport {
+            public string PTypeID_ { get; set; }
+            public string ParID_ { get; set; }
+            public string UserCode { get; set; }
+            public string PTypeName { get; set; }
+            public string Unit { get; set; }
+            public string Qty { get; set; }
+            public string Price { get; set; }
+            public string Total { get; set; }
+            public string MTotal { get; set; }
+            public string PStandard { get; set; }
+            public string PType { get; set; }
+            public string Sonnum { get; set; }
+
+        }
+        public class KTypeSaleReport
+        {
+            public string KTypeID_ { get; set; }
+            public string ParID_ { get; set; }
+            public string Sonnum { get; set; }
+            public string KTypeCode { get; set; }
+            public string KTypeName { get; set; }
+            public string Price { get; set; }
+            public string Qty { get; set; }
+            public string Total { get; set; }
+            public string MTotal { get; set; }
+        }
+    }
+}

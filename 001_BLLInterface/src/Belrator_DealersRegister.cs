@@ -3,8 +3,6 @@ using Model;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.Net.Sockets;
-using SH.List;
-using SH.Tools;
 using System.Net.NetworkInformation;
 
 namespace BLL.Interface

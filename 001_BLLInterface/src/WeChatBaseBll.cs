@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using Model;
-using Model.WeChatModel;
+using static Model.WeChatModel;
 
 namespace BLL.Interface
 {

@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// 促销规则单
+    /// </summary>
+    public class Belrator_PromoRule
+    {
+    }
+}

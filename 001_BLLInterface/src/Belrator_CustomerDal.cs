@@ -160,7 +160,7 @@ namespace BLL.Interface
                     parameters[1].Value = begindate;
                     parameters[2].Value = enddate;
                     parameters[3].Value = item.desc;
-                    parameters[4].Value = UserName;
+                    parameters[4].Value = UserID;
                     parameters[5].Value = DateTime.Now;
                     parameters[6].Value = "";
                     parameters[7].Value = "";

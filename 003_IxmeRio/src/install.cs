@@ -42,7 +42,7 @@ namespace IxmeRio
         {
             return dal.IsNew();
         }
-        public Maticsoft.DBUtility.PubReturnExTable GetLoginUserSqlStr(string EditionType)
+        public PubReturnExTable GetLoginUserSqlStr(string EditionType)
         {
             return dal.GetLoginUserSqlStr(EditionType);
         }

@@ -1,0 +1,21 @@
+-- A little sample data for the accounting database stand-in (schema.sql).
+insert into Customer(BTypeCode,BTypeName,Person,Tel,MoPhone,Address,Longitude,Latitude) values
+('C001',N'东方商行',N'王一','010-1111','13800000001',N'一号路','116.30','39.90'),
+('C002',N'南山超市',N'李二','010-2222','13800000002',N'二号路','116.31','39.91'),
+('C003',N'西城便利',N'张三','010-3333','13800000003',N'三号路','116.32','39.92'),
+('C004','',N'赵四','010-4444','13800000004',N'四号路','116.33','39.93')
+GO
+insert into BTypeType(BTypeCode,BTypeType) values ('C001','A'),('C002','B'),('C003','A')
+GO
+insert into BType(BTypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
+('00001','00000','C001',N'东方商行',0,0),('00002','00000','C002',N'南山超市',0,0)
+GO
+insert into PType(PTypeID_,ParID_,UserCode,FullName,PTypeName,Unit,Property,Sonnum,Deleted) values
+('00001','00000','P001',N'手机A',N'手机A',N'台','',0,0),('00002','00000','P002',N'手机B',N'手机B',N'台','',0,0)
+GO
+insert into KType(KTypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('00001','00000','K001',N'总仓',0,0)
+GO
+insert into AType(ATypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('00001','00000','A001',N'现金',0,0)
+GO
+insert into EType(ETypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
+('00001','00000','E001',N'业务员一',0,0),('00002','00000','E002',N'业务员二',0,0)

@@ -1,0 +1,65 @@
+-- Stand-in for the accounting database's own tables that the program reads beside its own:
+-- only the tables and columns that the code names. Run through the SQL Server stand-in.
+create table [Customer](
+	[BTypeCode] [nvarchar](30) not null,
+	[BTypeName] [nvarchar](100) null,
+	[Person] [nvarchar](30) null,
+	[Tel] [nvarchar](30) null,
+	[MoPhone] [nvarchar](30) null,
+	[Address] [nvarchar](200) null,
+	[Longitude] [nvarchar](20) null,
+	[Latitude] [nvarchar](20) null
+)
+GO
+create table [BTypeType](
+	[BTypeCode] [nvarchar](30) not null,
+	[BTypeType] [nvarchar](30) not null
+)
+GO
+create table [BType](
+	[BTypeID_] [nvarchar](50) not null,
+	[ParID_] [nvarchar](50) null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null,
+	[Sonnum] [int] null,
+	[Deleted] [int] null
+)
+GO
+create table [PType](
+	[PTypeID_] [nvarchar](50) not null,
+	[ParID_] [nvarchar](50) null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null,
+	[PTypeName] [nvarchar](100) null,
+	[Unit] [nvarchar](20) null,
+	[Property] [nvarchar](20) null,
+	[Sonnum] [int] null,
+	[Deleted] [int] null
+)
+GO
+create table [KType](
+	[KTypeID_] [nvarchar](50) not null,
+	[ParID_] [nvarchar](50) null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null,
+	[Sonnum] [int] null,
+	[Deleted] [int] null
+)
+GO
+create table [AType](
+	[ATypeID_] [nvarchar](50) not null,
+	[ParID_] [nvarchar](50) null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null,
+	[Sonnum] [int] null,
+	[Deleted] [int] null
+)
+GO
+create table [EType](
+	[ETypeID_] [nvarchar](50) not null,
+	[ParID_] [nvarchar](50) null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null,
+	[Sonnum] [int] null,
+	[Deleted] [int] null
+)

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using KCUtil;
 using Xunit;
@@ -18,7 +19,8 @@ public class InstallTests
 
     private static string SysData(string TypeName)
     {
-        DataTable table = util.GetResultBySql("select TypeValues from Belrator_SysData where TypeClass='Install' and TypeName='" + TypeName + "'").Tables[0];
+        DataTable table = util.GetResultBySql("select TypeValues from Belrator_SysData where TypeClass='Install' and TypeName=@TypeName",
+            new SqlParameter("@TypeName", TypeName)).Tables[0];
         Assert.Single(table.Rows);
         return (string)table.Rows[0]["TypeValues"];
     }

@@ -22,7 +22,7 @@ namespace RenrevexDAL
         /// <summary>
         /// 账套登记表, created by CreateZt; every other script is created by SQLInstallTable
         /// </summary>
-        private const string ZtTable = "Belrator_ZTInfo";
+        internal const string ZtTable = "Belrator_ZTInfo";
 
         public Install()
         { }
@@ -38,7 +38,7 @@ namespace RenrevexDAL
         /// <summary>
         /// 程序自带的建表脚本: table name, script
         /// </summary>
-        private static Dictionary<string, string> Scripts()
+        internal static Dictionary<string, string> Scripts()
         {
             Assembly assembly = typeof(Install).Assembly;
             Dictionary<string, string> scripts = new Dictionary<string, string>();

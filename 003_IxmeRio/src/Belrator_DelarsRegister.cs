@@ -3,48 +3,34 @@ using System.Data;
 using WlgjDAL;
 namespace IxmeRio
 {
-    /// <summary>
-    /// Belrator_DelarsRegister
-    /// </summary>
     public class Belrator_DelarsRegister
     {
-        /// <summary>
-        /// The data-access object is created with each instance but no method shown here calls it;
-        /// every result below is fixed.
-        /// </summary>
         private readonly WlgjDAL.Belrator_DelarsRegister dal=new WlgjDAL.Belrator_DelarsRegister();
         public Belrator_DelarsRegister()
         { }
 		#region  BasicMethod
 
-        /// <summary>
-        /// Always reports success whatever is passed, so callers cannot tell whether any row
-        /// changed.
-        /// </summary>
         public bool UpdateOneByJIE(string imie)
         {
-            return true;
+            return dal.UpdateOneByJIE(imie);
         }
 
 
         public bool UpdateOnelizhi(string imie)
         {
-            return true;
+            return dal.UpdateOnelizhi(imie);
         }
 
 
 
-        /// <summary>
-        /// Both arguments are ignored; a null or empty Guid still yields true.
-        /// </summary>
         public bool deleted(string Guid, string deleted)
         {
-            return true;
+            return dal.deleted(Guid, deleted);
         }
 
         public bool UpdateUserUpID(string Guid, string upid)
         {
-            return true;
+            return dal.UpdateUserUpID(Guid, upid);
         }
 
 
@@ -52,15 +38,12 @@ namespace IxmeRio
 
         public bool UpdateOne(string imie)
         {
-            return true;
+            return dal.UpdateOne(imie);
         }
 
-        /// <summary>
-        /// Always 0, so a caller branching on this status only ever takes the zero path.
-        /// </summary>
         public int GetZT()
         {
-            return 0;
+            return dal.GetZT();
         }
 
 
@@ -68,42 +51,32 @@ namespace IxmeRio
         public bool UodateLoginDate(string date)
         {
 
-            return true;
+            return dal.UodateLoginDate(date);
         }
 
-        /// <summary>
-        /// Always null; callers that parse or compare the result must handle null first.
-        /// </summary>
         public string GetLasttime()
         {
-            return null;
+            return dal.GetLasttime();
         }
 
         public bool UpdateUser(string GUID, string USEPEOPLE, string PHONETYPE, string PHONETEL)
         {
-            return true;
+            return dal.UpdateUser(GUID, USEPEOPLE, PHONETYPE, PHONETEL);
         }
 
 
-        /// <summary>
-        /// Returns true without removing anything, so a later count still reflects the old data.
-        /// </summary>
         public bool DeleteAllUser()
         {
-            return true;
+            return dal.DeleteAllUser();
         }
 
         public bool DeleteUser(string guid)
         {
-            return true;
+            return dal.DeleteUser(guid);
         }
-        /// <summary>
-        /// Always null, not an empty string; a string comparison against it is false for any
-        /// literal.
-        /// </summary>
         public string GetIfRegister()
         {
-            return null;
+            return dal.GetIfRegister();
         }
         /// <summary>
         /// 更新是否停用
@@ -111,7 +84,7 @@ namespace IxmeRio
 
         public bool updateisstop(string isstop)
         {
-            return true;
+            return dal.updateisstop(isstop);
         }
 
 
@@ -121,7 +94,7 @@ namespace IxmeRio
         /// </summary>
         public bool insertuser(string guid, string loginid, string name, string inie)
         {
-            return true;
+            return dal.insertuser(guid, loginid, name, inie);
         }
 
         /// <summary>
@@ -130,13 +103,13 @@ namespace IxmeRio
 
         public DataTable GetAllregister()
         {
-            return null;
+            return dal.GetAllregister();
         }
 
 
         public DataTable GetAll()
         {
-            return null;
+            return dal.GetAll();
         }
 
 
@@ -146,7 +119,7 @@ namespace IxmeRio
 
         public DataTable GetShiyong()
         {
-            return null;
+            return dal.GetShiyong();
         }
 
         /// <summary>
@@ -155,12 +128,12 @@ namespace IxmeRio
         public bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person
             , string Tel, string Usercount, string Payfor, string banben, string id)
         {
-            return true;
+            return dal.UpdateGetRegisterID(Cusercode, Company, Sheng, Shi, RegisterType, Person, Tel, Usercount, Payfor, banben, id);
         }
 
         public DataTable GetRegisterIDIstop()
         {
-            return null;
+            return dal.GetRegisterIDIstop();
         }
 
         /// <summary>
@@ -169,7 +142,7 @@ namespace IxmeRio
 
         public DataTable GetRegisterID()
         {
-            return null;
+            return dal.GetRegisterID();
         }
 
         /// <summary>
@@ -178,7 +151,7 @@ namespace IxmeRio
 
         public DataTable GetRegisterIDByDesc()
         {
-            return null;
+            return dal.GetRegisterIDByDesc();
         }
 
 
@@ -188,7 +161,7 @@ namespace IxmeRio
         /// </summary>
         public bool insertinfo(string pcid, string uniqueid)
         {
-            return true;
+            return dal.insertinfo(pcid, uniqueid);
         }
 
 
@@ -199,7 +172,7 @@ namespace IxmeRio
         /// </summary>
         public bool deleteinfo(string pcid, string uniqueid)
         {
-            return true;
+            return dal.deleteinfo(pcid, uniqueid);
         }
 
         /// <summary>
@@ -208,7 +181,7 @@ namespace IxmeRio
 
         public string GetTijiao()
         {
-            return null;
+            return dal.GetTijiao();
         }
 
 
@@ -219,7 +192,7 @@ namespace IxmeRio
 
         public DataTable GetData()
         {
-            return null;
+            return dal.GetData();
         }
 
         /// <summary>
@@ -227,7 +200,7 @@ namespace IxmeRio
         /// </summary>
         public bool IfRegister()
         {
-            return true;
+            return dal.IfRegister();
         }
 
 
@@ -237,7 +210,7 @@ namespace IxmeRio
         /// </summary>
         public bool Updatep(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben)
         {
-            return true;
+            return dal.Updatep(type, uniqueid, pcid, Cusercode, Company, Sheng, Shi, Person, Tel, Usercount, PayFor, banben);
         }
 
 
@@ -248,14 +221,14 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetAllRegisterInfo()
         {
-            return null;
+            return dal.GetAllRegisterInfo();
         }
 
 
 
         public DataTable Getpc()
         {
-            return null;
+            return dal.Getpc();
         }
 
 
@@ -265,43 +238,39 @@ namespace IxmeRio
 
         public DataTable GetMacAddress()
         {
-            return null;
+            return dal.GetMacAddress();
         }
 
 
         public DataTable GetUserLife()
         {
-            return null;
+            return dal.GetUserLife();
         }
 
         public string GetUsertype()
         {
 
-            return null;
+            return dal.GetUsertype();
         }
 
 
         public string GetUserCount()
         {
-            return null;
+            return dal.GetUserCount();
         }
 
         public string GetRegistertime()
         {
-            return null;
+            return dal.GetRegistertime();
         }
 
 
 
 
-        /// <summary>
-        /// No filter value changes the outcome; the result is null for every combination, including
-        /// all empty.
-        /// </summary>
         public DataTable GetisstopUserRegister(string imie, string name, string type, string tel, string deleted, string BTypeID)
         {
 
-            return null;
+            return dal.GetisstopUserRegister(imie, name, type, tel, deleted, BTypeID);
         }
 
 
@@ -310,19 +279,16 @@ namespace IxmeRio
         /// </summary>
         public bool DelAllUser()
         {
-            return true;
+            return dal.DelAllUser();
         }
 
 
 
 
 
-        /// <summary>
-        /// Always 0; used as a divisor it would throw DivideByZeroException.
-        /// </summary>
         public int GetUserRegisterCount()
         {
-            return 0;
+            return dal.GetUserRegisterCount();
         }
 
         /// <summary>
@@ -331,7 +297,7 @@ namespace IxmeRio
 
         public DataTable GetisstopUserRegisterInfo()
         {
-            return null;
+            return dal.GetisstopUserRegisterInfo();
         }
 
 
@@ -341,7 +307,7 @@ namespace IxmeRio
 
         public DataTable GetUserRegisterInfo()
         {
-            return null;
+            return dal.GetUserRegisterInfo();
         }
 
 
@@ -353,49 +319,40 @@ namespace IxmeRio
         {
 
 
-            return true;
+            return dal.UpdateSettrue(guid, isstop);
         }
 
         public DataTable GetDataBy()
         {
-            return null;
+            return dal.GetDataBy();
         }
 
 
         public bool QiUser(string isstop, string num)
         {
-            return true;
+            return dal.QiUser(isstop, num);
         }
 
-        /// <summary>
-        /// A null model is accepted and still returns true.
-        /// </summary>
         public bool Update(Model.Belrator_DealersRegister model)
         {
-            return true;
+            return dal.Update(model);
         }
 
         public bool GetRegister()
         {
-            return true;
+            return dal.GetRegister();
         }
 
 
 
-        /// <summary>
-        /// Negative, zero or large counts all return true.
-        /// </summary>
         public bool deleteone(int count)
         {
-            return true;
+            return dal.deleteone(count);
         }
 
-        /// <summary>
-        /// Returns null for every count, so callers cannot pair this preview with deleteone.
-        /// </summary>
         public DataTable Detdeleteone(int count)
         {
-            return null;
+            return dal.Detdeleteone(count);
         }
 
     #endregion

@@ -9,12 +9,9 @@ namespace IxmeRio
     public class NistTime
     {
         private readonly WlgjDAL.NistTime dal = new WlgjDAL.NistTime();
-        /// <summary>
-        /// Returns the local machine clock, not a value from the data layer.
-        /// </summary>
         public DateTime GetTime()
         {
-            return DateTime.Now;
+            return dal.GetTime();
         }
     }
 }

@@ -1,4 +1,6 @@
 create table [VisitPlan](
 	[Num] [int] identity(1,1) not null,
-	[status] [int] not null default (0)
+	[status] [int] not null default (0),
+	[BillNumberID] [nvarchar](50) null,
+	[BTypeID] [nvarchar](50) null
 )

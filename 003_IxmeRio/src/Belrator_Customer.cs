@@ -2,119 +2,101 @@ using System.Data;
 using Model;
 namespace IxmeRio
 {
-	/// <summary>
-	/// Every lookup in this class returns null and every boolean check returns true.
-	/// </summary>
 	public class Belrator_Customer
 	{
 		private readonly WlgjDAL.Belrator_Customer dal=new WlgjDAL.Belrator_Customer();
         public DataTable IfExistDate(string etypeid, string date)
         {
-            return null;
+            return dal.IfExistDate(etypeid, date);
         }
         public DataTable GetAreaSelect(string editionname, string strWhere)
         {
-            return null;
+            return dal.GetAreaSelect(editionname, strWhere);
         }
         public DataTable GetCustomerbyusercode(string editionname, string usercode)
         {
-            return null;
+            return dal.GetCustomerbyusercode(editionname, usercode);
         }
         public DataTable CusIfSonnum(string typeid)
         {
-            return null;
+            return dal.CusIfSonnum(typeid);
         }
-        /// <summary>
-        /// Always true, so each customer looks already attached to any bill.
-        /// </summary>
         public bool IfExistCus(string BILLID, string cUSID)
         {
-            return true;
+            return dal.IfExistCus(BILLID, cUSID);
         }
-        /// <summary>
-        /// Always true, so tree code relying on this treats every node as having children.
-        /// </summary>
         public bool IfHaveZi(string editionname, string typeid)
         {
-            return true; 
+            return dal.IfHaveZi(editionname, typeid); 
         }
         public DataTable GetCustomersd(string editionname, string lode)
         {
-           return null;
+           return dal.GetCustomersd(editionname, lode);
         }
         public DataTable GetCustomersdByloginid(string editionname, string lode, string billid)
         {
-            return null;
+            return dal.GetCustomersdByloginid(editionname, lode, billid);
         }
         public DataTable GetdiCustomerBYsONYM(string editionname, string parid)
         {
-             return null;
+             return dal.GetdiCustomerBYsONYM(editionname, parid);
         }
         public DataTable GetdiCustomerByid(string editionname,string custypeid,string typeid,string area)
         {
-             return null;
+             return dal.GetdiCustomerByid(editionname, custypeid, typeid, area);
         }
         public DataTable GetdiCustomerbyparidnot(string editionname, string parid)
         {
-            return null;
+            return dal.GetdiCustomerbyparidnot(editionname, parid);
         }
         public DataTable GetCustomernotsonnum(string editionname, string parid)
         {
-            return null; 
+            return dal.GetCustomernotsonnum(editionname, parid); 
         }
         public DataTable GetdiCustomer(string editionname, string parid)
         {
-            return null;
+            return dal.GetdiCustomer(editionname, parid);
         }
         public DataTable GetCustomer(string editionname, string parid)
         {
-            return null; ;
+            return dal.GetCustomer(editionname, parid);
         }
        
         public DataTable GetCustomers(string editionname, string parid)
         {
-            return null;
+            return dal.GetCustomers(editionname, parid);
         }
-        /// <summary>
-        /// Both Lode-based area checks always pass whatever the login or path.
-        /// </summary>
         public bool GetAreaSelectoneByLode(string editionname, string strWhere, string loginid, string BtypeLode)
         {
-            return true;
+            return dal.GetAreaSelectoneByLode(editionname, strWhere, loginid, BtypeLode);
         }
         public DataTable GetAreaSelectone(string editionname, string strWhere)
         {
-            return null;
+            return dal.GetAreaSelectone(editionname, strWhere);
         }
         public bool GetOneAreaSelectByLode(string editionname,string strWhere, string loginid, string BtypeLode)
         {
-            return true; 
+            return dal.GetOneAreaSelectByLode(editionname, strWhere, loginid, BtypeLode); 
         }
-        /// <summary>
-        /// Always true; no sort positions are swapped, so ordering after a move is unchanged.
-        /// </summary>
         public bool UpdateSort(string oldbtypeid, string newbtypeid, string lodeid)
         {
-            return true;
+            return dal.UpdateSort(oldbtypeid, newbtypeid, lodeid);
         }
         public bool UpdateDoenSort(string oldbtypeid, string newbtypeid, string lodeid)
         {
-            return true;
+            return dal.UpdateDoenSort(oldbtypeid, newbtypeid, lodeid);
         }
         public DataTable GetSelectAddress(string editiontype, string strWhere)
         {
-            return null;
+            return dal.GetSelectAddress(editiontype, strWhere);
         }
         public DataTable GetOneAreaSelect(string editionname,string strWhere)
         {
-            return null; 
+            return dal.GetOneAreaSelect(editionname, strWhere); 
         }
-        /// <summary>
-        /// The fuzzy area search ignores its text and type; the result is always null.
-        /// </summary>
         public DataTable GetMOHUAreaSelect(string editionname, string typetext, string type)
         {
-            return null;
+            return dal.GetMOHUAreaSelect(editionname, typetext, type);
         }
 	}
 }

@@ -10,35 +10,29 @@ namespace IxmeRio
 		private readonly WlgjDAL.Belrator_MyCustomerNetwork dal=new WlgjDAL.Belrator_MyCustomerNetwork();
         public DataTable GetTTypee()
         {
-            return null;
+            return dal.GetTTypee();
 
         }
-        /// <summary>
-        /// Always true, so any number looks taken to a caller checking for uniqueness.
-        /// </summary>
         public bool IfExists(string nub)
         {
-           return true;
+           return dal.IfExists(nub);
         }
 
         public DataTable GetTType()
         {
-            return null; 
+            return dal.GetTType(); 
         }
         public DataTable GetCusName()
         {
-            return null; 
+            return dal.GetCusName(); 
         }
-        /// <summary>
-        /// Returns null for any login, customer or type id; callers must null-check.
-        /// </summary>
         public DataTable GetData(string loginid,string cusid, int typeid)
         {
-            return null;
+            return dal.GetData(loginid, cusid, typeid);
         }
         public DataTable GetDataContent(string loginid,string cusname, int typeid)
         {
-            return null;
+            return dal.GetDataContent(loginid, cusname, typeid);
         }
 	}
 }

@@ -15,7 +15,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetData(string editionname,string uploadliginid,string shnehezt,string uploadzt)
         {
-            return null;
+            return dal.GetData(editionname, uploadliginid, shnehezt, uploadzt);
         }
 
 
@@ -27,7 +27,7 @@ namespace IxmeRio
         /// </summary>
         public bool updateoneshehe(string checkid,string btypeid)
         {
-        return true;
+        return dal.updateoneshehe(checkid, btypeid);
         }
 
 
@@ -36,14 +36,14 @@ namespace IxmeRio
         /// </summary>
         public bool updateonenoshehe(string checkid, string btypeid)
         {
-        return true;
+        return dal.updateonenoshehe(checkid, btypeid);
         }
         /// <summary>
         /// ÃÓ»Î…Û∫À¥´—˘
         /// </summary>
         public bool updateshehe(string checkid)
         {
-            return true;
+            return dal.updateshehe(checkid);
         }
 
 
@@ -54,7 +54,7 @@ namespace IxmeRio
 
         public bool UpdateBtype(string editionname, string loginid)
         {
-            return true;
+            return dal.UpdateBtype(editionname, loginid);
 
         }
 
@@ -65,7 +65,7 @@ namespace IxmeRio
         /// </summary>
         public bool DeleteUserData(string id)
         {
-            return true;
+            return dal.DeleteUserData(id);
         }
 
     

@@ -22,7 +22,12 @@ create table [BType](
 	[UserCode] [nvarchar](50) null,
 	[FullName] [nvarchar](100) null,
 	[Sonnum] [int] null,
-	[Deleted] [int] null
+	[Deleted] [int] null,
+	[Area] [nvarchar](50) null,
+	[CusTypeId] [nvarchar](50) null,
+	[Person] [nvarchar](50) null,
+	[Tel] [nvarchar](50) null,
+	[Address] [nvarchar](200) null
 )
 GO
 create table [PType](

@@ -1,0 +1,23 @@
+create table [MyCustomerNetwork](
+	[BillNumberID] [nvarchar](50) not null,
+	[LoginID] [nvarchar](50) null,
+	[LoginName] [nvarchar](50) null,
+	[CustomID] [nvarchar](50) null,
+	[CustomName] [nvarchar](100) null,
+	[Person] [nvarchar](50) null,
+	[TypeName] [nvarchar](50) null,
+	[Tel] [nvarchar](50) null,
+	[Address] [nvarchar](200) null,
+	[Longitude] [nvarchar](20) null,
+	[Latitude] [nvarchar](20) null,
+	[Deleted] [nvarchar](10) null,
+	[Isstop] [nvarchar](10) null,
+	[Comment] [nvarchar](200) null,
+	[Obligate] [nvarchar](100) null,
+	[Obligate1] [nvarchar](100) null,
+	[Obligate2] [nvarchar](100) null,
+	[Obligate3] [nvarchar](100) null,
+	[Obligate4] [nvarchar](100) null,
+	[Obligate5] [nvarchar](100) null,
+	[Obligate6] [nvarchar](100) null
+)

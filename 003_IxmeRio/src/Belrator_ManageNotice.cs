@@ -17,25 +17,22 @@ namespace IxmeRio
 		/// </summary>
 		public int GetMaxId()
 		{
-            return 0; 
+            return dal.GetMaxId(); 
 		}
-        /// <summary>
-        /// Returns null for any date range; callers must check before binding.
-        /// </summary>
         public DataTable GetTable(string starttime, string endtime)
         {
-            return null;
+            return dal.GetTable(starttime, endtime);
         }
 		/// <summary>
 		/// 是否存在该记录
 		/// </summary>
 		public bool Exists(string NoticeID_,int Num)
 		{
-            return true;
+            return dal.Exists(NoticeID_, Num);
 		}
         public DataTable GetALluser()
         {
-            return null;
+            return dal.GetALluser();
         }
 		  
 		/// <summary>
@@ -43,14 +40,14 @@ namespace IxmeRio
 		/// </summary>
 		public int Add(Model.Belrator_ManageNotice model)
 		{
-            return 0;
+            return dal.Add(model);
 		}
 		/// <summary>
 		/// 更新一条数据
 		/// </summary>
 		public bool Update(Model.Belrator_ManageNotice model)
 		{
-            return true;
+            return dal.Update(model);
 		}
 
 		/// <summary>
@@ -58,7 +55,7 @@ namespace IxmeRio
 		/// </summary>
 		public bool Delete(int Num)
 		{
-            return true;
+            return dal.Delete(Num);
 		}
         /// <summary>
         /// 删除记录
@@ -66,14 +63,14 @@ namespace IxmeRio
         /// <param name="NoticeID_"></param>
         public bool Delete(string NoticeID_, int Num)
         {
-              return true;
+              return dal.Delete(NoticeID_, Num);
         } 
 		/// <summary>
 		/// 批量删除数据
 		/// </summary>
 		public bool DeleteList(string Numlist )
 		{
-             return true;
+             return dal.DeleteList(Numlist);
 		}
 
 		/// <summary>
@@ -81,7 +78,7 @@ namespace IxmeRio
 		/// </summary>
 		public Model.Belrator_ManageNotice GetModel(int Num)
 		{
-              return null;
+              return dal.GetModel(Num);
 		}
 
 		/// <summary>
@@ -89,28 +86,43 @@ namespace IxmeRio
 		/// </summary>
 		public DataSet GetList(string strWhere)
 		{
-            return null;
+            return dal.GetList(strWhere);
 		}
 		/// <summary>
 		/// 获得前几行数据
 		/// </summary>
 		public DataSet GetList(int Top,string strWhere,string filedOrder)
 		{
-            return null;
+            return dal.GetList(Top, strWhere, filedOrder);
 		}
 		/// <summary>
 		/// 获得数据列表
 		/// </summary>
 		public List<Model.Belrator_ManageNotice> GetModelList(string strWhere)
 		{
-            return null; 
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]); 
 		}
 		/// <summary>
 		/// 获得数据列表
 		/// </summary>
 		public List<Model.Belrator_ManageNotice> DataTableToList(DataTable dt)
 		{
-            return null; 
+            List<Model.Belrator_ManageNotice> modelList = new List<Model.Belrator_ManageNotice>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                Model.Belrator_ManageNotice model;
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList; 
 		}
 
 		/// <summary>
@@ -118,7 +130,7 @@ namespace IxmeRio
 		/// </summary>
 		public DataSet GetAllList()
 		{
-            return null; 
+            return GetList(""); 
 		}
 
 		/// <summary>
@@ -126,14 +138,14 @@ namespace IxmeRio
 		/// </summary>
 		public int GetRecordCount(string strWhere)
 		{
-            return 0; 
+            return dal.GetRecordCount(strWhere); 
 		}
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
 		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
 		{
-            return null; 
+            return dal.GetListByPage(strWhere, orderby, startIndex, endIndex); 
 		}
 		#endregion  BasicMethod
 	}

@@ -19,7 +19,7 @@ namespace IxmeRio
         /// </summary>
         public int GetMaxId()
         {
-            return 0;
+            return dal.GetMaxId();
         }
 
         /// <summary>
@@ -27,16 +27,13 @@ namespace IxmeRio
         /// </summary>
         public int GetCount()
         {
-            return 0;
+            return dal.GetCount();
         }
 
 
-        /// <summary>
-        /// inti is a string and never parsed; non-numeric values also return true.
-        /// </summary>
         public bool updatepriority(string inti)
         {
-            return true;
+            return dal.updatepriority(inti);
         }
 
         /// <summary>
@@ -44,7 +41,7 @@ namespace IxmeRio
         /// </summary>
         public bool Exists(string PTypeID_, int Num)
         {
-            return true;
+            return dal.Exists(PTypeID_, Num);
         }
 
         /// <summary>
@@ -52,7 +49,7 @@ namespace IxmeRio
         /// </summary>
         public int Add(Model.Belrator_ManageRecommended model)
         {
-            return 0;
+            return dal.Add(model);
         }
 
         /// <summary>
@@ -62,7 +59,7 @@ namespace IxmeRio
 
         public DataTable GetTable(string starttime,string endtime)
         {
-            return null;
+            return dal.GetTable(starttime, endtime);
         }
 
 
@@ -73,7 +70,7 @@ namespace IxmeRio
         /// </summary>
         public bool Update(Model.Belrator_ManageRecommended model)
         {
-            return true;
+            return dal.Update(model);
         }
 
         /// <summary>
@@ -81,7 +78,7 @@ namespace IxmeRio
         /// </summary>
         public bool Delete(int Num)
         {
-            return true;
+            return dal.Delete(Num);
         }
 
 
@@ -91,7 +88,7 @@ namespace IxmeRio
         /// </summary>
         public bool Delete(string PTypeID_, int Num)
         {
-            return true;
+            return dal.Delete(PTypeID_, Num);
         }
 
 
@@ -102,7 +99,7 @@ namespace IxmeRio
         /// </summary>
         public bool DeleteList(string Numlist)
         {
-            return true;
+            return dal.DeleteList(Numlist);
         }
 
 
@@ -111,7 +108,7 @@ namespace IxmeRio
         /// </summary>
         public Model.Belrator_ManageRecommended GetModel(int Num)
         {
-             return null;
+             return dal.GetModel(Num);
         }
 
         /// <summary>
@@ -119,7 +116,7 @@ namespace IxmeRio
         /// </summary>
         public DataSet GetList(string strWhere)
         {
-        return null;
+        return dal.GetList(strWhere);
         }
 
 
@@ -130,7 +127,7 @@ namespace IxmeRio
         /// </summary>
         public DataSet GetList(int Top, string strWhere, string filedOrder)
         {
-            return null;
+            return dal.GetList(Top, strWhere, filedOrder);
         }
 
         /// <summary>
@@ -138,14 +135,29 @@ namespace IxmeRio
         /// </summary>
         public List<Model.Belrator_ManageRecommended> GetModelList(string strWhere)
         {
-            return null;
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
         }
         /// <summary>
         /// ªÒ»°–°±Ì¡–±Ì
         /// </summary>
         public List<Model.Belrator_ManageRecommended> DataTableToList(DataTable dt)
         {
-            return null;
+            List<Model.Belrator_ManageRecommended> modelList = new List<Model.Belrator_ManageRecommended>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                Model.Belrator_ManageRecommended model;
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
         }
 
         /// <summary>
@@ -153,7 +165,7 @@ namespace IxmeRio
         /// </summary>
         public DataSet GetAllList()
         {
-             return null;
+             return GetList("");
         }
 
         /// <summary>
@@ -161,14 +173,14 @@ namespace IxmeRio
         /// </summary>
         public int GetRecordCount(string strWhere)
         {
-            return 0;
+            return dal.GetRecordCount(strWhere);
         }
         /// <summary>
         /// »°∑÷“≥¡–±Ì
         /// </summary>
         public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
         {
-           return null;
+           return dal.GetListByPage(strWhere, orderby, startIndex, endIndex);
         }
 
 

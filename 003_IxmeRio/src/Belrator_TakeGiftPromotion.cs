@@ -7,14 +7,11 @@ namespace IxmeRio
     /// </summary>
     public class Belrator_TakeGiftPromotion
     {
-        /// <summary>
-        /// Unused by the methods below, which return fixed values.
-        /// </summary>
         private readonly WlgjDAL.Belrator_TakeGiftPromotion dal = new WlgjDAL.Belrator_TakeGiftPromotion();
 
         public DataTable GetAllPromotionDatabyid(string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionDatabyid(billnumberid);
         }
 
         /// <summary>
@@ -22,7 +19,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetPrmnotionData(string comment, string cusid, string eid, string sid, string pid, string ludanstartdate, string ludanenddate, string starttime, string endtime)
         {
-          return null;
+          return dal.GetPrmnotionData(comment, cusid, eid, sid, pid, ludanstartdate, ludanenddate, starttime, endtime);
         }
 
 
@@ -31,7 +28,7 @@ namespace IxmeRio
         /// </summary>
         public void InsertPtypeUnits(string editionname)
         {
-            return;
+            dal.InsertPtypeUnits(editionname);
         }
 
         /// <summary>
@@ -39,7 +36,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetAllPromotionData(string billnumberid)
         {
-          return null;
+          return dal.GetAllPromotionData(billnumberid);
         }
 
         /// <summary>
@@ -47,7 +44,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetAllPromotionEtypeData(string editionname, string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionEtypeData(editionname, billnumberid);
         }
 
         /// <summary>
@@ -55,7 +52,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetAllPromotionStypeData(string editionname, string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionStypeData(editionname, billnumberid);
         }
 
         /// <summary>
@@ -63,7 +60,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetAllPromotionbtypeData(string editionname, string billnumberid)
         {
-           return null;
+           return dal.GetAllPromotionbtypeData(editionname, billnumberid);
         }
 
         /// <summary>
@@ -71,7 +68,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetAllPromotionPtypeData(string editionname, string billnumberid)
         {
-           return null;
+           return dal.GetAllPromotionPtypeData(editionname, billnumberid);
         }
 
         /// <summary>
@@ -79,7 +76,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetAllPromotionGiftData(string billnumberid)
         {
-           return null;
+           return dal.GetAllPromotionGiftData(billnumberid);
         }
     }
 }

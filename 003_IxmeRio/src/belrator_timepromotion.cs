@@ -8,204 +8,171 @@ namespace IxmeRio
 	public class belrator_timepromotion
 	{
 		private readonly WlgjDAL.belrator_timepromotion dal=new WlgjDAL.belrator_timepromotion();
-        /// <summary>
-        /// Returns null for any period and customer; callers must null-check before use.
-        /// </summary>
         public DataTable GetSaleData(string editionname, string starttime, string endtime, string btypeid)
         {
-               return null;
+               return dal.GetSaleData(editionname, starttime, endtime, btypeid);
         }
         public DataTable GetPtypeUnit(string ptypeid)
         {
-            return null; 
+            return dal.GetPtypeUnit(ptypeid); 
         }
-        /// <summary>
-        /// The Add_* methods always return 0, so a caller testing for a positive insert result sees
-        /// failure.
-        /// </summary>
         public int Add_Belrator_PromoRule_list(Model.Belrator_PromoRule_list model)
         {
-            return 0;
+            return dal.Add_Belrator_PromoRule_list(model);
         }
-        /// <summary>
-        /// DelAll and Del always report true, so callers cannot detect a missing bill.
-        /// </summary>
         public bool DelAll(string billid)
         {
-            return true;
+            return dal.DelAll(billid);
         }
         public bool Del(string billid)
         {
-            return true;
+            return dal.Del(billid);
         }
         public DataTable GetAllPromotionStypeData(string editionname, string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionStypeData(editionname, billnumberid);
         }
         public DataTable GetAllPromotionbtypeData(string editionname, string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionbtypeData(editionname, billnumberid);
         }
         public DataTable GetAllPromotionEtypeData(string editionname, string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionEtypeData(editionname, billnumberid);
         }
-        /// <summary>
-        /// Returns null, so no bill code can be read from it to derive the next one.
-        /// </summary>
         public DataTable GetMaxBIllcode()
         {
-            return null;
+            return dal.GetMaxBIllcode();
         }
         public DataTable GetMaxttBIllcode()
         {
-            return null;
+            return dal.GetMaxttBIllcode();
         }
         public DataTable GetAllPromotionPtypeData(string editionname, string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionPtypeData(editionname, billnumberid);
         }
         public DataTable GetAllPromotionData(string billnumberid)
         {
-            return null;
+            return dal.GetAllPromotionData(billnumberid);
         }
-        /// <summary>
-        /// The three existence checks always return true, so every code or name counts as already
-        /// used.
-        /// </summary>
         public bool iftimeexists(string billcode)
         {
-            return true;
+            return dal.iftimeexists(billcode);
         }
         public bool ifexistsname(string billname)
         {
-            return true;
+            return dal.ifexistsname(billname);
         }
         public bool ifexists(string billcode)
         {
-            return true;
+            return dal.ifexists(billcode);
         }
-        /// <summary>
-        /// Price and QTY arrive as strings and are not parsed here; the result is always 0.
-        /// </summary>
         public int Add_Pconfig(string id, string ptypeid, string unitid, string unitname, string price,string comment,string QTY)
         {
-            return 0;
+            return dal.Add_Pconfig(id, ptypeid, unitid, unitname, price, comment, QTY);
         }
         public int Add_Bconfig(string id, string Btypeid, string type)
         {
-            return 0;
+            return dal.Add_Bconfig(id, Btypeid, type);
         }
         public DataTable GetCustomerByid(string editionname, string custypeid)
         {
-           return null;
+           return dal.GetCustomerByid(editionname, custypeid);
         }
         public DataTable GetCustomerByidOther(string editionname, string custypeid)
         {
-            return null;
+            return dal.GetCustomerByidOther(editionname, custypeid);
 
         }
         public DataTable GetAllEmployeeByid(string editionname, string parid)
         {
-            return null;
+            return dal.GetAllEmployeeByid(editionname, parid);
         }
         public DataTable GetAllEmployeeByidOther(string editionname, string parid)
         {
-            return null;
+            return dal.GetAllEmployeeByidOther(editionname, parid);
         }
         public int Add_Sconfig(string id, string Stypeid, string type)
         {
-            return 0;
+            return dal.Add_Sconfig(id, Stypeid, type);
         }
 
-        /// <summary>
-        /// The single-letter delete variants and Delete all report true for any Nub, empty
-        /// included.
-        /// </summary>
         public bool pDelete(string Nub)
         {
-            return true;
+            return dal.pDelete(Nub);
         }
         public bool eDelete(string Nub)
         {
-            return true;
+            return dal.eDelete(Nub);
         }
         public bool CDelete(string Nub)
         {
-            return true;
+            return dal.CDelete(Nub);
         }
         public bool sDelete(string Nub)
         {
-            return true;
+            return dal.sDelete(Nub);
         }
         public int Add_Econfig(string id, string etypeid, string type)
         {
-            return 0;
+            return dal.Add_Econfig(id, etypeid, type);
         }
 
         public bool Delete(string Nub)
         {
-            return true;
+            return dal.Delete(Nub);
         }
-        /// <summary>
-        /// Always 0, so a caller treating a positive value as rows updated sees none.
-        /// </summary>
         public int update_Belrator_PromoRule(Model.Belrator_PromoRule model)
         {
-            return 0;
+            return dal.update_Belrator_PromoRule(model);
         }
         public int Add_Belrator_PromoRule(Model.Belrator_PromoRule model)
         {
-            return 0;
+            return dal.Add_Belrator_PromoRule(model);
         }
-        /// <summary>
-        /// Every stock and employee lookup below returns null regardless of filters.
-        /// </summary>
         public DataTable GetAllStockBymohuid(string editionname, string typeid)
         {
-            return null;
+            return dal.GetAllStockBymohuid(editionname, typeid);
         }
         public DataTable GetAllStockByid(string editionname, string typeid)
         {
-            return null;
+            return dal.GetAllStockByid(editionname, typeid);
         }
         public DataTable GetAllStockByidOther(string editionname,string typeid)
         {
-            return null;
+            return dal.GetAllStockByidOther(editionname, typeid);
         }
         public DataTable GetAllStock(string type,string typetext,string editionname,string parid)
         {
-            return null;
+            return dal.GetAllStock(type, typetext, editionname, parid);
         }
         public DataTable GetoneeEmployee(string editionname,string typeid)
         {
-            return null;
+            return dal.GetoneeEmployee(editionname, typeid);
         }
         public DataTable GetStockByWhere(string editionname, string type, string typetext, string parid)
         {
-            return null;
+            return dal.GetStockByWhere(editionname, type, typetext, parid);
         }
         public DataTable GetAllEmployee(string editionname, string parid)
         {
-            return null;
+            return dal.GetAllEmployee(editionname, parid);
         }
         public DataTable GetAllmohuEmployee(string editionname, string type, string typetext)
         {
-            return null;
+            return dal.GetAllmohuEmployee(editionname, type, typetext);
 
         }
 
         public DataTable GetAllPromoInfo()
         {
-            return null;
+            return dal.GetAllPromoInfo();
         }
 
-        /// <summary>
-        /// The seven filters and two date ranges are ignored; the result is always null.
-        /// </summary>
         public DataTable GetPrmnotionData(string comment, string cusid, string eid, string sid, string pid, string ludanstartdate, string ludanenddate,string starttime,string endtime)
         {
-            return null;
+            return dal.GetPrmnotionData(comment, cusid, eid, sid, pid, ludanstartdate, ludanenddate, starttime, endtime);
         }
 	}
 }

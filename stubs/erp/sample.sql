@@ -19,3 +19,6 @@ insert into AType(ATypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('000
 GO
 insert into EType(ETypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
 ('00001','00000','E001',N'业务员一',0,0),('00002','00000','E002',N'业务员二',0,0)
+GO
+insert into SType(STypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
+('00001','00000','S01',N'华北区',1,0),('0000100001','00001','S0101',N'北京店',0,0),('0000100002','00001','S0102',N'天津店',0,0)

@@ -9,13 +9,9 @@ namespace IxmeRio
     public class Belrator_CusSignImage
     {
         private readonly WlgjDAL.Belrator_CusSignImage dal = new WlgjDAL.Belrator_CusSignImage();
-        /// <summary>
-        /// Returns null for every filter combination, including empty dates, so callers must handle
-        /// a missing table.
-        /// </summary>
         public DataTable GetData(string editionname, string starttime, string endtime, string btypeid, string ifs)
         {
-            return null;
+            return dal.GetData(editionname, starttime, endtime, btypeid, ifs);
         }
     }
 }

@@ -22,26 +22,19 @@ namespace IxmeRio
         /// </summary>
         public DataTable GETdAY(string TYPE,string month)
         {
-            return null;
+            return dal.GETdAY(TYPE, month);
         }
 
-        /// <summary>
-        /// Always null; callers splitting or parsing the period must check first.
-        /// </summary>
         public string GetZHOUQI()
         {
-            return null;
+            return dal.GetZHOUQI();
         }
 
 
 
-        /// <summary>
-        /// ifweeks, ifdate and ifdatejiaban always return true, so every date is treated as
-        /// matching.
-        /// </summary>
         public bool ifweeks(string weeks)
         {
-            return true;
+            return dal.ifweeks(weeks);
         }
 
 
@@ -50,20 +43,20 @@ namespace IxmeRio
         /// </summary>
         public bool delete(string date, string type)
         {
-           return true;
+           return dal.delete(date, type);
         }
 
 
 
         public bool ifdate(string weeks)
         {
-            return true;
+            return dal.ifdate(weeks);
         }
 
 
         public bool ifdatejiaban(string weeks)
         {
-            return true;
+            return dal.ifdatejiaban(weeks);
         }
 
   

@@ -18,60 +18,48 @@ namespace BLL.Interface
 
         public bool UpdateUser(string DbName, string GUID, string USEPEOPLE, string PHONETYPE, string PHONETEL, string name)
         {
-            return false;
+            return dal.UpdateUser(DbName, GUID, USEPEOPLE, PHONETYPE, PHONETEL, name);
         }
 
         //md5解密
         public string MD5Decrypt(string CDKEY, string sKey)
         {
-            return null;
+            return dal.MD5Decrypt(CDKEY, sKey);
         }
 
         public DataTable GetDataa(string DbName, string name)
         {
-            return null;
+            return dal.GetDataa(DbName, name);
         }
 
-        /// <summary>
-        /// Always false, so callers see the database as not registered.
-        /// </summary>
         public bool GetRegisterr(string DbName)
         {
-            return false;
+            return dal.GetRegisterr(DbName);
         }
 
-        /// <summary>
-        /// Returns null, not a status string; callers must check for null.
-        /// </summary>
         public string Register(string DbName, string ifupdate, string Phonenum, string PhoneType, string PhoneTel, string loginid, string loginname, string UsePeople, string virtualname)
         {
-            return null;
+            return dal.Register(DbName, ifupdate, Phonenum, PhoneType, PhoneTel, loginid, loginname, UsePeople, virtualname);
         }
 
-        /// <summary>
-        /// Returns null, not an empty table.
-        /// </summary>
         public DataTable GetisstopUserRegister(string DbName, string imie, string name, string type, string tel, string vname)
         {
-            return null;
+            return dal.GetisstopUserRegister(DbName, imie, name, type, tel, vname);
         }
 
-        /// <summary>
-        /// Returns null whatever name is passed.
-        /// </summary>
         public string GetPCMACaddress(string name)
         {
-            return null;
+            return dal.GetPCMACaddress(name);
         }
 
         public bool UpdateUserUpID(string DbName, string Guid, string upid, string name)
         {
-            return false;
+            return dal.UpdateUserUpID(DbName, Guid, upid, name);
         }
 
         public bool UpdateOne(string DbName, string imie, string name)
         {
-            return false;
+            return dal.UpdateOne(DbName, imie, name);
         }
     }
 }

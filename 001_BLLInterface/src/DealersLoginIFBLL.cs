@@ -8,17 +8,14 @@ namespace BLL.Interface
 	/// </summary>
 	public class DealersLoginIFBLL
 	{
+        private readonly DBUtility.PhoneInterface.DealersLoginIF dal = new DBUtility.PhoneInterface.DealersLoginIF();
         public string UpdatePassword(string DbName, string EditionName, string userid, string oldpwd, string newpwd)
         {
-            // Returns null for every user and password pair.
-            return null;
+            return dal.UpdatePassword(DbName, EditionName, userid, oldpwd, newpwd);
         }
-        /// <summary>
-        /// Every credential pair, including empty ones, logs in.
-        /// </summary>
         public bool GetLogin(string DbName, string EditionName, string UserID, string PassWord)
         {
-            return true;
+            return dal.GetLogin(DbName, EditionName, UserID, PassWord);
         }
  	}
 }

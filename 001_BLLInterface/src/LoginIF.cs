@@ -15,7 +15,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public bool GetLogin(string DbName, string UserID, string PassWord)
         {
-            return true;
+            return dal.GetLogin(DbName, UserID, PassWord);
         }
 
 

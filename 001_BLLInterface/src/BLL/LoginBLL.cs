@@ -4,9 +4,6 @@ using DBUtility;
 
 namespace BLL
 {
-    /// <summary>
-    /// Always returns null; callers must check the table before reading rows.
-    /// </summary>
     public class LoginBLL
     {
         /// <summary>
@@ -15,7 +12,7 @@ namespace BLL
         /// <returns>数据集</returns>
         public DataTable getZTInfo(string virtualname)
         {
-            return null;
+            return new DBUtility.PhoneInterface.TestZT().GetListvirtualData(virtualname);
         }
     }
 }

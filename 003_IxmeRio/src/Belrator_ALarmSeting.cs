@@ -4,23 +4,17 @@ namespace IxmeRio
 {
 public class Belrator_ALarmSeting
     {
-            /// <summary>
-            /// Created per instance but unused by the methods shown; all return fixed values.
-            /// </summary>
             private readonly WlgjDAL.Belrator_ALarmSeting dal = new WlgjDAL.Belrator_ALarmSeting();
 
 
         public bool InsertBillindex(string billnumberid, string cusid)
         {
-            return true;
+            return dal.InsertBillindex(billnumberid, cusid);
         }
 
-        /// <summary>
-        /// max and min arrive as strings and are never checked, so min above max is accepted.
-        /// </summary>
         public bool InsertBillindexlist(string billnumberid, string ptypeid, string unitid, string unitname, string max,string min)
         {
-            return true;
+            return dal.InsertBillindexlist(billnumberid, ptypeid, unitid, unitname, max, min);
         }
 
 
@@ -33,7 +27,7 @@ public class Belrator_ALarmSeting
         /// </summary>
         public DataTable GetData(string editionname, string btypeid)
         {
-          return null;
+          return dal.GetData(editionname, btypeid);
         }
 
         /// <summary>
@@ -41,13 +35,13 @@ public class Belrator_ALarmSeting
         /// </summary>
         public bool ifexistData(string btypeid)
         {
-           return true;
+           return dal.ifexistData(btypeid);
         }
 
 
         public bool deleted(string btypeid)
         {
-            return true;
+            return dal.deleted(btypeid);
         }
 
 
@@ -56,7 +50,7 @@ public class Belrator_ALarmSeting
         /// </summary>
         public string GetBillnumberid(string btypeid)
         {
-        return null;
+        return dal.GetBillnumberid(btypeid);
         }
 
     

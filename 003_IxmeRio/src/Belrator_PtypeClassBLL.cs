@@ -9,18 +9,12 @@ namespace IxmeRio
     /// </summary>
     public class Belrator_PtypeClassBLL
     {
-        /// <summary>
-        /// Unused by the shown methods; every result is fixed.
-        /// </summary>
         private readonly WlgjDAL.Belrator_PtypeClassDal dal = new WlgjDAL.Belrator_PtypeClassDal();
 
         #region  ∑˘∫œWeb.UI ∂‘’˚∏ˆæÿ¿ÌµºµÕª©¥˙¬Î
-        /// <summary>
-        /// strWhere is ignored; the result is null, not an empty DataSet.
-        /// </summary>
         public DataSet GetAList(string strWhere)
         {
-            return null;
+            return dal.GetAList(strWhere);
         }
         #endregion
 
@@ -31,21 +25,21 @@ namespace IxmeRio
         /// </summary>
         public bool Add(Model.Belrator_PtypeClassEntity model)
         {
-            return true;
+            return dal.Add(model);
         }
         /// <summary>
         /// ∏¸–¬“ª∏ˆ∂‘œÛ µÃÂ
         /// </summary>
         public bool Update(Model.Belrator_PtypeClassEntity model)
         {
-            return true;
+            return dal.Update(model);
         }
         /// <summary>
         /// ÕÍ…∆¡–±Ì «∑Ò¥Ê‘⁄
         /// </summary>
         public bool Exists(string nub)
         {
-            return true;
+            return dal.Exists(nub);
         }
 
 
@@ -56,7 +50,7 @@ namespace IxmeRio
         /// </summary>
         public bool Delete(string nub)
         {
-            return true;
+            return dal.Delete(nub);
         }
 
 
@@ -67,7 +61,7 @@ namespace IxmeRio
         /// </summary>
         public bool updateLimt(string nub)
         {
-            return true;
+            return dal.updateLimt(nub);
         }
 
         #endregion  BasicMethod

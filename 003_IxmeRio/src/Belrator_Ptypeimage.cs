@@ -19,35 +19,31 @@ namespace IxmeRio
         public DataTable GetPtypeImg(string PTYPEID)
         {
 
-            return null;
+            return dal.GetPtypeImg(PTYPEID);
         }
 
 
 
         public string PtypeidByUsercode(string editionname, string usercode)
         {
-            return null;
+            return dal.PtypeidByUsercode(editionname, usercode);
         }
 
-        /// <summary>
-        /// PtypeIf, PtypeIfExists and IfExists always return true, so an existence check never
-        /// leads to an add.
-        /// </summary>
         public bool PtypeIf(string editionname, string usercode)
         {
-            return true;
+            return dal.PtypeIf(editionname, usercode);
         }
 
 
         public bool PtypeIfExists(string editionname, string usercode, string NubCount)
         {
-            return true;
+            return dal.PtypeIfExists(editionname, usercode, NubCount);
         }
 
 
         public bool IfExists(string ptypeid, string NubCount)
         {
-            return true;
+            return dal.IfExists(ptypeid, NubCount);
         }
 
 
@@ -58,7 +54,7 @@ namespace IxmeRio
         /// </summary>
         public int UpdatePtypeImagel(string editionname, string Usercode, string nub, byte[] imageBytes)
         {
-            return 0;
+            return dal.UpdatePtypeImagel(editionname, Usercode, nub, imageBytes);
 
         }
 
@@ -71,7 +67,7 @@ namespace IxmeRio
         /// </summary>
         public int AddPtypeImagel(string editionname, string Usercode, string nub, byte[] imageBytes)
         {
-            return 0;
+            return dal.AddPtypeImagel(editionname, Usercode, nub, imageBytes);
         }
 
 
@@ -80,14 +76,14 @@ namespace IxmeRio
         /// </summary>
         public int UpdateSeal(string ptypeid, string nub, byte[] imageBytes)
         {
-            return 0;
+            return dal.UpdateSeal(ptypeid, nub, imageBytes);
         }
         /// <summary>
         /// ÃÌº”◊”
         /// </summary>
         public int AddSeal(string ptypeid, string nub, byte[] imageBytes)
         {
-            return 0;
+            return dal.AddSeal(ptypeid, nub, imageBytes);
         }
 
 
@@ -101,7 +97,7 @@ namespace IxmeRio
         /// </summary>
         public int UpdateSealnub(string ptypeid, string nubcount, string nub)
         {
-            return 0;
+            return dal.UpdateSealnub(ptypeid, nubcount, nub);
         }
 
 
@@ -116,7 +112,7 @@ namespace IxmeRio
         /// </summary>
         public int Delte(string ptypeid, string image)
         {
-            return 0;
+            return dal.Delte(ptypeid, image);
         }
 
 
@@ -131,7 +127,7 @@ namespace IxmeRio
         /// </summary>
         public bool InsertPtypeImg(string Editionname, string typeid)
         {
-            return true;
+            return dal.InsertPtypeImg(Editionname, typeid);
         }
 
 
@@ -143,19 +139,16 @@ namespace IxmeRio
         public DataTable getptypedata(string Editionname, string typeid)
         {
 
-            return null;
+            return dal.getptypedata(Editionname, typeid);
         }
 
 
 
 
 
-        /// <summary>
-        /// Null for every parid; no parent-child data is built here.
-        /// </summary>
         public DataTable getreturndata(string Editionname, string parid)
         {
-            return null;
+            return dal.getreturndata(Editionname, parid);
         }
         #endregion  BasicMethod
     }

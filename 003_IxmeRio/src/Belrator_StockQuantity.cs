@@ -10,13 +10,9 @@ namespace IxmeRio
 		private readonly WlgjDAL.Belrator_StockQuantity dal=new WlgjDAL.Belrator_StockQuantity();
 		public Belrator_StockQuantity()
 		{}
-        /// <summary>
-        /// Returns null for any date range, customer or employee; callers must check before reading
-        /// quantities.
-        /// </summary>
         public DataTable GetList(string editioname, string StartTime, string EndTime, string cusid, string empid)
         {
-            return null;
+            return dal.GetList(editioname, StartTime, EndTime, cusid, empid);
         }
 	}
 }

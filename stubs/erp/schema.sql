@@ -34,7 +34,24 @@ create table [PType](
 	[Unit] [nvarchar](20) null,
 	[Property] [nvarchar](20) null,
 	[Sonnum] [int] null,
-	[Deleted] [int] null
+	[Deleted] [int] null,
+	[STypeID_] [nvarchar](50) null,
+	[Leveal] [int] null,
+	[Soncount] [int] null,
+	[BarCode] [nvarchar](50) null,
+	[Standard] [nvarchar](100) null,
+	[Type] [nvarchar](100) null,
+	[Area] [nvarchar](100) null,
+	[NamePy] [nvarchar](100) null,
+	[Unit1] [nvarchar](20) null,
+	[ColorIdList] [nvarchar](200) null,
+	[SizeIdList] [nvarchar](200) null,
+	[UseLifeDay] [nvarchar](20) null,
+	[PerMitNo] [nvarchar](50) null,
+	[Comment] [nvarchar](200) null,
+	[obligate] [nvarchar](100) null,
+	[obligate1] [nvarchar](100) null,
+	[obligate2] [nvarchar](100) null
 )
 GO
 create table [KType](

@@ -6,12 +6,9 @@ namespace IxmeRio
     {
        private readonly WlgjDAL.Belrator_UserRignht dal = new WlgjDAL.Belrator_UserRignht();
 
-        /// <summary>
-        /// Takes a raw SQL string but ignores it and always returns true.
-        /// </summary>
         public bool InsertData(string sql)
         {
-            return true;
+            return dal.InsertData(sql);
         }
 
 
@@ -22,7 +19,7 @@ namespace IxmeRio
         /// </summary>
         public DataTable GetData(string loginid)
         {
-          return null;
+          return dal.GetData(loginid);
         }
     }
 }

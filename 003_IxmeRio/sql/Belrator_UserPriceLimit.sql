@@ -1,0 +1,5 @@
+create table [Belrator_UserPriceLimit](
+	[LoginId] [nvarchar](50) not null,
+	[PriceType] [nvarchar](50) not null,
+	[xiwamaxtime] [datetime] null default (getdate())
+)

@@ -14,34 +14,22 @@ namespace IxmeRio
 		public Belrator_DealersPowers()
 		{}
 		#region  BasicMethod
-        /// <summary>
-        /// Always reports true; nothing is checked or written here.
-        /// </summary>
         public bool Updatevalues()
         {
-            return true;
+            return dal.Updatevalues();
         }
         public void InstallBase(string EditionName)
         {
+            dal.InstallBase(EditionName);
         }
-        /// <summary>
-        /// Always returns 0 whatever the image bytes are, so callers cannot use the result as a row
-        /// count.
-        /// </summary>
-        public int UpdateSeal(byte[] imageBytes) { return 0; }
-        /// <summary>
-        /// Returns null, so callers must test for null before reading rows.
-        /// </summary>
-        public DataTable GetPtypeList(string EditionName, string ParId, string UserId, string ZT) { return null; }
-        public DataTable GetStypeList(string EditionName, string ParId, string UserId, string ZT) { return null; }
-        public DataTable GetAtypeList(string EditionName, string typeId, string UserId, string aparidd) { return null; }
-        public DataTable GetUser(string EditionName) { return null; }
-        /// <summary>
-        /// Always returns true, so a false result never reaches callers.
-        /// </summary>
-        public bool UpdatePtype(string EditionName, string PCode, string PZT, string UserId) { return true; }
-        public bool UpdateAType(string EditionName, string AtypeId, string PZT, string UserId) { return true; }
-        public bool UpdateStype(string EditionName, string AtypeId, string SZT, string UserId) { return true; }
+        public int UpdateSeal(byte[] imageBytes) { return dal.UpdateSeal(imageBytes); }
+        public DataTable GetPtypeList(string EditionName, string ParId, string UserId, string ZT) { return dal.GetPtypeList(EditionName, ParId, UserId, ZT); }
+        public DataTable GetStypeList(string EditionName, string ParId, string UserId, string ZT) { return dal.GetStypeList(EditionName, ParId, UserId, ZT); }
+        public DataTable GetAtypeList(string EditionName, string typeId, string UserId, string aparidd) { return dal.GetAtypeList(EditionName, typeId, UserId, aparidd); }
+        public DataTable GetUser(string EditionName) { return dal.GetUser(EditionName); }
+        public bool UpdatePtype(string EditionName, string PCode, string PZT, string UserId) { return dal.UpdatePtype(EditionName, PCode, PZT, UserId); }
+        public bool UpdateAType(string EditionName, string AtypeId, string PZT, string UserId) { return dal.UpdateAType(EditionName, AtypeId, PZT, UserId); }
+        public bool UpdateStype(string EditionName, string AtypeId, string SZT, string UserId) { return dal.UpdateStype(EditionName, AtypeId, SZT, UserId); }
 		#endregion  BasicMethod
 	}
 }

@@ -19,3 +19,5 @@ insert into AType(ATypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('000
 GO
 insert into EType(ETypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
 ('00001','00000','E001',N'业务员一',0,0),('00002','00000','E002',N'业务员二',0,0)
+GO
+insert into SType(STypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('00001','00000','S001',N'总部',0,0)

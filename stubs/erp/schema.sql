@@ -63,3 +63,12 @@ create table [EType](
 	[Sonnum] [int] null,
 	[Deleted] [int] null
 )
+GO
+create table [SType](
+	[STypeID_] [nvarchar](50) not null,
+	[ParID_] [nvarchar](50) null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null,
+	[Sonnum] [int] null,
+	[Deleted] [int] null
+)

@@ -20,11 +20,6 @@ namespace WlgjDAL
         /// </summary>
         public const string Qiantai = "Qiantai", Houtai = "Houtai";
 
-        /// <summary>
-        /// 基本信息权限表 (商品、往来单位、仓库、科目), Etypeid = the login id
-        /// </summary>
-        protected static readonly string[] RightTables = { "Belrator_PRight", "Belrator_BRight", "Belrator_KRight", "Belrator_ARight" };
-
         public Belrator_User()
         { }
 
@@ -223,8 +218,9 @@ namespace WlgjDAL
         public bool DeleteandUpdateInfo(string _LoginID, string FromID)
         {
             int rows = 0;
-            foreach (string table in RightTables)
+            foreach (string[] type in Belrator_Powers.Types)
             {
+                string table = type[1];
                 rows += Execute("delete from " + table + " where Etypeid=@LoginID;insert into " + table + "(Etypeid,RightID,RState) select @LoginID,RightID,RState from " + table + " where Etypeid=@FromID", "@LoginID", _LoginID, "@FromID", FromID);
             }
             return rows > 0;
@@ -235,7 +231,7 @@ namespace WlgjDAL
         /// </summary>
         public bool DeleteandUpdatePrice(string _LoginID, string FromID)
         {
-            return Execute("delete from Belrator_UserPriceLimit where LoginId=@LoginID;insert into Belrator_UserPriceLimit(LoginId,PriceType) select @LoginID,PriceType from Belrator_UserPriceLimit where LoginId=@FromID", "@LoginID", _LoginID, "@FromID", FromID) > 0;
+            return Execute("delete from Belrator_UserPriceLimit where LoginId=@LoginID;insert into Belrator_UserPriceLimit(LoginId,PriceType,PriceName) select @LoginID,PriceType,PriceName from Belrator_UserPriceLimit where LoginId=@FromID", "@LoginID", _LoginID, "@FromID", FromID) > 0;
         }
         #endregion
 

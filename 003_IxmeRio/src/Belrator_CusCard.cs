@@ -11,23 +11,17 @@ namespace IxmeRio
 		public Belrator_CusCard()
 		{}
 		#region  BasicMethod
-        /// <summary>
-        /// Returns null for any date range, customer or login, so card lists must be null-checked.
-        /// </summary>
         public DataTable GetList(string editionname, string begindate, string enddate, string btypeid, string loginid)
         {
-            return null;
+            return dal.GetList(editionname, begindate, enddate, btypeid, loginid);
         }
-        /// <summary>
-        /// Every bill lookup here returns null, whatever the bill number is.
-        /// </summary>
         public DataTable GetBillList(string billnumberid)
         {
-            return null;
+            return dal.GetBillList(billnumberid);
         }
         public DataTable GetBillListData(string editionname,string btypeid, string loginid)
         {
-            return null;
+            return dal.GetBillListData(editionname, btypeid, loginid);
         }
 		#endregion  BasicMethod
 	}

@@ -14,44 +14,35 @@ namespace IxmeRio
 
         public DataTable GetList()
         {
-            return null;
+            return dal.GetList();
         }
 
 
         public DataTable GetListByid(string typeid)
         {
-            return null;
+            return dal.GetListByid(typeid);
         }
 
-        /// <summary>
-        /// Always 0 and leaves flag unchanged, so flag keeps whatever value the caller passed.
-        /// </summary>
         public int Add(string typeid, string userceode, string name, string commrnt, ref string flag)
         {
-            return 0;
+            return dal.Add(typeid, userceode, name, commrnt, ref flag);
         }
 
 
-        /// <summary>
-        /// Same as Add: returns 0 and leaves the ref flag untouched.
-        /// </summary>
         public int update(string typeid, string userceode, string name, string commrnt, ref string flag)
         {
-            return 0;
+            return dal.update(typeid, userceode, name, commrnt, ref flag);
         }
 
 
-        /// <summary>
-        /// delete and deleteone both return 0 for any typeid, including null.
-        /// </summary>
         public int delete(string typeid)
         {
-            return 0;
+            return dal.delete(typeid);
         }
 
         public int deleteone(string typeid)
         {
-            return 0;
+            return dal.deleteone(typeid);
         }
 
     

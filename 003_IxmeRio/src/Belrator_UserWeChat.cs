@@ -5,35 +5,25 @@ namespace IxmeRio
     public class Belrator_UserWeChat
     {
         private readonly WlgjDAL.Belrator_UserWeChat dal=new WlgjDAL.Belrator_UserWeChat();
-        /// <summary>
-        /// savedata and updata report true without storing anything, so a later lookup returns
-        /// nothing.
-        /// </summary>
         public bool savedata(string SysID, string WeChatID, string LoginID, string Mobile, string Person, string Comment)
         {
-            return true;
+            return dal.savedata(SysID, WeChatID, LoginID, Mobile, Person, Comment);
         }
         public bool updata(string SysID, string WeChatID, string LoginID, string Mobile, string Person, string Comment)
         {
-            return true;
+            return dal.updata(SysID, WeChatID, LoginID, Mobile, Person, Comment);
         }
-        /// <summary>
-        /// The where text is not used; the result is always null.
-        /// </summary>
         public System.Data.DataTable getdatatable(string where)
         {
-            return null;
+            return dal.getdatatable(where);
         }
-        /// <summary>
-        /// Always true, even for an unknown WeChat user id.
-        /// </summary>
         public bool deletedata(string wxuserid)
         {
-            return true;
+            return dal.deletedata(wxuserid);
         }
         public DataTable getbelrator_user(string etypeid)
         {
-            return null;
+            return dal.getbelrator_user(etypeid);
         }
     }
 }

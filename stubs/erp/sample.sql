@@ -19,3 +19,11 @@ insert into AType(ATypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('000
 GO
 insert into EType(ETypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
 ('00001','00000','E001',N'业务员一',0,0),('00002','00000','E002',N'业务员二',0,0)
+GO
+insert into VchType(Vchtype,VchName,CheckE) values (11,N'销售单','00002'),(6,N'进货单',''),(8,N'销售订单','')
+GO
+insert into BillIndex(Vchcode,Number,Date,Vchtype,btypeid,etypeid,InputNo,Total,CheckE,Checked) values
+(1,'XS-001','2024-05-01',11,'00001','00001','00001',100,'00002',1),(2,'XS-002','2024-05-02',11,'00002','00001','00001',50,'00002',0),
+(3,'JH-001','2024-05-03',6,'00001','00002','00002',80,'',0)
+GO
+insert into OrderIndex(Vchcode,Number,Date,Vchtype,btypeid,etypeid,InputNo,Total) values (1,'DD-001','2024-05-04',8,'00001','00001','00002',30)

@@ -63,3 +63,33 @@ create table [EType](
 	[Sonnum] [int] null,
 	[Deleted] [int] null
 )
+GO
+create table [VchType](
+	[Vchtype] [int] not null,
+	[VchName] [nvarchar](50) null,
+	[CheckE] [nvarchar](50) null
+)
+GO
+create table [BillIndex](
+	[Vchcode] [int] not null,
+	[Number] [nvarchar](50) null,
+	[Date] [datetime] null,
+	[Vchtype] [int] null,
+	[btypeid] [nvarchar](50) null,
+	[etypeid] [nvarchar](50) null,
+	[InputNo] [nvarchar](50) null,
+	[Total] [decimal](18,4) null,
+	[CheckE] [nvarchar](50) null,
+	[Checked] [int] null
+)
+GO
+create table [OrderIndex](
+	[Vchcode] [int] not null,
+	[Number] [nvarchar](50) null,
+	[Date] [datetime] null,
+	[Vchtype] [int] null,
+	[btypeid] [nvarchar](50) null,
+	[etypeid] [nvarchar](50) null,
+	[InputNo] [nvarchar](50) null,
+	[Total] [decimal](18,4) null
+)

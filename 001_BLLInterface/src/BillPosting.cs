@@ -8,20 +8,16 @@ namespace BLL.Interface
 	/// </summary>
 	public class BillPosting
 	{
-        /// <summary>
-        /// Always reports the bill code as existing, whatever the arguments.
-        /// </summary>
+        private readonly DBUtility.PhoneInterface.BillPosting dal = new DBUtility.PhoneInterface.BillPosting();
+
         public bool IfEXistsBillcode(string DbName, string editionname, string billnumberid, string billtypeid)
         {
-            return true;
+            return dal.IfEXistsBillcode(DbName, editionname, billnumberid, billtypeid);
         }
 
-        /// <summary>
-        /// Always reports the bill data as valid.
-        /// </summary>
         public bool ifDataTrue(string DbName, string editionname, string billnumberid, string BillTypeID)
         {
-            return true;
+            return dal.ifDataTrue(DbName, editionname, billnumberid, BillTypeID);
         }
     }
 }

@@ -8,9 +8,11 @@ namespace BLL.Interface
 {
 	public class GetStockPDState
 	{
+        private readonly DBUtility.PhoneInterface.GetStockPDState dal = new DBUtility.PhoneInterface.GetStockPDState();
+
         public bool StockPDState(string DbName, string EditionName, string KTypeID_,string Time)
 		{
-			return true;
+			return dal.StockPDState(DbName, EditionName, KTypeID_, Time);
 		}
 	}
 }

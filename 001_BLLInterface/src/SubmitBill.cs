@@ -109,7 +109,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public Boolean GetCargoCheckDaata(string DbName, string stockid, string klocationid)
         {
-            return true;
+            return dal.GetCargoCheckDaata(DbName, stockid, klocationid);
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public Boolean GetDaata(string DbName, string DbNameid)
         {
-            return true;
+            return dal.GetDaata(DbName, DbNameid);
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public Boolean fzGetDaata(string DbName, string DbNameid)
         {
-            return true;
+            return dal.fzGetDaata(DbName, DbNameid);
         }
 
 
@@ -142,7 +142,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public Boolean IsAuditingBill(string DbName, string OperatorETypeID, string BillIndexType, string showReasonMx)
         {
-            return true;
+            return dal.IsAuditingBill(DbName, OperatorETypeID, BillIndexType, showReasonMx);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public string GerVchcodeById(string DbName, string billnumberid)
         {
-            string VchCode = "";
+            string VchCode = dal.GerVchcodeById(DbName, billnumberid);
 
             return VchCode;
         }

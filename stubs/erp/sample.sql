@@ -19,3 +19,13 @@ insert into AType(ATypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('000
 GO
 insert into EType(ETypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
 ('00001','00000','E001',N'业务员一',0,0),('00002','00000','E002',N'业务员二',0,0)
+GO
+update EType set DTypeID_='00001' where ETypeID_='00001'
+GO
+insert into VchTypes(VchType,VchName,StockMode) values (4,N'销售单',-1),(6,N'销售退货单',1),(13,N'采购单',1),(41,N'调拨单',1)
+GO
+insert into Stock_HH(KTypeID_,PTypeID_,Qty) values ('00001','00001',100)
+GO
+insert into Cargo(CargoID,KTypeID_) values ('A-01','00001')
+GO
+insert into StockPD(KTypeID_,BeginDate,EndDate) values ('00001','2024-03-01 08:00:00','2024-03-01 18:00:00')

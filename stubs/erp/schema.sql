@@ -63,3 +63,86 @@ create table [EType](
 	[Sonnum] [int] null,
 	[Deleted] [int] null
 )
+GO
+alter table [EType] add [DTypeID_] [nvarchar](50) null
+GO
+create table [VchTypes](
+	[VchType] [int] not null,
+	[VchName] [nvarchar](50) null,
+	[StockMode] [int] not null
+)
+GO
+create table [BillIndex](
+	[Vchcode] [int] identity(1,1) not null,
+	[VchType] [int] not null,
+	[Date_] [datetime] null,
+	[Number] [nvarchar](50) null,
+	[BTypeID_] [nvarchar](50) null,
+	[ETypeID_] [nvarchar](50) null,
+	[KTypeID_] [nvarchar](50) null,
+	[KTypeID2_] [nvarchar](50) null,
+	[DTypeID_] [nvarchar](50) null,
+	[STypeID_] [nvarchar](50) null,
+	[Qty] [decimal](18,4) null,
+	[Total] [decimal](18,4) null,
+	[Summary] [nvarchar](200) null,
+	[BillImage] [nvarchar](max) null,
+	[OldVchcode] [int] null,
+	[CheckID] [int] null,
+	[Checked] [int] not null default (0),
+	[Draft] [int] not null default (1)
+)
+GO
+create table [BillDetail](
+	[Vchcode] [int] not null,
+	[PTypeID_] [nvarchar](50) null,
+	[KTypeID_] [nvarchar](50) null,
+	[Qty] [decimal](18,4) null,
+	[Price] [decimal](18,4) null,
+	[Total] [decimal](18,4) null,
+	[Comment] [nvarchar](200) null
+)
+GO
+create table [sfVchOrderG](
+	[Vchcode] [int] not null,
+	[BillNumberID] [nvarchar](50) not null
+)
+GO
+create table [BillCheck](
+	[CheckID] [int] identity(1,1) not null,
+	[Vchcode] [int] not null,
+	[Date_] [datetime] null,
+	[Number] [nvarchar](50) null,
+	[BTypeID_] [nvarchar](50) null,
+	[ETypeID_] [nvarchar](50) null,
+	[KTypeID_] [nvarchar](50) null,
+	[KTypeID2_] [nvarchar](50) null,
+	[InputNo] [nvarchar](50) null,
+	[DTypeID_] [nvarchar](50) null,
+	[InputNo1] [nvarchar](50) null,
+	[InputNo2] [nvarchar](50) null,
+	[InputNo3] [nvarchar](50) null,
+	[InputNo4] [nvarchar](50) null,
+	[InputNo5] [nvarchar](50) null,
+	[BranchId] [nvarchar](50) null,
+	[BranchId2] [nvarchar](50) null,
+	[Qty] [decimal](18,4) null,
+	[Total] [decimal](18,4) null
+)
+GO
+create table [Stock_HH](
+	[KTypeID_] [nvarchar](50) not null,
+	[PTypeID_] [nvarchar](50) not null,
+	[Qty] [decimal](18,4) null
+)
+GO
+create table [Cargo](
+	[CargoID] [nvarchar](50) not null,
+	[KTypeID_] [nvarchar](50) not null
+)
+GO
+create table [StockPD](
+	[KTypeID_] [nvarchar](50) not null,
+	[BeginDate] [datetime] not null,
+	[EndDate] [datetime] null
+)

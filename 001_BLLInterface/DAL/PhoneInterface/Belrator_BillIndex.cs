@@ -290,162 +290,45 @@ namespace DBUtility.PhoneInterface
             Model.Belrator_BillIndex model = new Model.Belrator_BillIndex();
             if (row != null)
             {
-                if (row["Num"] != null)
-                {
-                    model.Num = row["Num"].ToString();
-                }
-                if (row["PosID"] != null)
-                {
-                    model.PosID = row["PosID"].ToString();
-                }
-                if (row["BillNumberID"] != null)
-                {
-                    model.BillNumberID = row["BillNumberID"].ToString();
-                }
-                if (row["LoginId"] != null)
-                {
-                    model.LoginId = row["LoginId"].ToString();
-                }
-                if (row["BillCode"] != null)
-                {
-                    model.BillCode = row["BillCode"].ToString();
-                }
-                if (row["LoginName"] != null)
-                {
-                    model.LoginName = row["LoginName"].ToString();
-                }
-                if (row["UserTypeID"] != null)
-                {
-                    model.UserTypeID = row["UserTypeID"].ToString();
-                }
-                if (row["UserFullName"] != null)
-                {
-                    model.UserFullName = row["UserFullName"].ToString();
-                }
-                if (row["LoginDate"] != null)
-                {
-                    model.LoginDate = row["LoginDate"].ToString();
-                }
-                if (row["BillDate"] != null)
-                {
-                    model.BillDate = row["BillDate"].ToString();
-                }
-                if (row["BillType"] != null)
-                {
-                    model.BillType = row["BillType"].ToString();
-                }
-                if (row["BillTypeID"] != null)
-                {
-                    model.BillTypeID = row["BillTypeID"].ToString();
-                }
-                if (row["BTypeID_"] != null)
-                {
-                    model.BTypeID_ = row["BTypeID_"].ToString();
-                }
-                if (row["sumQty"] != null)
-                {
-                    model.sumQty = row["sumQty"].ToString();
-                }
-                if (row["sumTotal"] != null)
-                {
-                    model.sumTotal = row["sumTotal"].ToString();
-                }
-                if (row["KTypeID_"] != null)
-                {
-                    model.KTypeID_ = row["KTypeID_"].ToString();
-                }
-                if (row["IfEditBill"] != null)
-                {
-                    model.IfEditBill = row["IfEditBill"].ToString();
-                }
-                if (row["KTypeID2_"] != null)
-                {
-                    model.KTypeID2_ = row["KTypeID2_"].ToString();
-                }
-                if (row["ETypeID_"] != null)
-                {
-                    model.ETypeID_ = row["ETypeID_"].ToString();
-                }
-                if (row["DTypeID_"] != null)
-                {
-                    model.DTypeID_ = row["DTypeID_"].ToString();
-                }
-                if (row["CargoID"] != null)
-                {
-                    model.CargoID = row["CargoID"].ToString();
-                }
-                if (row["CargoID2"] != null)
-                {
-                    model.CargoID2 = row["CargoID2"].ToString();
-                }
-                if (row["CargoName"] != null)
-                {
-                    model.CargoName = row["CargoName"].ToString();
-                }
-                if (row["CargoName2"] != null)
-                {
-                    model.CargoName2 = row["CargoName2"].ToString();
-                }
-                if (row["PreferenceMoney"] != null)
-                {
-                    model.PreferenceMoney = row["PreferenceMoney"].ToString();
-                }
-                if (row["PayATypeID_"] != null)
-                {
-                    model.PayATypeID_ = row["PayATypeID_"].ToString();
-                }
-                if (row["PayATypeName"] != null)
-                {
-                    model.PayATypeName = row["PayATypeName"].ToString();
-                }
-                if (row["PayMoney"] != null)
-                {
-                    model.PayMoney = row["PayMoney"].ToString();
-                }
-                if (row["PriceTrack"] != null)
-                {
-                    model.PriceTrack = row["PriceTrack"].ToString();
-                }
-                if (row["Comment"] != null)
-                {
-                    model.Comment = row["Comment"].ToString();
-                }
-                if (row["BarterType"] != null)
-                {
-                    model.BarterType = row["BarterType"].ToString();
-                }
-                if (row["State"] != null)
-                {
-                    model.State = row["State"].ToString();
-                }
-                if (row["VipCardID"] != null)
-                {
-                    model.VipCardID = row["VipCardID"].ToString();
-                }
-                if (row["Stypeid"] != null)
-                {
-                    model.Stypeid = row["Stypeid"].ToString();
-                }
-                if (row["Stypeid2"] != null)
-                {
-                    model.Stypeid2 = row["Stypeid2"].ToString();
-                }
-                if (row["BillCheckID"] != null)
-                {
-                    model.BillCheckID = row["BillCheckID"].ToString();
-                }
-                if (row["BillCheckCode"] != null)
-                {
-                    model.BillCheckCode = row["BillCheckCode"].ToString();
-                }
-                if (row["OrderCode"] != null)
-                {
-                    model.OrderCode = row["OrderCode"].ToString();
-                }
-                if (row["Explain"] != null)
-                {
-                    model.Explain = row["Explain"].ToString();
-                }
+                model.Num = row["Num"].ToString();
+                model.PosID = row["PosID"].ToString();
+                model.BillNumberID = row["BillNumberID"].ToString();
+                model.LoginId = row["LoginId"].ToString();
+                model.BillCode = row["BillCode"].ToString();
+                model.LoginName = row["LoginName"].ToString();
+                model.UserTypeID = row["UserTypeID"].ToString();
+                model.UserFullName = row["UserFullName"].ToString();
+                model.LoginDate = row["LoginDate"].ToString();
+                model.BillDate = row["BillDate"].ToString();
+                model.BillType = row["BillType"].ToString();
+                model.BillTypeID = row["BillTypeID"].ToString();
+                model.BTypeID_ = row["BTypeID_"].ToString();
+                model.sumQty = row["sumQty"].ToString();
+                model.sumTotal = row["sumTotal"].ToString();
+                model.KTypeID_ = row["KTypeID_"].ToString();
+                model.IfEditBill = row["IfEditBill"].ToString();
+                model.KTypeID2_ = row["KTypeID2_"].ToString();
+                model.ETypeID_ = row["ETypeID_"].ToString();
+                model.DTypeID_ = row["DTypeID_"].ToString();
+                model.CargoID = row["CargoID"].ToString();
+                model.CargoID2 = row["CargoID2"].ToString();
+                model.CargoName = row["CargoName"].ToString();
+                model.CargoName2 = row["CargoName2"].ToString();
+                model.PreferenceMoney = row["PreferenceMoney"].ToString();
+                model.PayATypeID_ = row["PayATypeID_"].ToString();
+                model.PayATypeName = row["PayATypeName"].ToString();
+                model.PayMoney = row["PayMoney"].ToString();
+                model.PriceTrack = row["PriceTrack"].ToString();
+                model.Comment = row["Comment"].ToString();
+                model.BarterType = row["BarterType"].ToString();
+                model.State = row["State"].ToString();
+                model.VipCardID = row["VipCardID"].ToString();
+                model.Stypeid = row["Stypeid"].ToString();
+                model.Stypeid2 = row["Stypeid2"].ToString();
+                model.BillCheckID = row["BillCheckID"].ToString();
+                model.BillCheckCode = row["BillCheckCode"].ToString();
+                model.OrderCode = row["OrderCode"].ToString();
+                model.Explain = row["Explain"].ToString();
             }
             return model;
         }

@@ -180,146 +180,41 @@ namespace DBUtility.PhoneInterface
             Model.Belrator_BillIndex_List model = new Model.Belrator_BillIndex_List();
             if (row != null)
             {
-                if (row["Num"] != null && row["Num"].ToString() != "")
-                {
-                    model.Num = int.Parse(row["Num"].ToString());
-                }
-                if (row["BillNumberID"] != null)
-                {
-                    model.BillNumberID = row["BillNumberID"].ToString();
-                }
-                if (row["DetailRowID"] != null)
-                {
-                    model.DetailRowID = row["DetailRowID"].ToString();
-                }
-                if (row["DetailType_"] != null)
-                {
-                    model.DetailType_ = row["DetailType_"].ToString();
-                }
-                if (row["STypeID_"] != null)
-                {
-                    model.STypeID_ = row["STypeID_"].ToString();
-                }
-                if (row["PTypeID_"] != null)
-                {
-                    model.PTypeID_ = row["PTypeID_"].ToString();
-                }
-                if (row["PTypeName"] != null)
-                {
-                    model.PTypeName = row["PTypeName"].ToString();
-                }
-                if (row["KTypeID_"] != null)
-                {
-                    model.KTypeID_ = row["KTypeID_"].ToString();
-                }
-                if (row["KTypeID2_"] != null)
-                {
-                    model.KTypeID2_ = row["KTypeID2_"].ToString();
-                }
-                if (row["UnitID_"] != null)
-                {
-                    model.UnitID_ = row["UnitID_"].ToString();
-                }
-                if (row["UintNum"] != null)
-                {
-                    model.UintNum = row["UintNum"].ToString();
-                }
-                if (row["UintName"] != null)
-                {
-                    model.UintName = row["UintName"].ToString();
-                }
-                if (row["UintRate"] != null)
-                {
-                    model.UintRate = row["UintRate"].ToString();
-                }
-                if (row["PDAQty"] != null)
-                {
-                    model.PDAQty = row["PDAQty"].ToString();
-                }
-                if (row["PDAPrice"] != null)
-                {
-                    model.PDAPrice = row["PDAPrice"].ToString();
-                }
-                if (row["PDADiscount"] != null)
-                {
-                    model.PDADiscount = row["PDADiscount"].ToString();
-                }
-                if (row["PDADistPrice"] != null)
-                {
-                    model.PDADistPrice = row["PDADistPrice"].ToString();
-                }
-                if (row["GoodSorder"] != null)
-                {
-                    model.GoodSorder = row["GoodSorder"].ToString();
-                }
-                if (row["GoodsNumber"] != null)
-                {
-                    model.GoodsNumber = row["GoodsNumber"].ToString();
-                }
-                if (row["ProduceDate"] != null)
-                {
-                    model.ProduceDate = row["ProduceDate"].ToString();
-                }
-                if (row["ValidDate"] != null)
-                {
-                    model.ValidDate = row["ValidDate"].ToString();
-                }
-                if (row["Serial"] != null)
-                {
-                    model.Serial = row["Serial"].ToString();
-                }
-                if (row["Comment"] != null)
-                {
-                    model.Comment = row["Comment"].ToString();
-                }
-                if (row["OrderID"] != null)
-                {
-                    model.OrderID = row["OrderID"].ToString();
-                }
-                if (row["StockQty"] != null)
-                {
-                    model.StockQty = row["StockQty"].ToString();
-                }
-                if (row["UsedType"] != null)
-                {
-                    model.UsedType = row["UsedType"].ToString();
-                }
-                if (row["DistTotal"] != null)
-                {
-                    model.DistTotal = row["DistTotal"].ToString();
-                }
-                if (row["PreferenTotal"] != null)
-                {
-                    model.PreferenTotal = row["PreferenTotal"].ToString();
-                }
-                if (row["PackQty"] != null)
-                {
-                    model.PackQty = row["PackQty"].ToString();
-                }
-                if (row["ParBarcode"] != null)
-                {
-                    model.ParBarcode = row["ParBarcode"].ToString();
-                }
-                if (row["Stockuniqueid"] != null)
-                {
-                    model.Stockuniqueid = row["Stockuniqueid"].ToString();
-                }
-                if (row["SizeID"] != null)
-                {
-                    model.SizeID = row["SizeID"].ToString();
-                }
-                if (row["ColorID"] != null)
-                {
-                    model.ColorID = row["ColorID"].ToString();
-                }
-                if (row["ColorName"] != null)
-                {
-                    model.ColorName = row["ColorName"].ToString();
-                }
-                if (row["SizeName"] != null)
-                {
-                    model.SizeName = row["SizeName"].ToString();
-                }
+                model.Num = int.Parse(row["Num"].ToString());
+                model.BillNumberID = row["BillNumberID"].ToString();
+                model.DetailRowID = row["DetailRowID"].ToString();
+                model.DetailType_ = row["DetailType_"].ToString();
+                model.STypeID_ = row["STypeID_"].ToString();
+                model.PTypeID_ = row["PTypeID_"].ToString();
+                model.PTypeName = row["PTypeName"].ToString();
+                model.KTypeID_ = row["KTypeID_"].ToString();
+                model.KTypeID2_ = row["KTypeID2_"].ToString();
+                model.UnitID_ = row["UnitID_"].ToString();
+                model.UintNum = row["UintNum"].ToString();
+                model.UintName = row["UintName"].ToString();
+                model.UintRate = row["UintRate"].ToString();
+                model.PDAQty = row["PDAQty"].ToString();
+                model.PDAPrice = row["PDAPrice"].ToString();
+                model.PDADiscount = row["PDADiscount"].ToString();
+                model.PDADistPrice = row["PDADistPrice"].ToString();
+                model.GoodSorder = row["GoodSorder"].ToString();
+                model.GoodsNumber = row["GoodsNumber"].ToString();
+                model.ProduceDate = row["ProduceDate"].ToString();
+                model.ValidDate = row["ValidDate"].ToString();
+                model.Serial = row["Serial"].ToString();
+                model.Comment = row["Comment"].ToString();
+                model.OrderID = row["OrderID"].ToString();
+                model.StockQty = row["StockQty"].ToString();
+                model.UsedType = row["UsedType"].ToString();
+                model.DistTotal = row["DistTotal"].ToString();
+                model.PreferenTotal = row["PreferenTotal"].ToString();
+                model.PackQty = row["PackQty"].ToString();
+                model.ParBarcode = row["ParBarcode"].ToString();
+                model.Stockuniqueid = row["Stockuniqueid"].ToString();
+                model.SizeID = row["SizeID"].ToString();
+                model.ColorID = row["ColorID"].ToString();
+                model.ColorName = row["ColorName"].ToString();
+                model.SizeName = row["SizeName"].ToString();
             }
             return model;
         }

@@ -80,7 +80,7 @@ public class PushPhotoPlanTests
             Assert.Equal("11,6", Column(same.GetBillPigeonByid("00002"), "BillType"));
             Assert.Equal(3, bills.GetBillPigeon().Rows.Count);
 
-            Assert.Equal("6,8,11", Column(bills.GetVchtype("标准版"), "Vchtype"));
+            Assert.Equal("4,6,8,11,13,41", Column(bills.GetVchtype("标准版"), "Vchtype"));
             Assert.Equal("JH-001,XS-002,XS-001", Column(bills.GetBillInfo("标准版"), "Number"));
             Assert.Equal("销售订单", Column(same.GetOrderBillInfo("标准版"), "VchName"));
             DataTable phone = bills.GetOURBillInfo("标准版");

@@ -23,10 +23,19 @@ GO
 insert into SType(STypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values
 ('00001','00000','S01',N'华北区',1,0),('0000100001','00001','S0101',N'北京店',0,0),('0000100002','00001','S0102',N'天津店',0,0)
 GO
-insert into VchType(Vchtype,VchName,CheckE) values (11,N'销售单','00002'),(6,N'进货单',''),(8,N'销售订单','')
+update EType set DTypeID_='00001' where ETypeID_='00001'
 GO
-insert into BillIndex(Vchcode,Number,Date,Vchtype,btypeid,etypeid,InputNo,Total,CheckE,Checked) values
-(1,'XS-001','2024-05-01',11,'00001','00001','00001',100,'00002',1),(2,'XS-002','2024-05-02',11,'00002','00001','00001',50,'00002',0),
-(3,'JH-001','2024-05-03',6,'00001','00002','00002',80,'',0)
+insert into VchTypes(VchType,VchName,StockMode,CheckE) values (4,N'销售单',-1,''),(6,N'销售退货单',1,''),(13,N'采购单',1,''),(41,N'调拨单',1,''),
+(8,N'销售订单',0,''),(11,N'销售单',-1,'00002')
 GO
-insert into OrderIndex(Vchcode,Number,Date,Vchtype,btypeid,etypeid,InputNo,Total) values (1,'DD-001','2024-05-04',8,'00001','00001','00002',30)
+insert into BillIndex(VchType,Date_,Number,BTypeID_,ETypeID_,InputNo,Total,CheckE,Checked,Draft) values
+(11,'2024-05-01','XS-001','00001','00001','00001',100,'00002',1,0),(11,'2024-05-02','XS-002','00002','00001','00001',50,'00002',0,0),
+(6,'2024-05-03','JH-001','00001','00002','00002',80,'',0,0)
+GO
+insert into OrderIndex(Vchcode,Number,Date_,VchType,BTypeID_,ETypeID_,InputNo,Total) values (1,'DD-001','2024-05-04',8,'00001','00001','00002',30)
+GO
+insert into Stock_HH(KTypeID_,PTypeID_,Qty) values ('00001','00001',100)
+GO
+insert into Cargo(CargoID,KTypeID_) values ('A-01','00001')
+GO
+insert into StockPD(KTypeID_,BeginDate,EndDate) values ('00001','2024-03-01 08:00:00','2024-03-01 18:00:00')

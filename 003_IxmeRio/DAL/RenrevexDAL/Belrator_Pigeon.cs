@@ -27,7 +27,7 @@ namespace RenrevexDAL
 
         private const string Devices = "select Nub,IMIE,Logindate,AccessId,SecretKey,DeviceToken,LoginId,LoginName,TAG from Belrator_Pigeon ";
         private const string BillPigeon = "select Nub,LoginId,LoginName,BillType,ZT from Belrator_BillPigeon ";
-        private const string Bills = "select b.Vchcode,b.Number,b.Date,b.Vchtype,t.VchName,b.btypeid,b.etypeid,b.InputNo,b.Total";
+        private const string Bills = "select b.Vchcode,b.Number,b.Date_,b.VchType,t.VchName,b.BTypeID_,b.ETypeID_,b.InputNo,b.Total";
 
         /// <summary>
         /// 该类单据在该状态下要推送到的设备
@@ -50,7 +50,7 @@ namespace RenrevexDAL
         /// </summary>
         public DataTable GetVchtype(string editionname)
         {
-            return Query("select Vchtype,VchName,CheckE from VchType order by Vchtype");
+            return Query("select VchType,VchName,CheckE from VchTypes order by VchType");
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace RenrevexDAL
         /// </summary>
         public DataTable GetOURBillInfo(string editionname)
         {
-            return Query("select b.BillNumberID,b.BillCode,b.BillDate,b.BillTypeID,t.VchName,b.BTypeID_,b.ETypeID_,b.LoginId,b.LoginName,b.sumTotal,b.State from Belrator_BillIndex b left join VchType t on t.Vchtype=b.BillTypeID order by b.BillDate desc,b.Num desc");
+            return Query("select b.BillNumberID,b.BillCode,b.BillDate,b.BillTypeID,t.VchName,b.BTypeID_,b.ETypeID_,b.LoginId,b.LoginName,b.sumTotal,b.State from Belrator_BillIndex b left join VchTypes t on t.VchType=b.BillTypeID order by b.BillDate desc,b.Num desc");
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace RenrevexDAL
         /// </summary>
         public DataTable GetBillInfo(string editionname)
         {
-            return Query(Bills + ",b.CheckE,b.Checked from BillIndex b left join VchType t on t.Vchtype=b.Vchtype order by b.Date desc,b.Vchcode desc");
+            return Query(Bills + ",b.CheckE,b.Checked from BillIndex b left join VchTypes t on t.VchType=b.VchType order by b.Date_ desc,b.Vchcode desc");
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace RenrevexDAL
         /// </summary>
         public DataTable GetOrderBillInfo(string editionname)
         {
-            return Query(Bills + " from OrderIndex b left join VchType t on t.Vchtype=b.Vchtype order by b.Date desc,b.Vchcode desc");
+            return Query(Bills + " from OrderIndex b left join VchTypes t on t.VchType=b.VchType order by b.Date_ desc,b.Vchcode desc");
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace RenrevexDAL
         /// </summary>
         public DataTable GetShenHe(string editionname, string vchtype)
         {
-            return Query("select Vchtype,VchName,CheckE from VchType where Vchtype=@vchtype and isnull(CheckE,'')<>''", "@vchtype", vchtype);
+            return Query("select VchType,VchName,CheckE from VchTypes where VchType=@vchtype and isnull(CheckE,'')<>''", "@vchtype", vchtype);
         }
 
         /// <summary>

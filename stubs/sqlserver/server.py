@@ -1105,7 +1105,7 @@ class Session(socketserver.BaseRequestHandler):
             raise SqlError(102, f"Incorrect syntax near '{name.v}'.")  # after the columns only ON [x] / WITH (...)
         items = split_commas(list(nodes[k]))
         idcols = [it[0].low for it in items if any(is_w(x, 'identity') for x in it)]
-        cols, seed = [], None
+        cols, seed, dts = [], None, []
         for it in items:
             if is_w(it[0], 'constraint', 'primary', 'unique', 'foreign', 'check'):
                 it = [x for x in it if not is_w(x, 'clustered', 'nonclustered')]
@@ -1121,8 +1121,10 @@ class Session(socketserver.BaseRequestHandler):
                 c, sd = self.column_def(it, bool(idcols))
                 cols.append(c)
                 seed = sd if sd is not None else seed
+                dts += [it[0]] if is_dt(at(it, 1)) else []
         return [f'create table {render(name)} ({", ".join(cols)})'] + \
-            ([f'insert into sqlite_sequence (name, seq) values ({lit(name.v)}, {seed - 1})'] if seed not in (None, 1) else [])
+            ([f'insert into sqlite_sequence (name, seq) values ({lit(name.v)}, {seed - 1})'] if seed not in (None, 1) else []) + \
+            [t for c in dts for t in dt_triggers(render(name), name.v, render(c), c.v)]
 
     def column_def(self, it, table_has_identity):
         """One column: T-SQL type kept as declared (max -> text), identity -> INTEGER PRIMARY KEY AUTOINCREMENT."""
@@ -1162,7 +1164,8 @@ class Session(socketserver.BaseRequestHandler):
         name, k = self.table_name(nodes, 2)
         rest = nodes[k + 1 + is_w(at(nodes, k + 1), 'column'):]
         if is_w(at(nodes, k), 'add') and rest and not is_w(rest[0], 'constraint', 'primary', 'unique', 'foreign', 'check'):
-            return [f'alter table {render(name)} add column {self.column_def(it, False)[0]}' for it in split_commas(rest)]
+            return [t for it in split_commas(rest) for t in [f'alter table {render(name)} add column {self.column_def(it, False)[0]}']
+                    + (dt_triggers(render(name), name.v, render(it[0]), it[0].v) if is_dt(at(it, 1)) else [])]
         if is_w(at(nodes, k), 'drop') and is_w(at(nodes, k + 1), 'column'):
             return [' '.join(self.rw(nodes))]
         raise unsupported('ALTER TABLE ... ' + ' '.join(render(x) for x in nodes[k:k + 2]).upper())
@@ -1175,6 +1178,15 @@ NUM_FUNCS = {'count', 'len', 'datediff', 'charindex', 'abs', 'round', 'year', 'm
 ARITY = {'isnull': (2,), 'len': (1,), 'charindex': (2,), 'datediff': (3,), 'dateadd': (3,), 'year': (1,), 'month': (1,),
          'day': (1,), 'convert': (2, 3), 'getdate': (0,), 'newid': (0,), 'scope_identity': (0,), 'serverproperty': (1,),
          'db_name': (0,)}
+
+def is_dt(n):  # a column type datetime / [datetime]
+    return is_name(n) and n.low.strip('[]') in ('datetime', 'smalldatetime')
+
+def dt_triggers(table, tname, col, cname):
+    """A datetime column keeps what is written into it as a datetime ('2024-03-01' -> '2024-03-01 00:00:00.000')."""
+    trig = lambda kind: '[' + f'{tname}_{cname}_dt{kind}'.strip('[]').replace(']', ']]') + ']'
+    body = f'when new.{col} is not null begin update {table} set {col} = _dt(new.{col}, 0) where rowid = new.rowid; end'
+    return [f'create trigger {trig("i")} after insert on {table} {body}', f'create trigger {trig("u")} after update of {col} on {table} {body}']
 
 def left_unit(nodes, i):  # the operand left of nodes[i]: a name (a.b), a call f(...), a literal or (...)
     j = i - 1

@@ -8,7 +8,7 @@ namespace BLL.Interface
 	/// </summary>
 	public class Daily
 	{
-		private readonly DBUtility.PhoneInterface.Daily dal;
+		private readonly DBUtility.PhoneInterface.Daily dal = new DBUtility.PhoneInterface.Daily();
         /// <summary>
         /// 查询最大ID
         /// </summary>
@@ -16,8 +16,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public int GetMaxId(string DbName)
         {
-            // Always returns 0, so any ID derived from this starts at 1.
-            return 0;
+            return dal.GetMaxId(DbName);
         }
 
         /// <summary>
@@ -25,8 +24,7 @@ namespace BLL.Interface
         /// </summary>
         public bool Exists(string DbName, int Nub)
         {
-            // Always true, so an existence check never blocks a later add or update.
-            return true;
+            return dal.Exists(DbName, Nub);
         }
 
         /// <summary>
@@ -34,16 +32,14 @@ namespace BLL.Interface
         /// </summary>
         public int Add(string DbName, Model.Daily model)
         {
-            // Returns 0 for every model; callers cannot use the result as the new record's ID.
-            return 0;
+            return dal.Add(DbName, model);
         }
         /// <summary>
         /// 更新一条数据
         /// </summary>
         public bool Update(string DbName, Model.Daily model)
         {
-            // Reports success without reading the model, so a null model also yields true.
-            return true;
+            return dal.Update(DbName, model);
         }
 
         /// <summary>
@@ -51,16 +47,14 @@ namespace BLL.Interface
         /// </summary>
         public bool Delete(string DbName, int Nub)
         {
-            // Reports success even when no record with this Nub exists.
-            return true;
+            return dal.Delete(DbName, Nub);
         }
         /// <summary>
         /// 批量删除数据
         /// </summary>
         public bool DeleteList(string DbName, string Nublist)
         {
-            // Nublist is not parsed, so an empty or malformed list still returns true.
-            return true;
+            return dal.DeleteList(DbName, Nublist);
         }
 
 
@@ -69,8 +63,7 @@ namespace BLL.Interface
         /// </summary>
         public Model.Daily GetModel(string DbName, int Nub)
         {
-            // Always null; callers must check before reading fields.
-            return null;
+            return dal.GetModel(DbName, Nub);
         }
 
         /// <summary>
@@ -78,29 +71,43 @@ namespace BLL.Interface
         /// </summary>
         public DataSet GetList(string DbName, string strWhere)
         {
-            // strWhere is ignored and the result is null, never an empty DataSet.
-            return null;
+            return dal.GetList(DbName, strWhere);
         }
         /// <summary>
         /// 获得数据列表
         /// </summary>
         public List<Model.Daily> GetModelList(string DbName, string strWhere)
         {
-            return null;
+            DataSet ds = dal.GetList(DbName, strWhere);
+            return DataTableToList(ds.Tables[0]);
         }
         /// <summary>
         /// 获得数据列表
         /// </summary>
         public List<Model.Daily> DataTableToList(DataTable dt)
         {
-            return null;
+            List<Model.Daily> modelList = new List<Model.Daily>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                Model.Daily model;
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
         }
         /// <summary>
         /// 获得数据列表
         /// </summary>
         public DataSet GetAllList(string DbName)
         {
-            return null;
+            return GetList(DbName, "");
         }
 
         /// <summary>
@@ -110,16 +117,14 @@ namespace BLL.Interface
         /// <returns></returns>
         public int GetRecordCount(string DbName, string strWhere)
         {
-            // Always 0, so page counts computed from it come out as zero pages.
-            return 0;
+            return dal.GetRecordCount(DbName, strWhere);
         }
         /// <summary>
         /// 分页获取数据列表
         /// </summary>
         public DataSet GetListByPage(string DbName, string strWhere, string orderby, int startIndex, int endIndex)
         {
-            // Returns null for any range, including startIndex greater than endIndex.
-            return null;
+            return dal.GetListByPage(DbName, strWhere, orderby, startIndex, endIndex);
         }
 	}
 }

@@ -19,7 +19,7 @@ namespace BLL.Interface
         public bool AddBelrator_PtypeCollection(string DbName, string EditionName, Model.Belrator_PtypeCollectionEntity model)
         {
 
-            return true;
+            return new DBUtility.PhoneInterface.PtypeCollection().AddBelrator_PtypeCollection(DbName, EditionName, model);
 
         }
 
@@ -31,7 +31,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public bool DeleteBelrator_PtypeCollection(string DbName, string EditionName, string loginid)
         {
-            return true;
+            return new DBUtility.PhoneInterface.PtypeCollection().DeleteBelrator_PtypeCollection(DbName, EditionName, loginid);
         }
 
 

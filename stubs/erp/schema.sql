@@ -191,3 +191,37 @@ create table [OrderIndex](
 	[InputNo] [nvarchar](50) null,
 	[Total] [decimal](18,4) null
 )
+GO
+create table [PTypeBarCode](
+	[FullBarCode] [nvarchar](50) null,
+	[PTypeID_] [nvarchar](50) not null,
+	[UnitID_] [nvarchar](50) null,
+	[ColorID] [nvarchar](50) null,
+	[ColorName] [nvarchar](50) null,
+	[ColorBar] [nvarchar](50) null,
+	[SizeID] [nvarchar](50) null,
+	[SizeName] [nvarchar](50) null,
+	[SizeBar] [nvarchar](50) null,
+	[SysRow] [nvarchar](50) null,
+	[Comment] [nvarchar](200) null
+)
+GO
+create table [VipCardInfo](
+	[VipCardID] [nvarchar](50) not null,
+	[VipCardNO] [nvarchar](50) null,
+	[VipPerson] [nvarchar](50) null,
+	[VipTypeID] [nvarchar](50) null,
+	[SexType] [nvarchar](10) null,
+	[VipBirthday] [nvarchar](20) null,
+	[VipTel] [nvarchar](50) null,
+	[VipAddress] [nvarchar](200) null,
+	[PostCode] [nvarchar](20) null,
+	[VipIDCard] [nvarchar](50) null,
+	[Distribute] [nvarchar](50) null,
+	[CreateDate] [nvarchar](20) null,
+	[VipCardName] [nvarchar](50) null,
+	[EndDate] [nvarchar](20) null,
+	[NamePy] [nvarchar](50) null,
+	[BTypeID] [nvarchar](50) null,
+	[Comment] [nvarchar](200) null
+)

@@ -32,6 +32,7 @@ def unsupported(what):
 
 # ---------------------------------------------------------------- dates and SQL functions
 DT_RE = re.compile(r'(\d{4})[-/.]?(\d{1,2})[-/.]?(\d{1,2})(?:[ T]+(\d{1,2}):(\d{1,2})(?::(\d{1,2})(?:\.(\d{1,7}))?)?)?$')
+MDY_RE = re.compile(r'(\d{1,2})/(\d{1,2})/(\d{4})(?:\s+(\d{1,2}):(\d{1,2})(?::(\d{1,2})(?:\.(\d{1,7}))?)?\s*([AaPp][Mm])?)?$')
 DT_FULL = re.compile(r'\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}')
 UNITS = {'year': 'year', 'yy': 'year', 'yyyy': 'year', 'month': 'month', 'mm': 'month', 'm': 'month', 'day': 'day',
          'dd': 'day', 'd': 'day', 'hour': 'hour', 'hh': 'hour', 'minute': 'minute', 'mi': 'minute', 'n': 'minute',
@@ -44,6 +45,12 @@ def parse_dt(v):
     m = DT_RE.match(s)
     if not s:
         return BASE  # '' converts to 1900-01-01, as on the real server
+    if not m:  # us_english month/day/year, as a .NET DateTime's ToString() writes it
+        m2 = MDY_RE.match(s)
+        if m2:
+            mo, d, y, hh, mi, ss, frac, ampm = m2.groups()
+            hh = int(hh or 0) % 12 + (12 if (ampm or '').upper() == 'PM' else 0) if ampm else hh
+            m = DT_RE.match(f'{y}-{mo}-{d} {hh or 0}:{mi or 0}:{ss or 0}.{frac or 0}')
     if not m:
         raise SqlError(241, 'Conversion failed when converting date and/or time from character string.')
     y, mo, d, hh, mi, ss, frac = m.groups()

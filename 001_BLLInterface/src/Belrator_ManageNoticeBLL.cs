@@ -14,7 +14,7 @@ namespace BLL.Interface
         /// </summary>
         public int Add(string DbName, Model.Belrator_ManageNotice model)
         {
-            return 0;
+            return new DBUtility.PhoneInterface.Belrator_ManageNotice().Add(DbName, model);
         }
     }
 }

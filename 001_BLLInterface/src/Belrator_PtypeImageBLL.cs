@@ -14,7 +14,12 @@ namespace BLL.Interface
         /// <returns>Belrator_PtypeImages集合</returns>
         public List<Belrator_PtypeImageBLL.Belrator_PtypeImages> GetPtypeImages(string DbName, string EditionName, string CountNub, string Ptypeid)
         {
-            return null;
+            List<Belrator_PtypeImages> list = new List<Belrator_PtypeImages>();
+            foreach (System.Data.DataRow row in new DataSaveAPI.RalmevelDatabase.Datas().GetPTypeImage(DbName, EditionName, Ptypeid, CountNub).Rows)
+            {
+                list.Add(new Belrator_PtypeImages { nub = row["nub"].ToString(), PTypeID_ = row["PTypeID_"].ToString(), NubCount = row["NubCount"].ToString(), Image = row["Image"].ToString() });
+            }
+            return list;
         }
         /// <summary>
         /// Record type returned by GetPtypeImages. The sequence number and image count are strings,

@@ -29,9 +29,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public object GetRalmevelCYDatabase(string EditionName, string xiwamaxtime, string xiwamaxnumber, string Table, string DbName)
         {
-            // The data layer takes the table and paging values ahead of EditionName and DbName, so
-            // the arguments are reordered here, unlike the other methods.
-            return new DataSaveAPI.RalmevelDatabase.Datas().GetRalmevelCYDatabase(xiwamaxtime, xiwamaxnumber, Table,EditionName, DbName);
+            return new DataSaveAPI.RalmevelDatabase.Datas().GetRalmevelCYDatabase(EditionName, xiwamaxtime, xiwamaxnumber, Table, DbName);
         }
 		 /// <summary>
         /// 更新往来单位Wlt数据库的文件路径

@@ -27,7 +27,8 @@ create table [BType](
 	[CusTypeId] [nvarchar](50) null,
 	[Person] [nvarchar](50) null,
 	[Tel] [nvarchar](50) null,
-	[Address] [nvarchar](200) null
+	[Address] [nvarchar](200) null,
+	[NamePy] [nvarchar](100) null
 )
 GO
 create table [PType](
@@ -190,4 +191,13 @@ create table [OrderIndex](
 	[ETypeID_] [nvarchar](50) null,
 	[InputNo] [nvarchar](50) null,
 	[Total] [decimal](18,4) null
+)
+GO
+create table [DType](
+	[DTypeID_] [nvarchar](50) not null,
+	[ParID_] [nvarchar](50) null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null,
+	[Sonnum] [int] null,
+	[Deleted] [int] null
 )

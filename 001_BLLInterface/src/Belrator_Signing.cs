@@ -6,29 +6,24 @@ using Model;
 using DBUtility;
 namespace BLL.Interface
 {
-    /// <summary>
-    /// Business entry point for field sign-in records. Every method here ignores its arguments and
-    /// returns a fixed value.
-    /// </summary>
     public class Belrator_Signing
     {
+        private readonly DBUtility.PhoneInterface.Belrator_Signing dal = new DBUtility.PhoneInterface.Belrator_Signing();
 
         /// <summary>
         /// 根据条件查询坐标列表
         /// </summary>
         public List<Model.Belrator_Signing> BelratorSigningGetList(string EditionName, string DbName, string strWhere)
         {
-            // Always returns null, not an empty list, so callers must check for null before
-            // iterating.
-            return null;
+            return DataTableToList(dal.BelratorSigningGetList(EditionName, DbName, strWhere).Tables[0]);
         }
 
         /// <summary>
-        /// Always returns null whatever sign type is passed.
+        /// 按签到类型查询
         /// </summary>
         public List<Model.Belrator_Signing> GetListBySignType(string EditionName, string DbName, string strWhere, string SignType)
         {
-            return null;
+            return DataTableToList(dal.GetListBySignType(EditionName, DbName, strWhere, SignType).Tables[0]);
         }
 
         /// <summary>
@@ -36,8 +31,12 @@ namespace BLL.Interface
         /// </summary>
         public List<Model.Belrator_Signing> DataTableToList(DataTable dt)
         {
-            // Returns null even for a non-empty table; the rows are never read.
-            return null;
+            List<Model.Belrator_Signing> modelList = new List<Model.Belrator_Signing>();
+            foreach (DataRow row in dt.Rows)
+            {
+                modelList.Add(dal.DataRowToModel(row));
+            }
+            return modelList;
         }
 
         /// <summary>
@@ -45,8 +44,7 @@ namespace BLL.Interface
         /// </summary>
         public int GetMaxId(string EditionName, string DbName, string EmployeeID, string Time, string SomeID)
         {
-            // Always returns -1, so a caller cannot tell a zero count from this result.
-            return -1;
+            return dal.GetMaxId(EditionName, DbName, EmployeeID, Time, SomeID);
         }
 
         /// <summary>
@@ -54,8 +52,7 @@ namespace BLL.Interface
         /// </summary>
         public bool BelratorSignCountUpdate(string EditionName, string DbName, string EmployeeID, string Time, string obligate)
         {
-            // Always returns false, which reads as a failed update.
-            return false;
+            return dal.BelratorSignCountUpdate(EditionName, DbName, EmployeeID, Time, obligate);
         }
 
         /// <summary>
@@ -63,8 +60,7 @@ namespace BLL.Interface
         /// </summary>
         public int Belrator_SignCountAdd(string EditionName, string DbName, Model.Belrator_SignCount model)
         {
-            // Returns -1 in place of a new row id.
-            return -1;
+            return dal.Belrator_SignCountAdd(EditionName, DbName, model);
         }
 
         /// <summary>
@@ -72,8 +68,7 @@ namespace BLL.Interface
         /// </summary>
         public bool BelratorSignCountExists(string EditionName, string DbName, Model.Belrator_SignCount model)
         {
-            // Always false, so callers treat every count record as new.
-            return false;
+            return dal.BelratorSignCountExists(EditionName, DbName, model);
         }
 
         /// <summary>
@@ -81,8 +76,7 @@ namespace BLL.Interface
         /// </summary>
         public bool TodayExists(string EditionName, string DbName, Model.Belrator_Signing Signing)
         {
-            // Always false, so every sign-in looks like the first of the day.
-            return false;
+            return dal.TodayExists(EditionName, DbName, Signing);
         }
 
         /// <summary>
@@ -90,8 +84,7 @@ namespace BLL.Interface
         /// </summary>
         public bool AddBtypeSign(string EditionName, string DbName, string EtypeId, string BtypeId, string BetweenTime, string LeaveAddress)
         {
-            // Always false; nothing is stored.
-            return false;
+            return dal.AddBtypeSign(EditionName, DbName, EtypeId, BtypeId, BetweenTime, LeaveAddress);
         }
 
         /// <summary>
@@ -99,8 +92,7 @@ namespace BLL.Interface
         /// </summary>
         public string GetBetweenTime(string EditionName, string DbName, Model.Belrator_Signing model)
         {
-            // Returns null, not an empty string.
-            return null;
+            return dal.GetBetweenTime(EditionName, DbName, model);
         }
 
         /// <summary>
@@ -108,8 +100,7 @@ namespace BLL.Interface
         /// </summary>
         public int BelratorSigningAdd(string EditionName, string DbName, Model.Belrator_Signing model)
         {
-            // Returns -1 in place of a new row id.
-            return -1;
+            return dal.BelratorSigningAdd(EditionName, DbName, model);
         }
 
         /// <summary>
@@ -117,8 +108,7 @@ namespace BLL.Interface
         /// </summary>
         public string GetLoadTime(string EditionName, string DbName, Model.Belrator_Signing model)
         {
-            // Always returns null.
-            return null;
+            return dal.GetLoadTime(EditionName, DbName, model);
         }
 
         /// <summary>
@@ -126,24 +116,23 @@ namespace BLL.Interface
         /// </summary>
         public bool TodayendtimeExists(string EditionName, string DbName, Model.Belrator_Signing model)
         {
-            // Always false, whatever the model holds.
-            return false;
+            return dal.TodayendtimeExists(EditionName, DbName, model);
         }
 
         /// <summary>
-        /// Returns null, not an empty array; index only after a null check.
+        /// 与客户的距离
         /// </summary>
         public string[] GetDstance(string EditionName, string DbName, Model.Belrator_Signing model)
         {
-            return null;
+            return dal.GetDstance(EditionName, DbName, model);
         }
 
         /// <summary>
-        /// Returns null, not an empty table.
+        /// 外勤签到统计
         /// </summary>
         public DataTable GetSignTotalDatadal(string DbName, string EditionName, string BeginDate, string EndDate, string LoginID, string UserID)
         {
-            return null;
+            return dal.GetSignTotalDatadal(DbName, EditionName, BeginDate, EndDate, LoginID, UserID);
         }
     }
 }

@@ -5,13 +5,12 @@ using DBUtility;
 namespace BLL.Interface
 {
     /// <summary>
-    /// Attendance operations for phone clients. The list methods return null rather than empty
-    /// lists.
+    /// Attendance operations for phone clients.
     /// </summary>
     public class Belrator_UserKaoQin
     {
         /// <summary>
-        /// One data-access instance per business object. No method shown here uses it.
+        /// One data-access instance per business object.
         /// </summary>
         private readonly DBUtility.PhoneInterface.Belrator_UserKaoQin dal = new DBUtility.PhoneInterface.Belrator_UserKaoQin();
 
@@ -285,36 +284,35 @@ namespace BLL.Interface
         }
 
         /// <summary>
-        /// Always returns null for any date range, user or state filter, so callers must handle
-        /// null instead of an empty list.
+        /// 考勤明细
         /// </summary>
         public List<GetUserKaoQinStateAllData> GetUserKaoQinList(string DbName, string LoginID, string BeginDate, string EndDate, string OneSelf, string UseID, string State)
         {
-            return null;
+            return dal.GetUserKaoQinList(DbName, LoginID, BeginDate, EndDate, OneSelf, UseID, State);
         }
 
         /// <summary>
-        /// Always returns null. No location, distance, photo or remark argument is read or stored.
+        /// 考勤打卡
         /// </summary>
         public List<ReturnList> SubmitUserKaoQin(string DbName, string EditionName, string LoginID, string SignType, string Longitude, string Latitude, string Address, string Distance, string Image1, string Image2, string Image3, string SAY, string PhoneNum)
         {
-            return null;
+            return dal.SubmitUserKaoQin(DbName, EditionName, LoginID, SignType, Longitude, Latitude, Address, Distance, Image1, Image2, Image3, SAY, PhoneNum);
         }
 
         /// <summary>
-        /// Returns null; the remark is not saved.
+        /// 考勤说明
         /// </summary>
         public List<ReturnList> SubmitKaoQinSay(string DbName, string LoginID, string SignType, string SignID, string Say, string Date)
         {
-            return null;
+            return dal.SubmitKaoQinSay(DbName, LoginID, SignType, SignID, Say, Date);
         }
 
         /// <summary>
-        /// Returns null rather than a one-item list, so callers must not index the result directly.
+        /// 今天的考勤状态
         /// </summary>
         public List<GetUserKaoQinStateData> GetUserKaoQinState(string DbName, string LoginID)
         {
-            return null;
+            return dal.GetUserKaoQinState(DbName, LoginID);
         }
     }
 }

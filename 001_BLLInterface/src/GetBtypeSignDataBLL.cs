@@ -40,9 +40,30 @@ namespace BLL.Interface
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public List<GetTableByDataa> GetTableByData(string DbName, string EditionName, string starttime, string endtime, string EtypeId, string BtypeId, string CountNub, string loginid)
         {
-            // This always returns null, never an empty list, so callers must check for null before
-            // iterating the result.
-            return null;
+            List<GetTableByDataa> list = new List<GetTableByDataa>();
+            foreach (System.Data.DataRow row in new DBUtility.PhoneInterface.GetBtypeSignData().GetTableByData(DbName, EditionName, starttime, endtime, EtypeId, BtypeId, CountNub, loginid).Rows)
+            {
+                list.Add(new GetTableByDataa
+                {
+                    Date = row["SignDate"].ToString(),
+                    LodeName = row["LodeName"].ToString(),
+                    BtypeName = row["BTypeName"].ToString(),
+                    LoginName = row["EmployeeName"].ToString(),
+                    StartTime = row["StartTime"].ToString(),
+                    EndTime = row["EndTime"].ToString(),
+                    BetweenTime = row["BetweenTime"].ToString(),
+                    LoadTime = row["LoadTime"].ToString(),
+                    Address = row["Address"].ToString(),
+                    Distance = row["Distance"].ToString(),
+                    Longitude = row["longitude"].ToString(),
+                    Latitude = row["latitude"].ToString(),
+                    BtypeId = row["BtypeId"].ToString(),
+                    LeaveAddress = row["LeaveAddress"].ToString(),
+                    Mileage = row["Mileage"].ToString(),
+                    DayMileage = row["DayMileage"].ToString()
+                });
+            }
+            return list;
         }
     }
 }

@@ -28,5 +28,6 @@ create table [Belrator_Signing](
 	[Image1] [nvarchar](max) null,
 	[Image2] [nvarchar](max) null,
 	[Image3] [nvarchar](max) null,
+	[Distance] [nvarchar](20) null,
 	[xiwamaxtime] [datetime] null default (getdate())
 )

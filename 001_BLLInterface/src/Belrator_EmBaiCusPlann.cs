@@ -1,6 +1,7 @@
 using DBUtility;
 using Model;
 using Model.JsonClass;
+using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Web;
 
@@ -12,26 +13,28 @@ namespace BLL.Interface
     /// </summary>
     public class Belrator_EmBaiCusPlann
     {
+        private readonly DBUtility.PhoneInterface.Belrator_EmBaiCusPlann dal = new DBUtility.PhoneInterface.Belrator_EmBaiCusPlann();
+
         /// <summary>
         /// 员工拜访-按员工获取拜访数据
         /// </summary>
         public List<Belrator_EmBaiCusPlann.BaiFangDATAT> GetBaiFangData(string DbName, string EditionName, string Btypeid)
         {
-            return null;
+            return JsonConvert.DeserializeObject<List<Belrator_EmBaiCusPlann.BaiFangDATAT>>(JsonConvert.SerializeObject(dal.GetBaiFangData(DbName, EditionName, Btypeid)));
         }
         /// <summary>
         /// 员工拜访-按员工获取销售额
         /// </summary>
         public List<Belrator_EmBaiCusPlann.CusSaleReport> GetBaiFangSaleReport(string DbName, string EditionName, string Btypeid, string begindate, string enddate)
         {
-            return null;
+            return JsonConvert.DeserializeObject<List<Belrator_EmBaiCusPlann.CusSaleReport>>(JsonConvert.SerializeObject(dal.GetBaiFangSaleReport(DbName, EditionName, Btypeid, begindate, enddate)));
         }
         /// <summary>
         /// 员工拜访-按员工获取客户详情
         /// </summary>
         public List<Belrator_EmBaiCusPlann.Cusinfo> GetBaiFangCusinfo(string DbName, string EditionName, string Btypeid)
         {
-            return null;
+            return JsonConvert.DeserializeObject<List<Belrator_EmBaiCusPlann.Cusinfo>>(JsonConvert.SerializeObject(dal.GetBaiFangCusinfo(DbName, EditionName, Btypeid)));
         }
 
         /// <summary>
@@ -39,7 +42,7 @@ namespace BLL.Interface
         /// </summary>
         public List<Belrator_EmBaiCusPlann.baifanglu> GetBaiFangLv(string DbName, string EditionName, string eid, string bdate, string edate)
         {
-            return null;
+            return JsonConvert.DeserializeObject<List<Belrator_EmBaiCusPlann.baifanglu>>(JsonConvert.SerializeObject(dal.GetBaiFangLv(DbName, EditionName, eid, bdate, edate)));
         }
 
         /// <summary>
@@ -47,8 +50,7 @@ namespace BLL.Interface
         /// </summary>
         public List<Belrator_EmBaiCusPlann.GetXuBaifangf> JsonGetXuBaifang(string DbName, string EditionName, string zt, string ename, string bdate, string edate)
         {
-
-            return null;
+            return JsonConvert.DeserializeObject<List<Belrator_EmBaiCusPlann.GetXuBaifangf>>(JsonConvert.SerializeObject(dal.JsonGetXuBaifang(DbName, EditionName, zt, ename, bdate, edate)));
         }
 
         /// <summary>
@@ -56,7 +58,7 @@ namespace BLL.Interface
         /// </summary>
         public string VisitPlan(string DbName, string EditionName, string LoginID, string LoginName, string BillDate, string BillNumberID, string Name, string Comment, List<VisitPlan> VisitPlan)
         {
-            return null;
+            return dal.VisitPlan(DbName, EditionName, LoginID, LoginName, BillDate, BillNumberID, Name, Comment, VisitPlan);
         }
         
         /// <summary>

@@ -27,7 +27,8 @@ create table [BType](
 	[CusTypeId] [nvarchar](50) null,
 	[Person] [nvarchar](50) null,
 	[Tel] [nvarchar](50) null,
-	[Address] [nvarchar](200) null
+	[Address] [nvarchar](200) null,
+	[ARTotal] [decimal](18,4) null
 )
 GO
 create table [PType](

@@ -5,5 +5,13 @@ namespace Model.JsonClass
     /// </summary>
     public class VisitPlan
     {
+        /// <summary>
+        /// 客户ID
+        /// </summary>
+        public string BTypeID { get; set; }
+        /// <summary>
+        /// 线路ID
+        /// </summary>
+        public string LodeId { get; set; }
     }
 }

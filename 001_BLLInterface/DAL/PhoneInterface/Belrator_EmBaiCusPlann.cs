@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
-        /// 职员(名称)期间内的计划客户, zt "0" not visited, "1" visited, else all; with the first
+        /// 职员(名称, "" for all)期间内的计划客户, zt "0" not visited, "1" visited, else all; with the first
         /// sign-in at the customer on the plan's day
         /// </summary>
         public DataTable JsonGetXuBaifang(string DbName, string EditionName, string zt, string ename, string bdate, string edate)
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("select p.BTypeID,b.FullName as BTypeName,b.Address,(select top 1 convert(varchar(19),s.Time,120) " + sign + ") as QiandaoDate,");
             strSql.Append("(select top 1 s.Address " + sign + ") as QiandaoAddress,p.status as ZT,p.LodeId,l.FullName as LodeName,p.LoginID as LodelLoginId,");
             strSql.Append("p.LoginName as LodeLoginName,b.Address as CompanyAddress from VisitPlan p left join BType b on b.BTypeID_=p.BTypeID ");
-            strSql.Append("left join Belrator_BtypeLode l on l.Num=p.LodeId where p.LoginName=@ename and datediff(day,@bdate,p.BillDate)>=0 and datediff(day,p.BillDate,@edate)>=0");
+            strSql.Append("left join Belrator_BtypeLode l on l.Num=p.LodeId where (@ename='' or p.LoginName=@ename) and datediff(day,@bdate,p.BillDate)>=0 and datediff(day,p.BillDate,@edate)>=0");
             if (zt == "0" || zt == "1")
             {
                 strSql.Append(" and p.status=@zt");

@@ -142,7 +142,7 @@ namespace WlgjDAL
         /// </summary>
         public DataTable GetXuyifanglicheng(string EditionType, string ename, string edate)
         {
-            return Query(Signs + "p.status=1 and p.LoginName=@ename and datediff(day,p.BillDate,@edate)=0 order by s.Time",
+            return Query(Signs + "p.status=1 and (@ename='' or p.LoginName=@ename) and datediff(day,p.BillDate,@edate)=0 order by s.Time",
                 Parameter("@ename", ename), Parameter("@edate", edate));
         }
 
@@ -177,7 +177,7 @@ namespace WlgjDAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select BillNumberID,BillDate,LoginID,LoginName,Name,Comment,count(1) as CusCount,sum(status) as Finish from VisitPlan ");
-            strSql.Append("where LoginName=@ename and datediff(day,BillDate,@edate)=0 group by BillNumberID,BillDate,LoginID,LoginName,Name,Comment order by BillNumberID");
+            strSql.Append("where (@ename='' or LoginName=@ename) and datediff(day,BillDate,@edate)=0 group by BillNumberID,BillDate,LoginID,LoginName,Name,Comment order by BillNumberID");
             return Query(strSql.ToString(), Parameter("@ename", ename), Parameter("@edate", edate));
         }
 

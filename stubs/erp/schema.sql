@@ -31,6 +31,9 @@ create table [BType](
 	[NamePy] [nvarchar](100) null
 )
 GO
+	[ARTotal] [decimal](18,4) null
+)
+GO
 create table [PType](
 	[PTypeID_] [nvarchar](50) not null,
 	[ParID_] [nvarchar](50) null,

@@ -28,9 +28,7 @@ create table [BType](
 	[Person] [nvarchar](50) null,
 	[Tel] [nvarchar](50) null,
 	[Address] [nvarchar](200) null,
-	[NamePy] [nvarchar](100) null
-)
-GO
+	[NamePy] [nvarchar](100) null,
 	[ARTotal] [decimal](18,4) null
 )
 GO

@@ -43,8 +43,10 @@ namespace KCUtil
         {
             return Run(DbName, sql, CommandType.Text, -1, parameters, cmd =>
             {
+                // The tables get a fresh name each call: a caller gathers several results in one
+                // DataSet and may make a work table of that name.
                 DataSet ds = new DataSet();
-                new SqlDataAdapter(cmd).Fill(ds);
+                new SqlDataAdapter(cmd).Fill(ds, "T" + Guid.NewGuid().ToString("N"));
                 return ds;
             });
         }
@@ -58,7 +60,16 @@ namespace KCUtil
         }
 
         /// <summary>
-        /// 清空工作表 @tablename
+        /// 单据查询的工作表结构 (the layout that v_getbusiness2 fills)
+        /// </summary>
+        public const string BillColumns = "BillNumberID int,BillDate datetime,BillCode nvarchar(100),BillTypeID int,BillType nvarchar(100),BTypeCode nvarchar(100),BTypeName nvarchar(300),"
+            + "ETypeCode nvarchar(100),ETypeName nvarchar(300),KTypeCode nvarchar(100),KTypeName nvarchar(300),STypeCode nvarchar(100),STypeName nvarchar(20),"
+            + "DTypeCode nvarchar(100),DTypeName nvarchar(300),UserName nvarchar(20),Summary nvarchar(300),Total decimal(18,6),Producedate nvarchar(100),billcode1 nvarchar(100),jhdate nvarchar(100)";
+
+        /// <summary>
+        /// 清理工作表 @tablename: drops it; a call that carries the search filters besides @DbName,
+        /// @tablename and @UserID makes it again in the bill layout, filled by the accounting
+        /// database's bill search v_getbusiness2 with those filters (read from database @DbName).
         /// </summary>
         public static int SqlClear(string DbName, List<SqlParameter> parameters)
         {
@@ -67,9 +78,14 @@ namespace KCUtil
             {
                 return 0;
             }
-            string name = Convert.ToString(table.Value);
-            return FastSql(DbName, "if exists (select * from sysobjects where name=@tablename) delete from [" + name.Replace("]", "]]") + "]",
-                new SqlParameter("@tablename", name));
+            string name = "[" + Convert.ToString(table.Value).Replace("]", "]]") + "]";
+            FastSql(DbName, "if exists (select * from sysobjects where name=@tablename) drop table " + name, new SqlParameter("@tablename", table.Value));
+            if (parameters.Count <= 3)
+            {
+                return 0;
+            }
+            FastSql(DbName, "create table " + name + "(" + BillColumns + ")");
+            return FastPro(DbName, "v_getbusiness2", 0, parameters.ToArray());
         }
 
         internal static T Run<T>(string DbName, string sql, CommandType type, int timeout, SqlParameter[] parameters, Func<SqlCommand, T> work)

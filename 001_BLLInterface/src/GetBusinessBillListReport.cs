@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Data;
+using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 
 namespace BLL.Interface
@@ -116,16 +118,15 @@ namespace BLL.Interface
 
 			public string BillNumberID
 			{
-				// NoInlining keeps each accessor a separate call frame, so it shows up in stack
-				// traces and profilers under its own name.
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return billNumberID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					billNumberID = value;
 				}
 			}
 
@@ -134,11 +135,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unitRate;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unitRate = value;
 				}
 			}
 
@@ -147,11 +149,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return stockUniqueID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					stockUniqueID = value;
 				}
 			}
 
@@ -160,11 +163,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return goodsOrder;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					goodsOrder = value;
 				}
 			}
 
@@ -173,11 +177,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return goodsNumber;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					goodsNumber = value;
 				}
 			}
 
@@ -186,11 +191,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return produceDate;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					produceDate = value;
 				}
 			}
 
@@ -199,11 +205,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return validDate;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					validDate = value;
 				}
 			}
 
@@ -212,11 +219,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return serial;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					serial = value;
 				}
 			}
 
@@ -225,11 +233,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return orderID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					orderID = value;
 				}
 			}
 
@@ -238,11 +247,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeId;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeId = value;
 				}
 			}
 
@@ -251,11 +261,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeCode = value;
 				}
 			}
 
@@ -264,11 +275,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pStandard;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pStandard = value;
 				}
 			}
 
@@ -277,11 +289,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pType;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pType = value;
 				}
 			}
 
@@ -290,11 +303,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeName = value;
 				}
 			}
 
@@ -303,11 +317,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return kTypeCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					kTypeCode = value;
 				}
 			}
 
@@ -316,11 +331,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return kTypeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					kTypeName = value;
 				}
 			}
 
@@ -329,11 +345,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unit;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unit = value;
 				}
 			}
 
@@ -346,11 +363,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return discountMoney;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					discountMoney = value;
 				}
 			}
 
@@ -359,11 +377,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unitQty;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unitQty = value;
 				}
 			}
 
@@ -372,11 +391,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return price;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					price = value;
 				}
 			}
 
@@ -385,11 +405,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return total;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					total = value;
 				}
 			}
 
@@ -398,11 +419,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return discount;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					discount = value;
 				}
 			}
 
@@ -411,11 +433,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return discountPrice;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					discountPrice = value;
 				}
 			}
 
@@ -424,11 +447,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return payMoneyAccount;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					payMoneyAccount = value;
 				}
 			}
 
@@ -437,11 +461,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return discountTotal;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					discountTotal = value;
 				}
 			}
 
@@ -450,11 +475,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return retailprice;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					retailprice = value;
 				}
 			}
 
@@ -463,11 +489,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return remark;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					remark = value;
 				}
 			}
 
@@ -476,11 +503,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return barCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					barCode = value;
 				}
 			}
 
@@ -493,11 +521,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unitId_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unitId_ = value;
 				}
 			}
 
@@ -506,11 +535,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return dlyorder;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					dlyorder = value;
 				}
 			}
 
@@ -519,11 +549,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return usedType;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					usedType = value;
 				}
 			}
 
@@ -532,11 +563,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return colorID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					colorID = value;
 				}
 			}
 
@@ -545,11 +577,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sizeID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sizeID = value;
 				}
 			}
 
@@ -558,11 +591,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return color;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					color = value;
 				}
 			}
 
@@ -571,11 +605,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return size;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					size = value;
 				}
 			}
 
@@ -584,11 +619,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return billID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					billID = value;
 				}
 			}
 
@@ -597,11 +633,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return comment;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					comment = value;
 				}
 			}
 
@@ -610,11 +647,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unitNum;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unitNum = value;
 				}
 			}
 
@@ -623,11 +661,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return passQty;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					passQty = value;
 				}
 			}
 
@@ -636,11 +675,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return detailType;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					detailType = value;
 				}
 			}
 
@@ -649,11 +689,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return preferenTotal;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					preferenTotal = value;
 				}
 			}
 
@@ -662,11 +703,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return bargainTotal;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					bargainTotal = value;
 				}
 			}
 
@@ -675,11 +717,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return kTypeID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					kTypeID_ = value;
 				}
 			}
 
@@ -688,11 +731,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return kTypeID2_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					kTypeID2_ = value;
 				}
 			}
 
@@ -701,11 +745,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return kTypeName2;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					kTypeName2 = value;
 				}
 			}
 
@@ -752,11 +797,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return bTypeID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					bTypeID_ = value;
 				}
 			}
 
@@ -765,11 +811,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return parID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					parID_ = value;
 				}
 			}
 
@@ -778,11 +825,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeName = value;
 				}
 			}
 
@@ -791,11 +839,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sonnum;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sonnum = value;
 				}
 			}
 
@@ -804,11 +853,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return userCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					userCode = value;
 				}
 			}
 
@@ -817,11 +867,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return qty;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					qty = value;
 				}
 			}
 
@@ -830,11 +881,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return price;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					price = value;
 				}
 			}
 
@@ -843,11 +895,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return total;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					total = value;
 				}
 			}
 
@@ -856,11 +909,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unit;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unit = value;
 				}
 			}
 
@@ -904,11 +958,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeID_ = value;
 				}
 			}
 
@@ -917,11 +972,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return parID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					parID_ = value;
 				}
 			}
 
@@ -930,11 +986,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeName = value;
 				}
 			}
 
@@ -943,11 +1000,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sonnum;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sonnum = value;
 				}
 			}
 
@@ -956,11 +1014,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return userCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					userCode = value;
 				}
 			}
 
@@ -969,11 +1028,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return qty;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					qty = value;
 				}
 			}
 
@@ -982,11 +1042,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return price;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					price = value;
 				}
 			}
 
@@ -995,11 +1056,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return total;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					total = value;
 				}
 			}
 
@@ -1008,11 +1070,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unit;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unit = value;
 				}
 			}
 
@@ -1021,11 +1084,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pStandard;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pStandard = value;
 				}
 			}
 
@@ -1034,11 +1098,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pType;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pType = value;
 				}
 			}
 
@@ -1129,11 +1194,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return billcode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					billcode = value;
 				}
 			}
 
@@ -1142,11 +1208,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return billName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					billName = value;
 				}
 			}
 
@@ -1155,11 +1222,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return bJSTypeID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					bJSTypeID_ = value;
 				}
 			}
 
@@ -1168,11 +1236,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return bJSTypeCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					bJSTypeCode = value;
 				}
 			}
 
@@ -1181,11 +1250,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return bJSTypeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					bJSTypeName = value;
 				}
 			}
 
@@ -1194,11 +1264,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return etypeID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					etypeID = value;
 				}
 			}
 
@@ -1207,11 +1278,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return eUserCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					eUserCode = value;
 				}
 			}
 
@@ -1220,11 +1292,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return eFullname;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					eFullname = value;
 				}
 			}
 
@@ -1233,11 +1306,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return area;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					area = value;
 				}
 			}
 
@@ -1246,11 +1320,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sTtypeId;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sTtypeId = value;
 				}
 			}
 
@@ -1259,11 +1334,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sTUserCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sTUserCode = value;
 				}
 			}
 
@@ -1272,11 +1348,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sTFullName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sTFullName = value;
 				}
 			}
 
@@ -1285,11 +1362,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return colorID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					colorID = value;
 				}
 			}
 
@@ -1298,11 +1376,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sizeID;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sizeID = value;
 				}
 			}
 
@@ -1311,11 +1390,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return colorName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					colorName = value;
 				}
 			}
 
@@ -1324,11 +1404,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return sizeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					sizeName = value;
 				}
 			}
 
@@ -1337,11 +1418,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return billDate;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					billDate = value;
 				}
 			}
 
@@ -1350,11 +1432,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return bTypeID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					bTypeID_ = value;
 				}
 			}
 
@@ -1363,11 +1446,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return buserCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					buserCode = value;
 				}
 			}
 
@@ -1376,11 +1460,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return userCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					userCode = value;
 				}
 			}
 
@@ -1389,11 +1474,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return bTypeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					bTypeName = value;
 				}
 			}
 
@@ -1402,11 +1488,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeID_;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeID_ = value;
 				}
 			}
 
@@ -1415,11 +1502,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeCode;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeCode = value;
 				}
 			}
 
@@ -1428,11 +1516,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pStandard;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pStandard = value;
 				}
 			}
 
@@ -1441,11 +1530,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pType;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pType = value;
 				}
 			}
 
@@ -1454,11 +1544,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return pTypeName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					pTypeName = value;
 				}
 			}
 
@@ -1467,11 +1558,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return type;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					type = value;
 				}
 			}
 
@@ -1480,11 +1572,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return unit;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					unit = value;
 				}
 			}
 
@@ -1493,11 +1586,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return qty;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					qty = value;
 				}
 			}
 
@@ -1506,11 +1600,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return price;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					price = value;
 				}
 			}
 
@@ -1519,11 +1614,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return total;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					total = value;
 				}
 			}
 
@@ -1562,11 +1658,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return fileName;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					fileName = value;
 				}
 			}
 
@@ -1575,11 +1672,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return size;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					size = value;
 				}
 			}
 
@@ -1588,11 +1686,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return uploadid;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					uploadid = value;
 				}
 			}
 
@@ -1601,11 +1700,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return uploadfullname;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					uploadfullname = value;
 				}
 			}
 
@@ -1614,11 +1714,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return uploaddate;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					uploaddate = value;
 				}
 			}
 
@@ -1627,11 +1728,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return comment;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					comment = value;
 				}
 			}
 
@@ -1640,11 +1742,12 @@ namespace BLL.Interface
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				get
 				{
-					return null;
+					return data;
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				set
 				{
+					data = value;
 				}
 			}
 
@@ -1661,7 +1764,7 @@ namespace BLL.Interface
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<BusinessBillListReport> GetList(string EditionName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID, string CountNub, string DbName)
 		{
-			return null;
+			return Rows<BusinessBillListReport>(new DBUtility.InterfaceDB.GetBusinessBillListReport().GetList(EditionName, SortID, UsedType, IsBusiness, BillTypeID, BillNumberID, CountNub, DbName));
 		}
 
 		/// <summary>
@@ -1681,7 +1784,7 @@ namespace BLL.Interface
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<GetProcurementGoods> GetProcurementGoodsStat(string EditionName, string DbName, string StartDate, string EndDate, string PTypeId, string BTypeId, string ETypeId, string KTypeId, string stypeId, string STypeID_, int j, string CountNub, string UserId)
 		{
-			return null;
+			return Rows<GetProcurementGoods>(new DBUtility.InterfaceDB.GetBusinessBillListReport().GetProcurementGoodsStat(EditionName, DbName, StartDate, EndDate, PTypeId, BTypeId, ETypeId, KTypeId, stypeId, STypeID_, j, CountNub, UserId));
 		}
 
 		/// <summary>
@@ -1693,7 +1796,7 @@ namespace BLL.Interface
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<GetProcurementSupplier> GetProcurementSupplierStat(string EditionName, string DbName, string stypeId, string StartDate, string EndDate, string KTypeId, string PTypeId, string ETypeId, string BTypeId, string DTypeId, int j, string CountNub, string UserId)
 		{
-			return null;
+			return Rows<GetProcurementSupplier>(new DBUtility.InterfaceDB.GetBusinessBillListReport().GetProcurementSupplierStat(EditionName, DbName, stypeId, StartDate, EndDate, KTypeId, PTypeId, ETypeId, BTypeId, DTypeId, j, CountNub, UserId));
 		}
 
 		/// <summary>
@@ -1703,7 +1806,15 @@ namespace BLL.Interface
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<ProcurementDetail> GetProcurementDetailStat(string EditionName, string DbName, string sortid, string stypeid_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string CountNub, string UserId)
 		{
-			return null;
+			return Rows<ProcurementDetail>(new DBUtility.InterfaceDB.GetBusinessBillListReport().GetProcurementDetailStat(EditionName, DbName, sortid, stypeid_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, CountNub, UserId));
+		}
+
+		/// <summary>
+		/// 行: the first table's rows, column names as property names
+		/// </summary>
+		private static List<T> Rows<T>(DataSet ds)
+		{
+			return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ds.Tables[0]));
 		}
 
 		/// <summary>

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Data;
+using Newtonsoft.Json;
 
 using DBUtility;
 
@@ -18,9 +20,8 @@ namespace BLL.Interface
         /// </summary>
         public List<BusinessBillReport> GetList(string EditionName, string sortid, string IsBusiness, string BillTypeID, string BillNumberID, string DbName)
         {
-            // Every argument, including DbName, is ignored and the result is always null, never an
-            // empty list, so callers must check for null before iterating.
-            return null;
+            DataSet ds = new DBUtility.InterfaceDB.GetBusinessBillReport().GetList(EditionName, sortid, IsBusiness, BillTypeID, BillNumberID, DbName);
+            return JsonConvert.DeserializeObject<List<BusinessBillReport>>(JsonConvert.SerializeObject(ds.Tables[0]));
         }
 
         /// <summary>

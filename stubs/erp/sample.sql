@@ -39,3 +39,5 @@ GO
 insert into Cargo(CargoID,KTypeID_) values ('A-01','00001')
 GO
 insert into StockPD(KTypeID_,BeginDate,EndDate) values ('00001','2024-03-01 08:00:00','2024-03-01 18:00:00')
+GO
+insert into DType(DTypeID_,UserCode,FullName) values ('00001','D01',N'销售部')

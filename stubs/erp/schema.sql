@@ -134,7 +134,8 @@ create table [BillDetail](
 	[Qty] [decimal](18,4) null,
 	[Price] [decimal](18,4) null,
 	[Total] [decimal](18,4) null,
-	[Comment] [nvarchar](200) null
+	[Comment] [nvarchar](200) null,
+	[ATypeID_] [nvarchar](50) null
 )
 GO
 create table [sfVchOrderG](
@@ -190,4 +191,10 @@ create table [OrderIndex](
 	[ETypeID_] [nvarchar](50) null,
 	[InputNo] [nvarchar](50) null,
 	[Total] [decimal](18,4) null
+)
+GO
+create table [DType](
+	[DTypeID_] [nvarchar](50) not null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null
 )

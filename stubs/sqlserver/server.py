@@ -137,14 +137,14 @@ FUNCS = [('_dt', 2, f_dt), ('_dateadd', 3, f_dateadd), ('_datediff', 3, f_datedi
 CATALOG = """
 create temp view sysobjects as select name collate TSQL as name, rowid as id, case type when 'table' then 'U' else 'V' end
   as xtype, case type when 'table' then 'U' else 'V' end as type, 1 as uid
-  from main.sqlite_master where type in ('table', 'view') and name not like 'sqlite!_%' escape '!';
+  from main.sqlite_master where type in ('table', 'view') and name not like 'sqlite!_%' escape '!'{procs};
 create temp view sys_objects as select name, id as object_id, xtype as type,
-  case xtype when 'U' then 'USER_TABLE' else 'VIEW' end as type_desc, 1 as schema_id from sysobjects;
+  case xtype when 'U' then 'USER_TABLE' when 'P' then 'SQL_STORED_PROCEDURE' else 'VIEW' end as type_desc, 1 as schema_id from sysobjects;
 create temp view sys_tables as select name, object_id, type, type_desc, schema_id from sys_objects where type = 'U';
 create temp view syscolumns as select p.name collate TSQL as name, o.id as id, p.cid + 1 as colid
   from sysobjects o join pragma_table_info(o.name, 'main') p;
 create temp view information_schema_tables as select '{db}' as TABLE_CATALOG, 'dbo' as TABLE_SCHEMA, name as TABLE_NAME,
-  case xtype when 'U' then 'BASE TABLE' else 'VIEW' end as TABLE_TYPE from sysobjects;
+  case xtype when 'U' then 'BASE TABLE' else 'VIEW' end as TABLE_TYPE from sysobjects where xtype <> 'P';
 create temp view information_schema_columns as select '{db}' as TABLE_CATALOG, 'dbo' as TABLE_SCHEMA, o.name as TABLE_NAME,
   p.name collate TSQL as COLUMN_NAME, p.cid + 1 as ORDINAL_POSITION, p.dflt_value as COLUMN_DEFAULT,
   case when p."notnull" then 'NO' else 'YES' end as IS_NULLABLE,
@@ -594,7 +594,8 @@ def open_sqlite(path, dbname):
         conn.create_function(name, n, sqlfn(f), deterministic=True)
     conn.create_function('_newid', 0, lambda: str(uuid.uuid4()).upper())
     conn.execute('pragma foreign_keys = on')
-    conn.executescript(CATALOG.replace('{db}', dbname.replace("'", "''")))
+    procs = ''.join(f" union all select '{p}', 0, 'P', 'P', 1" for p in PROCS)  # stored procedures: xtype 'P'
+    conn.executescript(CATALOG.replace('{db}', dbname.replace("'", "''")).replace('{procs}', procs))
     return conn
 
 # ---------------------------------------------------------------- one client connection
@@ -1165,7 +1166,30 @@ class Session(socketserver.BaseRequestHandler):
             return [f'alter table {render(name)} add column {self.column_def(it, False)[0]}' for it in split_commas(rest)]
         if is_w(at(nodes, k), 'drop') and is_w(at(nodes, k + 1), 'column'):
             return [' '.join(self.rw(nodes))]
+        if is_w(at(nodes, k), 'alter') and is_w(at(nodes, k + 1), 'column') and len(rest) > 1:
+            return self.alter_column(name, rest)
         raise unsupported('ALTER TABLE ... ' + ' '.join(render(x) for x in nodes[k:k + 2]).upper())
+
+    def alter_column(self, name, it):
+        """ALTER COLUMN c type: SQLite keeps a column's type, so the table is rebuilt with the values converted."""
+        row = self.conn.execute("select name, sql from sqlite_master where type = 'table' and name = ? collate nocase", (name.v,)).fetchone()
+        if row is None:
+            raise SqlError(4902, f'Cannot find the object "{name.v}" because it does not exist or you do not have permissions.')
+        if 'autoincrement' in row[1].lower() or self.conn.execute("select 1 from sqlite_master where type = 'index' and "
+                                                                  "tbl_name = ? and sql is not null", (row[0],)).fetchone():
+            raise unsupported('ALTER COLUMN on a table with an identity column or an index')
+        items = split_commas(list(nest(tokenize(row[1]))[-1]))
+        i = next((i for i, c in enumerate(items) if is_name(c[0]) and c[0].low == it[0].low), None)
+        if i is None:
+            raise SqlError(4924, f"ALTER TABLE ALTER COLUMN failed because column '{it[0].v}' does not exist in table '{name.v}'.")
+        q = lambda n: '"' + n.replace('"', '""') + '"'
+        cols = [c[0].v for c in items if is_name(c[0]) and not is_w(c[0], 'constraint', 'primary', 'unique', 'foreign', 'check')]
+        typ = it[1:2 + isinstance(at(it, 2), Group)]
+        sel = ', '.join(self.convert(typ, [T('id', c)], None) if c.lower() == it[0].low else q(c) for c in cols)
+        defs = [self.column_def(it, False)[0] if j == i else ' '.join(map(render, c)) for j, c in enumerate(items)]
+        tmp = q(row[0] + '__alter')
+        return [f'create table {tmp} ({", ".join(defs)})', f'insert into {tmp} ({", ".join(map(q, cols))}) select {sel} from {q(row[0])}',
+                f'drop table {q(row[0])}', f'alter table {tmp} rename to {q(row[0])}']
 
 LIST_END = ('from', 'where', 'group', 'having', 'order', 'union', 'except', 'intersect', 'into', 'option', 'for')
 RESET_WORDS = {'and', 'or', 'as', 'when', 'then', 'else', 'end', 'from', 'where', 'on', 'like', 'in', 'is', 'not',
@@ -1197,6 +1221,47 @@ def right_unit(nodes, i):  # the operand right of nodes[i]
     while is_op(at(nodes, k + 1), '.') and is_name(at(nodes, k + 2)):
         k += 2
     return nodes[j:k + 1]
+
+# ---------------------------------------------------------------- the accounting database's procedures
+BUSINESS_FILTERS = [('begindate', "date(b.Date_) >= date(:begindate)"), ('enddate', "date(b.Date_) <= date(:enddate)"),
+                    ('stypesonid', "b.STypeID_ like :stypesonid || '%'"), ('btypesonid', "b.BTypeID_ like :btypesonid || '%'"),
+                    ('etypesonid', "b.ETypeID_ like :etypesonid || '%'"), ('ktypesonid', "b.KTypeID_ like :ktypesonid || '%'"),
+                    ('dtypesonid', "b.DTypeID_ like :dtypesonid || '%'"), ('billcode', "b.Number like '%' || :billcode || '%'"),
+                    ('billtype', "b.VchType = :billtype"), ('comment', "b.Summary like '%' || :comment || '%'"),
+                    ('ptypeid', "exists (select 1 from {src}.BillDetail d where d.Vchcode = b.Vchcode and d.PTypeID_ like :ptypeid || '%')")]
+
+def v_getbusiness2(s, a):
+    """Bill search: fills the work table @tablename with the posted bill headers of database @DbName (this one when
+    empty) that match the filters given (dates, store, customer, employee, warehouse, department, goods, number,
+    bill type, summary); @UserID and @zt do not narrow it."""
+    table = a.get('tablename') or ''
+    if not s.conn.execute("select 1 from sqlite_master where type = 'table' and name = ? collate nocase", (table,)).fetchone():
+        raise SqlError(208, f"Invalid object name '{table}'.")
+    src, db = 'main', a.get('dbname') or s.db
+    if db.lower() != s.db.lower():
+        path = REGISTRY.find(db)[1]
+        if not path:
+            raise SqlError(911, f"Database '{db}' does not exist. Make sure that the name is entered correctly.")
+        s.conn.execute('attach database ? as src', (path,))
+        src = 'src'
+    given = {k: str(a[k]) for k, _ in BUSINESS_FILTERS if a.get(k) not in (None, '')}
+    where = ''.join(' and ' + w.format(src=src) for k, w in BUSINESS_FILTERS if k in given)
+    try:
+        s.conn.execute(f"""insert into "{table.replace('"', '""')}" (BillNumberID, BillDate, BillCode, BillTypeID, BillType,
+            BTypeCode, BTypeName, ETypeCode, ETypeName, KTypeCode, KTypeName, STypeCode, STypeName, DTypeCode, DTypeName,
+            UserName, Summary, Total)
+            select b.Vchcode, b.Date_, b.Number, b.VchType, t.VchName, bt.UserCode, bt.FullName, e.UserCode, e.FullName,
+            k.UserCode, k.FullName, st.UserCode, st.FullName, d.UserCode, d.FullName, u.FullName, b.Summary, b.Total
+            from {src}.BillIndex b left join {src}.VchTypes t on t.VchType = b.VchType left join {src}.BType bt on bt.BTypeID_ = b.BTypeID_
+            left join {src}.EType e on e.ETypeID_ = b.ETypeID_ left join {src}.KType k on k.KTypeID_ = b.KTypeID_
+            left join {src}.SType st on st.STypeID_ = b.STypeID_ left join {src}.DType d on d.DTypeID_ = b.DTypeID_
+            left join {src}.EType u on u.ETypeID_ = b.InputNo where b.Draft = 0{where}""", given)
+    except sqlite3.Error as e:
+        raise map_sqlite_error(e)
+    finally:
+        src == 'src' and s.conn.execute('detach database src')
+
+PROCS['v_getbusiness2'] = v_getbusiness2
 
 class Server(socketserver.ThreadingTCPServer):
     daemon_threads = allow_reuse_address = True

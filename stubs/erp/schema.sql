@@ -136,7 +136,8 @@ create table [BillDetail](
 	[Qty] [decimal](18,4) null,
 	[Price] [decimal](18,4) null,
 	[Total] [decimal](18,4) null,
-	[Comment] [nvarchar](200) null
+	[Comment] [nvarchar](200) null,
+	[ATypeID_] [nvarchar](50) null
 )
 GO
 create table [sfVchOrderG](
@@ -235,4 +236,10 @@ create table [DType](
 	[FullName] [nvarchar](100) null,
 	[Sonnum] [int] null,
 	[Deleted] [int] null
+)
+GO
+create table [DType](
+	[DTypeID_] [nvarchar](50) not null,
+	[UserCode] [nvarchar](50) null,
+	[FullName] [nvarchar](100) null
 )

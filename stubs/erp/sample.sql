@@ -41,5 +41,3 @@ GO
 insert into StockPD(KTypeID_,BeginDate,EndDate) values ('00001','2024-03-01 08:00:00','2024-03-01 18:00:00')
 GO
 insert into DType(DTypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('00001','00000','D01',N'销售部',0,0),('00002','00000','D02',N'财务部',0,0)
-GO
-insert into DType(DTypeID_,UserCode,FullName) values ('00001','D01',N'销售部')

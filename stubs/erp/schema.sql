@@ -237,9 +237,3 @@ create table [DType](
 	[Sonnum] [int] null,
 	[Deleted] [int] null
 )
-GO
-create table [DType](
-	[DTypeID_] [nvarchar](50) not null,
-	[UserCode] [nvarchar](50) null,
-	[FullName] [nvarchar](100) null
-)

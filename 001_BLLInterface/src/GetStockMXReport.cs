@@ -58,6 +58,7 @@ namespace BLL.Interface
 			ColorID = EscapeSql(ColorID);
 			SizeID = EscapeSql(SizeID);
 			KNum = EscapeSql(KNum);
+			PNum = EscapeSql(PNum);
 			int countNub;
 			CountNub = int.TryParse(CountNub, out countNub) ? countNub.ToString() : "0";
 			List<StockMXReport> returnlist = new List<StockMXReport>();
@@ -84,7 +85,7 @@ namespace BLL.Interface
 				}
 				else
 				{
-					sql += " and charindex('6',Property)=0 and p.PTypeID_ like '" + KNum + "%' order by p.PTypeID_,m.ColorID,m.SizeId ";
+					sql += " and charindex('6',Property)=0 and p.PTypeID_ like '" + PNum + "%' order by p.PTypeID_,m.ColorID,m.SizeId ";
 				}
 			}
             Common.LogHelper.WriteLog("GettMItem",sql);

@@ -4,6 +4,7 @@ using System.Data;
 using DBUtility;
 using System.Data.SqlClient;
 using Model;
+using Newtonsoft.Json;
 
 namespace BLL.Interface
 {
@@ -12,6 +13,37 @@ namespace BLL.Interface
     /// </summary>
     public class GetStockReport : BaseInterfaceBLL
     {
+        private readonly DBUtility.InterfaceDB.GetStockReport dal = new DBUtility.InterfaceDB.GetStockReport();
+
+        /// <summary>
+        /// 第 j 页 (j 小于1 为首页), CountNub 每页条数 (PageSize when not a positive number)
+        /// </summary>
+        private DataTable Page(DataSet ds, int j, string CountNub)
+        {
+            int size;
+            if (!int.TryParse(CountNub, out size) || size <= 0)
+            {
+                size = Maticsoft.Common.sv_method.PageSize;
+            }
+            int page = j < 1 ? 1 : j;
+            return getTable(ds.Tables[0], (page - 1) * size, page * size);
+        }
+
+        /// <summary>
+        /// 一页 (PageSize 行) after the CountNub rows the caller has
+        /// </summary>
+        private DataTable From(DataSet ds, string CountNub)
+        {
+            int start;
+            int.TryParse(CountNub, out start);
+            return getTable(ds.Tables[0], start, start + Maticsoft.Common.sv_method.PageSize);
+        }
+
+        private static List<T> ToList<T>(DataTable dt)
+        {
+            return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(dt));
+        }
+
         #region 报表类部分
         /// <summary>
         /// One row of the stock list. GetList and GetLinearList both return it. Quantities, prices
@@ -228,7 +260,7 @@ namespace BLL.Interface
             string BeginDate, string EndDate,
             string PTypeID_, string BTypeID_, string ETypeID_, string KTypeID_, string STypeID_, string CountNub, string UserId)
         {
-            return null;
+            return ToList<StockDetailReport>(From(dal.GetStockDetailReport(EditionName, DbName, SortID, BeginDate, EndDate, PTypeID_, BTypeID_, ETypeID_, KTypeID_, STypeID_, CountNub, UserId), CountNub));
         }
         /// <summary>
         /// 库存列表
@@ -236,21 +268,21 @@ namespace BLL.Interface
         public List<StockReport> GetList(string EditionName, string DbName, string SortID,
             string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string CountNub)
         {
-            return null;
+            return ToList<StockReport>(Page(dal.GetList(EditionName, DbName, SortID, KTypeID_, PTypeID_, STypeID_, j, UserId, CountNub), j, CountNub));
         }
         /// <summary>
         /// 往来账余额统计
         /// </summary>
         public List<GetStockARTotalReports> GetStockARTotalReport(string EditionName, string DbName, string stypeid, string KTypeID_, string Loginid)
         {
-            return null;
+            return ToList<GetStockARTotalReports>(dal.GetStockARTotalReport(EditionName, DbName, stypeid, KTypeID_, Loginid).Tables[0]);
         }
         /// <summary>
         /// 销售统计信息（首页）
         /// </summary>
         public List<GetSaleTotalReports> GetSaleTotalReport(string EditionName, string DbName, string stypeid, string BeginDate, string EndDate)
         {
-            return null;
+            return ToList<GetSaleTotalReports>(dal.GetSaleTotalReport(EditionName, DbName, stypeid, BeginDate, EndDate).Tables[0]);
         }
         /// <summary>
         /// 库存列表膨胀方式
@@ -258,14 +290,14 @@ namespace BLL.Interface
         public List<StockReport> GetLinearList(string EditionName, string SortID, string KTypeID_,
              string PTypeID_, string STypeID_, int j, string CountNub, string UserId, string DbName)
         {
-            return null;
+            return ToList<StockReport>(Page(dal.GetLinearList(EditionName, SortID, KTypeID_, PTypeID_, STypeID_, j, CountNub, UserId, DbName), j, CountNub));
         }
         /// <summary>
         /// 获取库位的返回信息
         /// </summary>
         public List<GetStockCargo> GetStockCargoReport(string EditionName, string DbName, string KTypeID_, string CountNub, string LoginID, string CargoID)
         {
-            return null;
+            return ToList<GetStockCargo>(From(dal.GetStockCargoReport(EditionName, DbName, KTypeID_, CountNub, LoginID, CargoID), CountNub));
         }
         /// <summary>
         /// 库存列表分颜色尺码（按数量）
@@ -273,12 +305,12 @@ namespace BLL.Interface
         public List<StockAreaReport> GetStockAreaReport(string EditionName, string SortID, string KTypeID_,
             string PTypeID_, string STypeID_, string CountNub, string UserId, string DbName, string CargoID)
         {
-            return null;
+            return ToList<StockAreaReport>(From(dal.GetStockAreaReport(EditionName, SortID, KTypeID_, PTypeID_, STypeID_, CountNub, UserId, DbName, CargoID), CountNub));
         }
         public List<StockAreaReport> GetDelarsList(string EditionName, string SortID, string KTypeID_,
              string PTypeID_, string STypeID_, string CountNub, string LoginID, string DbName)
         {
-            return null;
+            return ToList<StockAreaReport>(From(dal.GetDelarsList(EditionName, SortID, KTypeID_, PTypeID_, STypeID_, CountNub, LoginID, DbName), CountNub));
         }
         /// <summary>
         /// 下年库存列表
@@ -286,7 +318,7 @@ namespace BLL.Interface
         public List<GetXNStockReportt> GetXNStockReport(string EditionName, string DbName, string SortID,
             string STypeID_, string KTypeID_, string PTypeID_, int j, string CountNub, string UserId)
         {
-            return null;
+            return ToList<GetXNStockReportt>(Page(dal.GetXNStockReport(EditionName, DbName, SortID, STypeID_, KTypeID_, PTypeID_, j, CountNub, UserId), j, CountNub));
         }
         /// <summary>
         /// 下年库存列表
@@ -294,63 +326,63 @@ namespace BLL.Interface
         public List<GetXNStockAreaReportt> GetXNStockAreaReport(string EditionName, string SortID,
             string STypeID_, string KTypeID_, string PTypeID_, string CountNub, string LoginID, string DbName)
         {
-            return null;
+            return ToList<GetXNStockAreaReportt>(From(dal.GetXNStockAreaReport(EditionName, SortID, STypeID_, KTypeID_, PTypeID_, CountNub, LoginID, DbName), CountNub));
         }
         /// <summary>
         /// 下年序贴
         /// </summary>
         public DataTable GetXuyifang(string EditionName, string ename, string edate, string CountNub, string DbName)
         {
-            return null;
+            return From(dal.GetXuyifang(EditionName, ename, edate, CountNub, DbName), CountNub);
         }
         /// <summary>
         /// 下年未贴
         /// </summary>
         public DataTable GetWeifang(string EditionName, string ename, string edate, string CountNub, string DbName)
         {
-            return null;
+            return From(dal.GetWeifang(EditionName, ename, edate, CountNub, DbName), CountNub);
         }
         /// <summary>
         /// 往来账目统计表
         /// </summary>
         public List<BTypeAPTotalReport> GetBTypeAPTotalReport(string EditionName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum, string DbName)
         {
-            return null;
+            return ToList<BTypeAPTotalReport>(Page(dal.GetBTypeAPTotalReport(EditionName, STypeID_, BTypeID_, j, CountNub, UserId, BNum, DbName), j, CountNub));
         }
         /// <summary>
         /// 往来账目统计表 膨胀方式
         /// </summary>
         public List<BTypeAPTotalReport> GetBTypeAPTotalLinerReport(string EditionName, string stypeid_, string BTypeID_, int j, string CountNub, string UserId, string DbName)
         {
-            return null;
+            return ToList<BTypeAPTotalReport>(Page(dal.GetBTypeAPTotalLinerReport(EditionName, stypeid_, BTypeID_, j, CountNub, UserId, DbName), j, CountNub));
         }
         /// <summary>
         /// 往来单位-应收帐款
         /// </summary>
         public List<BTypeDetailReport> GetReceivableList(string EditionName, string STypeID_, string BeginDate, string EndDate, string BTypeID_, string CountNub, string DbName)
         {
-            return null;
+            return ToList<BTypeDetailReport>(From(dal.GetReceivableList(EditionName, STypeID_, BeginDate, EndDate, BTypeID_, CountNub, DbName), CountNub));
         }
         /// <summary>
         /// 往来单位-应付帐款
         /// </summary>
         public List<BTypeDetailReport> GetPayableListReport(string EditionName, string STypeID_, string BeginDate, string EndDate, string BTypeID_, string CountNub, string DbName)
         {
-            return null;
+            return ToList<BTypeDetailReport>(From(dal.GetPayableListReport(EditionName, STypeID_, BeginDate, EndDate, BTypeID_, CountNub, DbName), CountNub));
         }
         /// <summary>
         /// 往来单位-应收帐款反向
         /// </summary>
         public List<BTypeDetailReport> GetReceivableListfz(string EditionName, string STypeID_, string BeginDate, string EndDate, string BTypeID_, string CountNub, string DbName)
         {
-            return null;
+            return ToList<BTypeDetailReport>(From(dal.GetReceivableListfz(EditionName, STypeID_, BeginDate, EndDate, BTypeID_, CountNub, DbName), CountNub));
         }
         /// <summary>
         /// 往来单位-应付帐款反向
         /// </summary>
         public List<BTypeDetailReport> GetPayableListfz(string EditionName, string STypeID_, string BeginDate, string EndDate, string BTypeID_, string CountNub, string DbName)
         {
-            return null;
+            return ToList<BTypeDetailReport>(From(dal.GetPayableListfz(EditionName, STypeID_, BeginDate, EndDate, BTypeID_, CountNub, DbName), CountNub));
         }
         #endregion
         #region 获取单据名称

@@ -39,3 +39,23 @@ GO
 insert into Cargo(CargoID,KTypeID_) values ('A-01','00001')
 GO
 insert into StockPD(KTypeID_,BeginDate,EndDate) values ('00001','2024-03-01 08:00:00','2024-03-01 18:00:00')
+GO
+update PType set RetailPrice=120 where PTypeID_='00001'
+GO
+update KType set STypeID_='0000100001'
+GO
+update Stock_HH set ColorID='01',SizeID='01',AveTotal=8000,RetailPrice=120,CargoID='A-01'
+GO
+update Cargo set CargoName=N'一号位'
+GO
+update AType set Total=5000
+GO
+update BillIndex set ARTotal=Total where VchType=11
+GO
+update BillIndex set ARTotal=-Total where VchType=6
+GO
+insert into Color(ColorID,ColorName) values ('01',N'黑'),('02',N'白')
+GO
+insert into Size(SizeId,SizeName) values ('01','S'),('02','M')
+GO
+insert into Material(PTypeID_,BarCode,ColorID,SizeId,Qty) values ('00001','6900001','01','01',100)

@@ -56,7 +56,8 @@ create table [PType](
 	[Comment] [nvarchar](200) null,
 	[obligate] [nvarchar](100) null,
 	[obligate1] [nvarchar](100) null,
-	[obligate2] [nvarchar](100) null
+	[obligate2] [nvarchar](100) null,
+	[RetailPrice] [decimal](18,4) null
 )
 GO
 create table [KType](
@@ -65,7 +66,8 @@ create table [KType](
 	[UserCode] [nvarchar](50) null,
 	[FullName] [nvarchar](100) null,
 	[Sonnum] [int] null,
-	[Deleted] [int] null
+	[Deleted] [int] null,
+	[STypeID_] [nvarchar](50) null
 )
 GO
 create table [AType](
@@ -74,7 +76,8 @@ create table [AType](
 	[UserCode] [nvarchar](50) null,
 	[FullName] [nvarchar](100) null,
 	[Sonnum] [int] null,
-	[Deleted] [int] null
+	[Deleted] [int] null,
+	[Total] [decimal](18,4) null
 )
 GO
 create table [EType](
@@ -124,7 +127,9 @@ create table [BillIndex](
 	[InputNo] [nvarchar](50) null,
 	[CheckE] [nvarchar](50) null,
 	[Checked] [int] not null default (0),
-	[Draft] [int] not null default (1)
+	[Draft] [int] not null default (1),
+	[ARTotal] [decimal](18,4) null,
+	[APTotal] [decimal](18,4) null
 )
 GO
 create table [BillDetail](
@@ -167,12 +172,18 @@ GO
 create table [Stock_HH](
 	[KTypeID_] [nvarchar](50) not null,
 	[PTypeID_] [nvarchar](50) not null,
-	[Qty] [decimal](18,4) null
+	[Qty] [decimal](18,4) null,
+	[ColorID] [nvarchar](50) null,
+	[SizeID] [nvarchar](50) null,
+	[AveTotal] [decimal](18,4) null,
+	[RetailPrice] [decimal](18,4) null,
+	[CargoID] [nvarchar](50) null
 )
 GO
 create table [Cargo](
 	[CargoID] [nvarchar](50) not null,
-	[KTypeID_] [nvarchar](50) not null
+	[KTypeID_] [nvarchar](50) not null,
+	[CargoName] [nvarchar](50) null
 )
 GO
 create table [StockPD](
@@ -190,4 +201,22 @@ create table [OrderIndex](
 	[ETypeID_] [nvarchar](50) null,
 	[InputNo] [nvarchar](50) null,
 	[Total] [decimal](18,4) null
+)
+GO
+create table [Material](
+	[PTypeID_] [nvarchar](50) not null,
+	[BarCode] [nvarchar](50) null,
+	[ColorID] [nvarchar](50) null,
+	[SizeId] [nvarchar](50) null,
+	[Qty] [decimal](18,4) null
+)
+GO
+create table [Color](
+	[ColorID] [nvarchar](50) not null,
+	[ColorName] [nvarchar](50) null
+)
+GO
+create table [Size](
+	[SizeId] [nvarchar](50) not null,
+	[SizeName] [nvarchar](50) null
 )

@@ -194,17 +194,19 @@ public class StockReportTests
     }
 
     [Fact]
-    public void VisitedAndNotVisitedCustomersOfAnEmployeeOnADay()
+    public void VisitedAndNotVisitedPlannedCustomersOfAnEmployeeOnADay()
     {
         string DbName = db.CreateDatabase("Visit9");
+        ManyDbUtil.FastSql(DbName, "insert into VisitPlan(BillNumberID,BTypeID,BillDate,LoginID,LoginName,Sort) values ('BP1','00001','2024-05-01','E001',N'业务员一',1),"
+            + "('BP1','00002','2024-05-01','E001',N'业务员一',2),('BP1','00003','2024-05-01','E001',N'业务员一',3),('BP2','00001','2024-05-01','E002',N'业务员二',1)");
         new Belrator_CustomerDal().AddBTypeVisit(DbName, Ed, "2024-05-01", "2024-05-01", "2024-05-01", "BV9", "E001", "业务员一",
-            new List<AddBTypeVisitLisit> { new AddBTypeVisitLisit { Num = "0", KeHuID = "C002", desc = "visit", LodeId = "2", ifup = "0" } });
-        DataTable visited = report.GetXuyifang(Ed, "E001", "2024-05-01", "0", DbName);
-        Assert.Equal("C002", Assert.Single(visited.Rows.Cast<DataRow>())["BTypeCode"]);
-        Assert.Equal("visit", visited.Rows[0]["Comment"]);
-        Assert.Equal(new[] { "C001", "C003" }, report.GetWeifang(Ed, "E001", "2024-05-01", "0", DbName).Rows.Cast<DataRow>().Select(r => r["BTypeCode"]));
-        Assert.Equal(new[] { "C003" }, report.GetWeifang(Ed, "E001", "2024-05-01", "1", DbName).Rows.Cast<DataRow>().Select(r => r["BTypeCode"]));
-        Assert.Equal(0, report.GetXuyifang(Ed, "E002", "2024-05-01", "0", DbName).Rows.Count);
-        Assert.Equal(0, report.GetXuyifang(Ed, "E001", "2024-05-02", "0", DbName).Rows.Count);
+            new List<AddBTypeVisitLisit> { new AddBTypeVisitLisit { Num = "2", KeHuID = "C002", desc = "visit", LodeId = "2", ifup = "0" } });
+        DataTable visited = report.GetXuyifang(Ed, "业务员一", "2024-05-01", "0", DbName);
+        Assert.Equal("00002", Assert.Single(visited.Rows.Cast<DataRow>())["BTypeID"]);
+        Assert.Equal("南山超市", visited.Rows[0]["FullName"]);
+        Assert.Equal(new[] { "00001", "00003" }, report.GetWeifang(Ed, "业务员一", "2024-05-01", "0", DbName).Rows.Cast<DataRow>().Select(r => r["BTypeID"]));
+        Assert.Equal(new[] { "00003" }, report.GetWeifang(Ed, "业务员一", "2024-05-01", "1", DbName).Rows.Cast<DataRow>().Select(r => r["BTypeID"]));
+        Assert.Equal(0, report.GetXuyifang(Ed, "业务员二", "2024-05-01", "0", DbName).Rows.Count);
+        Assert.Equal(0, report.GetWeifang(Ed, "业务员一", "2024-05-02", "0", DbName).Rows.Count);
     }
 }

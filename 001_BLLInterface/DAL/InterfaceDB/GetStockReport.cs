@@ -184,29 +184,31 @@ namespace DBUtility.InterfaceDB
         }
 
         /// <summary>
-        /// 拜访记录 (BTypeVisit) of ename that span the day edate
+        /// 计划客户 (VisitPlan) of the employee named ename (empty: all) on the day edate, status 1 once visited
         /// </summary>
-        private const string Visited = " v.AddUser=@ename and datediff(day,v.VisitBeginDate,convert(datetime,@edate,120))>=0 and datediff(day,convert(datetime,@edate,120),v.VisitEndDate)>=0";
-
-        private const string CustomerColumns = "select rtrim(c.BTypeCode) as BTypeCode,c.BTypeName,rtrim(c.Person) as Person,c.Tel,rtrim(c.MoPhone) as MoPhone,rtrim(c.Address) as Address,c.Longitude,c.Latitude";
-
-        /// <summary>
-        /// 已拜访: the customers the employee ename visited on edate, with the visits
-        /// </summary>
-        public DataSet GetXuyifang(string EditionName, string ename, string edate, string CountNub, string DbName)
+        private static DataSet Planned(string DbName, string ename, string edate, int status)
         {
-            string sql = CustomerColumns + ",v.VisitBeginDate,v.VisitEndDate,v.Comment,v.LodeId from Customer c inner join BTypeVisit v on v.BTypeCode=c.BTypeCode"
-                + " where" + Visited + " order by v.VisitBeginDate,v.Num";
-            return Query(DbName, sql, new[] { "@ename", "@edate" }, ename, edate);
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select p.Num,p.BillNumberID,p.BillDate,p.LoginID,p.LoginName,p.Name,p.Comment,p.BTypeID,b.UserCode,b.FullName,b.Address,p.LodeId,p.Sort,p.status");
+            strSql.Append(" from VisitPlan p left join BType b on b.BTypeID_=p.BTypeID where datediff(day,p.BillDate,convert(datetime,@edate,120))=0");
+            strSql.Append(" and (@ename='' or p.LoginName=@ename) and p.status=" + status + " order by p.BillDate,p.LoginID,p.BillNumberID,p.Sort");
+            return Query(DbName, strSql.ToString(), new[] { "@ename", "@edate" }, ename, edate);
         }
 
         /// <summary>
-        /// 未拜访: the customers the employee ename did not visit on edate
+        /// 已拜访: the planned customers the employee ename has visited on edate
+        /// </summary>
+        public DataSet GetXuyifang(string EditionName, string ename, string edate, string CountNub, string DbName)
+        {
+            return Planned(DbName, ename, edate, 1);
+        }
+
+        /// <summary>
+        /// 未拜访: the planned customers the employee ename has not visited yet on edate
         /// </summary>
         public DataSet GetWeifang(string EditionName, string ename, string edate, string CountNub, string DbName)
         {
-            string sql = CustomerColumns + " from Customer c where isnull(c.BTypeName,'')<>'' and c.BTypeCode not in (select v.BTypeCode from BTypeVisit v where" + Visited + ") order by c.BTypeCode";
-            return Query(DbName, sql, new[] { "@ename", "@edate" }, ename, edate);
+            return Planned(DbName, ename, edate, 0);
         }
 
         /// <summary>

@@ -90,16 +90,10 @@ namespace BLL.Interface
 
         }
 
-        /// <summary>
-        /// NoInlining keeps this method as its own frame in stack traces and lets the runtime
-        /// replace its body on its own.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public List<BTypeSaleReport> GetList(string EditionName,string sortid, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string CountNub, string UserId, string PNum, string BNum, string DTypeID_, string ENum, string DbName)
         {
-            // This always returns null, never an empty list, so callers must check for null before
-            // iterating the result.
-            return null;
+            System.Data.DataSet ds = new DBUtility.InterfaceDB.GetBTypeSaleReport().GetList(EditionName, sortid, STypeID_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, j, CountNub, UserId, PNum, BNum, DTypeID_, ENum, DbName);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<List<BTypeSaleReport>>(Newtonsoft.Json.JsonConvert.SerializeObject(ds.Tables[0]));
         }
     }
 }

@@ -60,12 +60,12 @@ namespace BLL.Interface
            );
                   
                 }
-                  if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
+                  if (strsql.Length > 0 && !string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
                     {
                         strsql.AppendFormat("AND Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
                     }
 
-                strsql.Append(" GROUP BY SeedPTypeTemp.PTypeID_,PType.ParID_,PType.UserCode,PType.Name, PType.Typestandard, " +
+                if (strsql.Length > 0) strsql.Append(" GROUP BY SeedPTypeTemp.PTypeID_,PType.ParID_,PType.UserCode,PType.Name, PType.Typestandard, " +
                 "PType.TypeClass,Meter.Scale ,Meter.Name,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,ScalePrice,PType.Num;");
 
                 strsql.AppendFormat("WITH A AS " +
@@ -147,10 +147,10 @@ $" select count(*) from B; ");
                 }
             if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
             {
-                    strsql.AppendFormat(" And Store.Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+                    strsql.Insert(strsql.ToString().IndexOf(" GROUP BY"), string.Format(" And Store.Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate));
             }
 
-            strsql.AppendFormat("WITH A AS ( SELECT " +
+            strsql.AppendFormat(";WITH A AS ( SELECT " +
     "*from(SELECT row_number() OVER(order by PType.ParID_) as rowNumber," +
     "Store.PTypeID_ ,PType.ParID_,PType.UserCode,PType.Num as Sonnum,PType.Name as PTypeName, PType.Typestandard as PStandard, " +
        "PType.TypeClass as PType,Meter.Scale,Meter.Name as MeterName,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Sum(Store.Qty) as RQty, " +
@@ -172,19 +172,29 @@ $" select count(*) from B; ");
           " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品' {0}" +
           "GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
         "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_" + ") h " +
-       " where rowNumber > (@j-1)*@CountNub And rowNumber <=@j*@CountNub;" +
+       " where rowNumber > (@j-1)*@CountNub And rowNumber <=@j*@CountNub)select*from A;" +
 
        ";WITH B AS ( SELECT PType.TypeClass as PType,PType.Typestandard as PStandard,PType.Name as PTypeName, Meter.Scale, Meter.Name as MeterName, SLPTypeAndMeter.Unit," +
                 "SLPTypeAndMeter.Price,Store.KTypeID_,Sum( dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice) ) as SQty2,Sum( dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice) ) as BQty,Sum(Store.Qty) as RQty, " +
                 "  Sum( dbo.f_SquareRound(Store.Total,ScalePrice) ) as Total , " +
-                "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as SQty, ParID_,Num as Sonnum,UserCode " +
+                "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as SQty, PType.ParID_,PType.Num as Sonnum,PType.UserCode " +
                 "            FROM Store LEFT JOIN  SLPTypeAndMeter ON Store.PTypeID_ = SLPTypeAndMeter.PTypeID_ LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_" +
                 "          INNER JOIN PTypeAndPType3 ON Store.PTypeID_ = PTypeAndPType3.PTypeID_ LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ LEFT JOIN KType ON Store.KTypeID_ = KType.KTypeID_" +
-                "            WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品' ) ",
+                "            WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品' GROUP BY Store.PTypeID_,PType.TypeClass,PType.Typestandard,PType.Name,Meter.Scale,Meter.Name,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Store.KTypeID_,PType.ParID_,PType.Num,PType.UserCode) ",
                 string.IsNullOrEmpty(sortid) ? "" : string.Format(" AND PTypeAndPType3.TreeCode LIKE '{0}%'", sortid));
             strsql.AppendFormat("SELECT count(*)  from B");
             }
-            return null;
+            List<PTypeSaleReport> list = new List<PTypeSaleReport>();
+            foreach (System.Data.DataRow row in Run(DbName, strsql, j, CountNub).Rows)
+            {
+                list.Add(new PTypeSaleReport
+                {
+                    PTypeID_ = Field(row, "PTypeID_"), ParID_ = Field(row, "ParID_"), UserCode = Field(row, "UserCode"), PTypeName = Field(row, "PTypeName"),
+                    Unit = Field(row, "Unit"), Qty = Field(row, "Qty") ?? Field(row, "RQty"), Price = Field(row, "Price"), Total = Field(row, "Total"),
+                    MTotal = Field(row, "MTotal"), PStandard = Field(row, "PStandard"), PType = Field(row, "PType"), Sonnum = Field(row, "Sonnum")
+                });
+            }
+            return list;
         }
         #endregion
         #region 新的手写语句
@@ -265,7 +275,32 @@ $" select count(*) from B; ");
                 strsql.Append("GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num ,PType.TypeParID_,PType.Name, PType.Typestandard, PType.TypeClass, " +
                  "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_");
             }
-            return null;
+            List<KTypeSaleReport> list = new List<KTypeSaleReport>();
+            foreach (System.Data.DataRow row in Run(DbName, strsql, j, CountNub).Rows)
+            {
+                list.Add(new KTypeSaleReport
+                {
+                    KTypeID_ = Field(row, "KTypeID_"), ParID_ = Field(row, "ParID_"), Sonnum = Field(row, "Sonnum"), KTypeCode = Field(row, "KTypeCode"),
+                    KTypeName = Field(row, "KTypeName"), Price = Field(row, "Price"), Qty = Field(row, "Qty") ?? Field(row, "RQty"), Total = Field(row, "Total"), MTotal = Field(row, "MTotal")
+                });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 执行报表语句 (页码 @j, 每页条数 @CountNub), 返回第一个结果
+        /// </summary>
+        private static System.Data.DataTable Run(string DbName, StringBuilder strsql, int j, string CountNub)
+        {
+            int countNub;
+            int.TryParse(CountNub, out countNub);
+            return KCUtil.ManyDbUtil.GetResultBySql(DbName, strsql.ToString(), new System.Data.SqlClient.SqlParameter("@j", j),
+                new System.Data.SqlClient.SqlParameter("@CountNub", countNub)).Tables[0];
+        }
+
+        private static string Field(System.Data.DataRow row, string name)
+        {
+            return row.Table.Columns.Contains(name) ? row[name].ToString() : null;
         }
         #endregion
 

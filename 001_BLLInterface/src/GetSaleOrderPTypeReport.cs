@@ -39,7 +39,24 @@ namespace BLL.Interface
         /// <param name="j">当前位置</param>
         public List<GetSaleOrderPTypeSumReport> GetSaleOrderPTypeSumReportList(string EditionName, string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int j)
         {
-            return null;
+            List<GetSaleOrderPTypeSumReport> list = Rows<GetSaleOrderPTypeSumReport>(dal.GetSaleOrderPTypeSumReportList(EditionName, DbName, LoginID, BeginDate, EndDate, JHBeginDate, JHEndDate, STypeID_, KTypeID_, BTypeID_, ETypeID_, PTypeID_, CountNub, j));
+            list.ForEach(r => r.CompleteRate = CompleteRate(r.OrderToQty, r.OrderQty));
+            return list;
+        }
+
+        private readonly DBUtility.InterfaceDB.GetSaleOrderPTypeReport dal = new DBUtility.InterfaceDB.GetSaleOrderPTypeReport();
+
+        private static List<T> Rows<T>(System.Data.DataSet ds)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<List<T>>(Newtonsoft.Json.JsonConvert.SerializeObject(ds.Tables[0]));
+        }
+
+        /// <summary>
+        /// 完成率: delivered of ordered, as a percentage ("0%" for nothing ordered)
+        /// </summary>
+        private static string CompleteRate(double OrderToQty, double OrderQty)
+        {
+            return (OrderQty == 0 ? 0 : OrderToQty / OrderQty).ToString("0.##%", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -110,7 +127,9 @@ namespace BLL.Interface
         /// <param name="j">当前位置</param>
         public List<GetSaleOrderPTypeDetailReport> GetSaleOrderPTypeDetailReportList(string EditionName, string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int j)
         {
-            return null;
+            List<GetSaleOrderPTypeDetailReport> list = Rows<GetSaleOrderPTypeDetailReport>(dal.GetSaleOrderPTypeDetailReportList(EditionName, DbName, LoginID, BeginDate, EndDate, JHBeginDate, JHEndDate, STypeID_, KTypeID_, BTypeID_, ETypeID_, PTypeID_, CountNub, j));
+            list.ForEach(r => r.CompleteRate = CompleteRate(r.OrderToQty, r.OrderQty));
+            return list;
         }
         /// <summary>
         /// 销售订单货品明细表数据集

@@ -39,3 +39,23 @@ GO
 insert into Cargo(CargoID,KTypeID_) values ('A-01','00001')
 GO
 insert into StockPD(KTypeID_,BeginDate,EndDate) values ('00001','2024-03-01 08:00:00','2024-03-01 18:00:00')
+GO
+update PType set Name=FullName,Typestandard=N'标准',TypeClass=N'智能机',HasChild_=0,Num=Sonnum,Type=N'商品'
+GO
+insert into Meter(MeterID_,Name,Scale) values ('01',N'台',1)
+GO
+insert into SLPTypeAndMeter(PTypeID_,MeterID_,mLevel,Unit,Price,ScalePrice) values ('00001','01',1,N'台',100,2),('00002','01',1,N'台',200,2)
+GO
+insert into PTypeAndPType3(PTypeID_,TreeCode) values ('00001','0101'),('00002','0201')
+GO
+insert into SeedPTypeTemp(PTypeID_,UserID_,Date_,Qty,Total,PriceCost) values ('00001','00001','2024-05-01',2,200,80),
+('00001','00002','2024-06-01',1,100,80),('00002','00001','2024-05-02',3,600.005,150)
+GO
+insert into Store(PTypeID_,KTypeID_,Date_,TWaterMode,Qty,Total) values ('00001','00001','2024-05-01','+',10,1000),
+('00001','00001','2024-06-01','+',4,400),('00002','00001','2024-05-01','+',5,1000),('00001','00002','2024-05-01','+',7,700),('00001','00001','2024-05-03','-',2,200)
+GO
+insert into PBegin(PTypeID_,MeterID_,TDate,BPrice,BProcur,SBProcur) values ('00001','01','2024-01-01',80,10,10),('00002','01','2024-01-01',150,5,5)
+GO
+insert into Color(ColorID,ColorName) values ('R',N'红'),('B',N'黑')
+GO
+insert into Size(SizeId,SizeName) values ('M','M'),('L','L')

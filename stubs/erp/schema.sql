@@ -56,7 +56,13 @@ create table [PType](
 	[Comment] [nvarchar](200) null,
 	[obligate] [nvarchar](100) null,
 	[obligate1] [nvarchar](100) null,
-	[obligate2] [nvarchar](100) null
+	[obligate2] [nvarchar](100) null,
+	[Name] [nvarchar](100) null,
+	[Typestandard] [nvarchar](100) null,
+	[TypeClass] [nvarchar](100) null,
+	[HasChild_] [int] null,
+	[Num] [int] null,
+	[TypeParID_] [nvarchar](50) null
 )
 GO
 create table [KType](
@@ -124,7 +130,12 @@ create table [BillIndex](
 	[InputNo] [nvarchar](50) null,
 	[CheckE] [nvarchar](50) null,
 	[Checked] [int] not null default (0),
-	[Draft] [int] not null default (1)
+	[Draft] [int] not null default (1),
+	[InputNo1] [nvarchar](50) null,
+	[InputNo2] [nvarchar](50) null,
+	[InputNo3] [nvarchar](50) null,
+	[InputNo4] [nvarchar](50) null,
+	[SaveDate] [datetime] null
 )
 GO
 create table [BillDetail](
@@ -134,7 +145,13 @@ create table [BillDetail](
 	[Qty] [decimal](18,4) null,
 	[Price] [decimal](18,4) null,
 	[Total] [decimal](18,4) null,
-	[Comment] [nvarchar](200) null
+	[Comment] [nvarchar](200) null,
+	[DlyOrder] [int] identity(1,1) not null,
+	[ColorID] [nvarchar](50) null,
+	[SizeID] [nvarchar](50) null,
+	[RetailPrice] [decimal](18,4) null,
+	[TaxTotal] [decimal](18,4) null,
+	[CostTotal] [decimal](18,4) null
 )
 GO
 create table [sfVchOrderG](
@@ -167,7 +184,10 @@ GO
 create table [Stock_HH](
 	[KTypeID_] [nvarchar](50) not null,
 	[PTypeID_] [nvarchar](50) not null,
-	[Qty] [decimal](18,4) null
+	[Qty] [decimal](18,4) null,
+	[ColorID] [nvarchar](50) null,
+	[SizeID] [nvarchar](50) null,
+	[AveTotal] [decimal](18,4) null
 )
 GO
 create table [Cargo](
@@ -189,5 +209,75 @@ create table [OrderIndex](
 	[BTypeID_] [nvarchar](50) null,
 	[ETypeID_] [nvarchar](50) null,
 	[InputNo] [nvarchar](50) null,
+	[Total] [decimal](18,4) null,
+	[KTypeID_] [nvarchar](50) null,
+	[STypeID_] [nvarchar](50) null,
+	[JHDate] [datetime] null
+)
+GO
+create table [OrderDetail](
+	[Vchcode] [int] not null,
+	[PTypeID_] [nvarchar](50) not null,
+	[ColorID] [nvarchar](50) null,
+	[SizeID] [nvarchar](50) null,
+	[Qty] [decimal](18,4) null,
+	[ToQty] [decimal](18,4) null,
 	[Total] [decimal](18,4) null
+)
+GO
+create table [Color](
+	[ColorID] [nvarchar](50) not null,
+	[ColorName] [nvarchar](50) null
+)
+GO
+create table [Size](
+	[SizeId] [nvarchar](50) not null,
+	[SizeName] [nvarchar](50) null
+)
+GO
+create table [SeedPTypeTemp](
+	[PTypeID_] [nvarchar](50) not null,
+	[UserID_] [nvarchar](50) null,
+	[Date_] [datetime] null,
+	[Qty] [decimal](18,4) null,
+	[Total] [decimal](18,4) null,
+	[PriceCost] [decimal](18,4) null
+)
+GO
+create table [SLPTypeAndMeter](
+	[PTypeID_] [nvarchar](50) not null,
+	[MeterID_] [nvarchar](50) not null,
+	[mLevel] [int] null,
+	[Unit] [nvarchar](20) null,
+	[Price] [decimal](18,4) null,
+	[ScalePrice] [int] null
+)
+GO
+create table [Meter](
+	[MeterID_] [nvarchar](50) not null,
+	[Name] [nvarchar](20) null,
+	[Scale] [decimal](18,4) null
+)
+GO
+create table [PTypeAndPType3](
+	[PTypeID_] [nvarchar](50) not null,
+	[TreeCode] [nvarchar](100) null
+)
+GO
+create table [Store](
+	[PTypeID_] [nvarchar](50) not null,
+	[KTypeID_] [nvarchar](50) not null,
+	[Date_] [datetime] null,
+	[TWaterMode] [nvarchar](1) null,
+	[Qty] [decimal](18,4) null,
+	[Total] [decimal](18,4) null
+)
+GO
+create table [PBegin](
+	[PTypeID_] [nvarchar](50) not null,
+	[MeterID_] [nvarchar](50) not null,
+	[TDate] [datetime] null,
+	[BPrice] [decimal](18,4) null,
+	[BProcur] [decimal](18,4) null,
+	[SBProcur] [decimal](18,4) null
 )

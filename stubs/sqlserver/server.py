@@ -119,6 +119,11 @@ def f_tonum(x):
     except ValueError:
         raise SqlError(8114, 'Error converting data type nvarchar to numeric.')
 
+def f_squareround(x, n):  # the accounting database's dbo.f_SquareRound(value, decimals): rounds half away from zero
+    if x is None or n is None:
+        return None
+    return float(Decimal(str(f_tonum(x))).quantize(Decimal(1).scaleb(-f_toint(n)), ROUND_HALF_UP))
+
 def coll_tsql(a, b):  # the default collation: case-insensitive, trailing blanks ignored
     a, b = a.rstrip(' ').casefold(), b.rstrip(' ').casefold()
     return (a > b) - (a < b)
@@ -133,7 +138,8 @@ def sqlfn(f):  # keeps the SqlError of a failing function: sqlite3 only reports 
     return wrapped
 
 FUNCS = [('_dt', 2, f_dt), ('_dateadd', 3, f_dateadd), ('_datediff', 3, f_datediff), ('_datepart', 2, f_datepart),
-         ('_fmt', 3, f_fmt), ('_toint', 1, f_toint), ('_tonum', 1, f_tonum)]
+         ('_fmt', 3, f_fmt), ('_toint', 1, f_toint), ('_tonum', 1, f_tonum),
+         ('f_squareround', 2, f_squareround)]
 CATALOG = """
 create temp view sysobjects as select name collate TSQL as name, rowid as id, case type when 'table' then 'U' else 'V' end
   as xtype, case type when 'table' then 'U' else 'V' end as type, 1 as uid

@@ -59,7 +59,13 @@ create table [PType](
 	[obligate] [nvarchar](100) null,
 	[obligate1] [nvarchar](100) null,
 	[obligate2] [nvarchar](100) null,
-	[RetailPrice] [decimal](18,4) null
+	[RetailPrice] [decimal](18,4) null,
+	[Name] [nvarchar](100) null,
+	[Typestandard] [nvarchar](100) null,
+	[TypeClass] [nvarchar](100) null,
+	[HasChild_] [int] null,
+	[Num] [int] null,
+	[TypeParID_] [nvarchar](50) null
 )
 GO
 create table [KType](
@@ -131,7 +137,12 @@ create table [BillIndex](
 	[Checked] [int] not null default (0),
 	[Draft] [int] not null default (1),
 	[ARTotal] [decimal](18,4) null,
-	[APTotal] [decimal](18,4) null
+	[APTotal] [decimal](18,4) null,
+	[InputNo1] [nvarchar](50) null,
+	[InputNo2] [nvarchar](50) null,
+	[InputNo3] [nvarchar](50) null,
+	[InputNo4] [nvarchar](50) null,
+	[SaveDate] [datetime] null
 )
 GO
 create table [BillDetail](
@@ -142,7 +153,13 @@ create table [BillDetail](
 	[Price] [decimal](18,4) null,
 	[Total] [decimal](18,4) null,
 	[Comment] [nvarchar](200) null,
-	[ATypeID_] [nvarchar](50) null
+	[ATypeID_] [nvarchar](50) null,
+	[DlyOrder] [int] identity(1,1) not null,
+	[ColorID] [nvarchar](50) null,
+	[SizeID] [nvarchar](50) null,
+	[RetailPrice] [decimal](18,4) null,
+	[TaxTotal] [decimal](18,4) null,
+	[CostTotal] [decimal](18,4) null
 )
 GO
 create table [sfVchOrderG](
@@ -180,7 +197,8 @@ create table [Stock_HH](
 	[SizeID] [nvarchar](50) null,
 	[AveTotal] [decimal](18,4) null,
 	[RetailPrice] [decimal](18,4) null,
-	[CargoID] [nvarchar](50) null
+	[CargoID] [nvarchar](50) null,
+	[AveTotal] [decimal](18,4) null
 )
 GO
 create table [Cargo](
@@ -203,6 +221,19 @@ create table [OrderIndex](
 	[BTypeID_] [nvarchar](50) null,
 	[ETypeID_] [nvarchar](50) null,
 	[InputNo] [nvarchar](50) null,
+	[Total] [decimal](18,4) null,
+	[KTypeID_] [nvarchar](50) null,
+	[STypeID_] [nvarchar](50) null,
+	[JHDate] [datetime] null
+)
+GO
+create table [OrderDetail](
+	[Vchcode] [int] not null,
+	[PTypeID_] [nvarchar](50) not null,
+	[ColorID] [nvarchar](50) null,
+	[SizeID] [nvarchar](50) null,
+	[Qty] [decimal](18,4) null,
+	[ToQty] [decimal](18,4) null,
 	[Total] [decimal](18,4) null
 )
 GO
@@ -257,6 +288,7 @@ create table [Material](
 	[Qty] [decimal](18,4) null
 )
 GO
+GO
 create table [Color](
 	[ColorID] [nvarchar](50) not null,
 	[ColorName] [nvarchar](50) null
@@ -265,4 +297,53 @@ GO
 create table [Size](
 	[SizeId] [nvarchar](50) not null,
 	[SizeName] [nvarchar](50) null
+)
+
+GO
+GO
+create table [SeedPTypeTemp](
+	[PTypeID_] [nvarchar](50) not null,
+	[UserID_] [nvarchar](50) null,
+	[Date_] [datetime] null,
+	[Qty] [decimal](18,4) null,
+	[Total] [decimal](18,4) null,
+	[PriceCost] [decimal](18,4) null
+)
+GO
+create table [SLPTypeAndMeter](
+	[PTypeID_] [nvarchar](50) not null,
+	[MeterID_] [nvarchar](50) not null,
+	[mLevel] [int] null,
+	[Unit] [nvarchar](20) null,
+	[Price] [decimal](18,4) null,
+	[ScalePrice] [int] null
+)
+GO
+create table [Meter](
+	[MeterID_] [nvarchar](50) not null,
+	[Name] [nvarchar](20) null,
+	[Scale] [decimal](18,4) null
+)
+GO
+create table [PTypeAndPType3](
+	[PTypeID_] [nvarchar](50) not null,
+	[TreeCode] [nvarchar](100) null
+)
+GO
+create table [Store](
+	[PTypeID_] [nvarchar](50) not null,
+	[KTypeID_] [nvarchar](50) not null,
+	[Date_] [datetime] null,
+	[TWaterMode] [nvarchar](1) null,
+	[Qty] [decimal](18,4) null,
+	[Total] [decimal](18,4) null
+)
+GO
+create table [PBegin](
+	[PTypeID_] [nvarchar](50) not null,
+	[MeterID_] [nvarchar](50) not null,
+	[TDate] [datetime] null,
+	[BPrice] [decimal](18,4) null,
+	[BProcur] [decimal](18,4) null,
+	[SBProcur] [decimal](18,4) null
 )

@@ -75,7 +75,7 @@ public class CustomerBillTests
     [Fact]
     public void StockBillIsReadUpdatedPagedAndDeleted()
     {
-        string DbName = db.CreateDatabase("Stock1");
+        string DbName = db.CreateDatabase("StockBill1");
         belrator_cusstock stocks = new belrator_cusstock();
         belrator_cusstock_list lines = new belrator_cusstock_list();
         int num = stocks.Add(DbName, Bill("KC001", "00001", "1"));
@@ -103,7 +103,7 @@ public class CustomerBillTests
     [Fact]
     public void UnknownBillsAndTheStockBillChecksOfAnAccountingBill()
     {
-        string DbName = db.CreateDatabase("Stock2");
+        string DbName = db.CreateDatabase("StockBill2");
         belrator_cusstock stocks = new belrator_cusstock();
         Assert.False(stocks.Exists(DbName, "NONE"));
         Assert.False(new Belrator_CusCard().Exists(DbName, "NONE"));

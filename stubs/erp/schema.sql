@@ -197,8 +197,7 @@ create table [Stock_HH](
 	[SizeID] [nvarchar](50) null,
 	[AveTotal] [decimal](18,4) null,
 	[RetailPrice] [decimal](18,4) null,
-	[CargoID] [nvarchar](50) null,
-	[AveTotal] [decimal](18,4) null
+	[CargoID] [nvarchar](50) null
 )
 GO
 create table [Cargo](
@@ -288,7 +287,6 @@ create table [Material](
 	[Qty] [decimal](18,4) null
 )
 GO
-GO
 create table [Color](
 	[ColorID] [nvarchar](50) not null,
 	[ColorName] [nvarchar](50) null
@@ -298,8 +296,6 @@ create table [Size](
 	[SizeId] [nvarchar](50) not null,
 	[SizeName] [nvarchar](50) null
 )
-
-GO
 GO
 create table [SeedPTypeTemp](
 	[PTypeID_] [nvarchar](50) not null,

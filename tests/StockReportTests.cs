@@ -209,4 +209,16 @@ public class StockReportTests
         Assert.Equal(0, report.GetXuyifang(Ed, "业务员二", "2024-05-01", "0", DbName).Rows.Count);
         Assert.Equal(0, report.GetWeifang(Ed, "业务员一", "2024-05-02", "0", DbName).Rows.Count);
     }
+
+    [Fact]
+    public void BillTypeNamesComeFromTheBusinessReport()
+    {
+        DataTable bills = new DataTable();
+        bills.Columns.Add("BillTypeID");
+        bills.Columns.Add("BillNumberID");
+        bills.Columns.Add("BTypeCode");
+        bills.Rows.Add("1", "XS-1", "C001");
+        Assert.Equal("零售制单", report.GetBillTypeName(Ed, bills).Rows[0]["BillTypeName"]);
+        Assert.False(bills.Columns.Contains("BillTypeName"));
+    }
 }

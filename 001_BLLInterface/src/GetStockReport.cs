@@ -391,7 +391,7 @@ namespace BLL.Interface
         /// </summary>
         public DataTable GetBillTypeName(string EditionName, DataTable dt)
         {
-            return null;
+            return new GetBusinessInReport().GetBillTypeName(EditionName, dt);
         }
         #endregion
     }

@@ -47,6 +47,9 @@ public class PhoneImageWeChatTests
         bll.UploadImagelistAdd(Ed, DbName, new Model.UploadImage_list { BillID = "B1", ImageTypeid = "t1", ImgIn = "c" });
         Assert.Equal("second", Column(ManyDbUtil.GetResultBySql(DbName, "select Comment from UploadImage").Tables[0], "Comment"));
         Assert.Equal("c", Column(ManyDbUtil.GetResultBySql(DbName, "select ImgIn from UploadImage_list").Tables[0], "ImgIn"));
+        var attachments = new GetBusinessBillListReport().GetBillLookFujin(Ed, DbName, "B1");
+        Assert.Equal("c/业务员一/2024-05-01 10:00:00", attachments.Single().Data + "/" + attachments[0].Uploadfullname + "/" + attachments[0].Uploaddate);
+        Assert.Empty(new GetBusinessBillListReport().GetBillLookFujin(Ed, DbName, "B2"));
         Assert.False(bll.UploadImageExists(Ed, DbName, "B2") || bll.UpLoadImagelistExists(Ed, DbName, "B2"));
         Assert.False(bll.UploadImageDelete(Ed, DbName, "B2") || bll.UpLoadImagelistDelete(Ed, DbName, "B2"));
 

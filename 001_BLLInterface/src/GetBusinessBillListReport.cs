@@ -1774,7 +1774,7 @@ namespace BLL.Interface
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<GetBillLookFujinList> GetBillLookFujin(string EditionName, string DbName, string BillNumberID)
 		{
-			return null;
+			return Rows<GetBillLookFujinList>(new DBUtility.InterfaceDB.GetBusinessBillListReport().GetBillLookFujin(EditionName, DbName, BillNumberID));
 		}
 
 		/// <summary>

@@ -113,5 +113,20 @@ namespace DBUtility.InterfaceDB
             strSql.Append(" order by b.Date_,b.Vchcode,d.PTypeID_" + Page);
             return ManyDbUtil.GetResultBySql(DbName, strSql.ToString(), Parameters(BeginDate, EndDate, stypeid_, PTypeID_, BTypeID_, ETypeID, KTypeID_, null, CountNub));
         }
+
+        /// <summary>
+        /// 单据附件: the images the phone uploaded for the bill, with who uploaded them and when
+        /// </summary>
+        public DataSet GetBillLookFujin(string EditionName, string DbName, string BillNumberID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select l.Detailrowid as FileName,len(l.ImgIn) as Size,u.ETypeID as Uploadid,e.FullName as Uploadfullname,");
+            strSql.Append("convert(varchar(19),u.BillDate,120) as Uploaddate,l.Comment,l.ImgIn as Data from UploadImage_list l ");
+            strSql.Append("left join UploadImage u on u.BillID=l.BillID left join EType e on e.ETypeID_=u.ETypeID where l.BillID=@BillID order by l.Num");
+            SqlParameter[] parameters = {
+                    new SqlParameter("@BillID", SqlDbType.NVarChar,50)};
+            parameters[0].Value = BillNumberID;
+            return ManyDbUtil.GetResultBySql(DbName, strSql.ToString(), parameters);
+        }
     }
 }

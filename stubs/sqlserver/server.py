@@ -161,7 +161,7 @@ create temp view information_schema_tables as select '{db}' as TABLE_CATALOG, 'd
 create temp view information_schema_columns as select '{db}' as TABLE_CATALOG, 'dbo' as TABLE_SCHEMA, o.name as TABLE_NAME,
   p.name collate TSQL as COLUMN_NAME, p.cid + 1 as ORDINAL_POSITION, p.dflt_value as COLUMN_DEFAULT,
   case when p."notnull" then 'NO' else 'YES' end as IS_NULLABLE,
-  replace(lower(trim(substr(p.type, 1, instr(p.type || '(', '(') - 1))), 'integer', 'int') as DATA_TYPE
+  replace(replace(lower(trim(substr(p.type, 1, instr(p.type || '(', '(') - 1))), 'integer', 'int'), 'real ', '') as DATA_TYPE
   from sysobjects o join pragma_table_info(o.name, 'main') p;
 create temp table sysdatabases (name text collate TSQL, dbid int);
 create temp view sys_databases as select name, dbid as database_id from sysdatabases;
@@ -338,7 +338,7 @@ IDENT_RE = re.compile(r'[^\W\d][\w$#@]*')
 
 def decl_kind(decl):
     """('int', size) ('bit',) ('dec', p, s) ('flt',) ('dt',) ('str',) ('bin',) or None from a declared type."""
-    m = re.match(r'\s*(\w+)\s*(?:\(\s*(\d+)\s*(?:,\s*(\d+))?)?', (decl or '').lower())
+    m = re.match(r'\s*(?:real\s+(?=\w))?(\w+)\s*(?:\(\s*(\d+)\s*(?:,\s*(\d+))?)?', (decl or '').lower())
     b, p, s = m.groups() if m else (None, None, None)
     if b in INT_SIZES:
         return ('int', INT_SIZES[b])
@@ -1149,6 +1149,7 @@ class Session(socketserver.BaseRequestHandler):
             decl = 'text' if t in CHAR_TYPES or t == 'ntext' else t
         else:
             decl = t + ('(' + ','.join(x.v for x in args if not is_op(x, ',')) + ')' if args else '')
+            decl = 'real ' + decl if t in ('decimal', 'numeric', 'money', 'smallmoney') else decl  # whole values stay non-integer: 5/2 is 2.5
         text, keep, identity, rest, j = t in CHAR_TYPES | {'text', 'ntext', 'sysname'}, [], None, it[2 + bool(args):], 0
         while j < len(rest):
             x = rest[j]

@@ -618,7 +618,7 @@ class Session(socketserver.BaseRequestHandler):
         self.conn = self.db = self.login_db = None
         self.tran, self.tran_id, self.nocount, self.spid, self.tok = 0, 0, False, next(SPIDS), 0xFD
         self.params, self.vartypes, self.dtvars, self.coltypes = {}, {}, set(), {}
-        self.aliases, self.bigcols, self.assign = set(), set(), []
+        self.aliases, self.bigcols, self.assign, self.strcols = set(), set(), [], set()
 
     def recvn(self, n):
         buf = bytearray()
@@ -818,7 +818,7 @@ class Session(socketserver.BaseRequestHandler):
 
     def prepare(self, nodes):
         """Per statement: the declared column types of the tables it names; the database list if it reads it."""
-        self.assign, self.aliases, self.bigcols, self.coltypes = [], set(), set(), {}
+        self.assign, self.aliases, self.bigcols, self.coltypes, self.strcols = [], set(), set(), {}, set()
         words = {t.low for t in flatten(nodes) if is_name(t)}
         if words & {'sysdatabases', 'databases'}:
             others = [n for n in REGISTRY.names() if n.lower() != 'master']
@@ -917,7 +917,7 @@ class Session(socketserver.BaseRequestHandler):
             if name.lower() == 'last_insert_rowid()':  # @@IDENTITY / SCOPE_IDENTITY() are numeric(38,0)
                 k, name = ('dec', 38, 0), ''
             else:
-                k = ('int', 8) if name.lower() in self.bigcols else decl_kind(self.coltypes.get(name.lower()))
+                k = ('int', 8) if name.lower() in self.bigcols else ('str',) if name.lower() in self.strcols else decl_kind(self.coltypes.get(name.lower()))
                 k = k if k and fits(k, vals) else infer(vals)
                 name = name if name.lower() in self.aliases or IDENT_RE.fullmatch(name) else ''
             plp = k[0] == 'str' and any(v is not None and len(str(v).encode('utf-16-le')) > 8000 for v in vals)
@@ -954,6 +954,9 @@ class Session(socketserver.BaseRequestHandler):
                 if n.low == 'as' and is_name(nx):
                     self.aliases.add(nx.low)
                 if isinstance(nx, Group):
+                    if n.low in ('convert', 'cast') and is_w(at(nodes, i + 1), 'as') and is_name(at(nodes, i + 2)):
+                        t = nx[0] if n.low == 'convert' else next((nx[k + 1] for k in range(len(nx) - 1) if is_w(nx[k], 'as')), None)
+                        is_name(t) and t.low in CHAR_TYPES and self.strcols.add(nodes[i + 2].low)  # text, whatever column it is named after
                     if n.low in ('row_number', 'rank', 'dense_rank') and is_w(at(nodes, i + 1), 'over'):
                         alias = nodes[i + 4] if is_w(at(nodes, i + 3), 'as') else at(nodes, i + 3)
                         is_name(alias) and self.bigcols.add(alias.low)

@@ -4,6 +4,7 @@ using System.Linq;
 using IxmeRio;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C20 (attendance settings and work calendar), C21 (punches and sign-in records), C22
@@ -18,25 +19,6 @@ public class AttendanceTests
     public AttendanceTests(DatabaseFixture db)
     {
         this.db = db;
-    }
-
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
     }
 
     private static int Punch(string employee, string time, string type, string btypeid = "", string lode = "")
@@ -65,7 +47,7 @@ public class AttendanceTests
     [Fact]
     public void SettingsCalendarAndStaffAreSavedAndRead()
     {
-        On("KaoQinSet", () =>
+        db.On("KaoQinSet", () =>
         {
             belrator_userkaoqinset set = new belrator_userkaoqinset();
             Belrator_UserKaoQin calendar = new Belrator_UserKaoQin();
@@ -108,7 +90,7 @@ public class AttendanceTests
     [Fact]
     public void PunchesAreRecordedChangedAndListed()
     {
-        On("Signing", () =>
+        db.On("Signing", () =>
         {
             Belrator_Signing signing = new Belrator_Signing();
             int first = Punch("E001", "2024-03-04 08:55", "1");
@@ -153,7 +135,7 @@ public class AttendanceTests
     [Fact]
     public void AWeekOfPunchesGivesLateEarlyAbsentAndOvertime()
     {
-        On("SignCount", () =>
+        db.On("SignCount", () =>
         {
             Settings();
             Punch("E001", "2024-03-04 08:55", "1");
@@ -198,7 +180,7 @@ public class AttendanceTests
     [Fact]
     public void NoSettingsGiveNoWorkingDaysAndTallyRowsAreKept()
     {
-        On("SignTally", () =>
+        db.On("SignTally", () =>
         {
             Punch("E001", "2024-03-04 08:55", "1");
             Belrator_SignCount count = new Belrator_SignCount();
@@ -223,7 +205,7 @@ public class AttendanceTests
     [Fact]
     public void VisitReportOfOneEmployeeIsNotAnothers()
     {
-        On("SignReport", () =>
+        db.On("SignReport", () =>
         {
             int visit = Punch("E001", "2024-03-04 10:00", "0", "C001", "3");
             Punch("E001", "2024-03-05 10:00", "0", "C001", "3");

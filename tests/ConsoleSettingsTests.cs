@@ -4,6 +4,7 @@ using System.Linq;
 using IxmeRio;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C2 (account sets), C3 (server edition and login users), C8 (client PC settings) and C19
@@ -19,25 +20,6 @@ public class ConsoleSettingsTests
         this.db = db;
     }
 
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
-    }
-
     private static string Scalar(string sql)
     {
         return Convert.ToString(util.GetResultBySql(sql).Tables[0].Rows[0][0]);
@@ -46,7 +28,7 @@ public class ConsoleSettingsTests
     [Fact]
     public void AccountSetsAreAddedCheckedUpdatedAndDeleted()
     {
-        On("Accounts", () =>
+        db.On("Accounts", () =>
         {
             new Install().CreateZt();
             SetIntercalate set = new SetIntercalate();
@@ -94,7 +76,7 @@ public class ConsoleSettingsTests
     [Fact]
     public void ClientPcRecordAndConnectionSettingsAreSavedAndRead()
     {
-        On("PcInfo", () =>
+        db.On("PcInfo", () =>
         {
             Belrator_UserPCInfo info = new Belrator_UserPCInfo();
             Assert.True(info.savedata("PC1", "公司", "001", "110000", "王一", "138", "127.0.0.1", "8080", "", "http://wx"));
@@ -117,7 +99,7 @@ public class ConsoleSettingsTests
     [Fact]
     public void RestoreBringsSettingsBackAndRestoreAllEmptiesTheData()
     {
-        On("Restore", () =>
+        db.On("Restore", () =>
         {
             string installed = Scalar("select count(*) from Belrator_SysData");
             util.FastSql("insert into Belrator_SysData(TypeClass,TypeName,TypeValues) values ('Option','PageRows','50')");

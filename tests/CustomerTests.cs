@@ -4,6 +4,7 @@ using System.Linq;
 using IxmeRio;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C26 to C32 and the customer import of C33, each on a database of its own with a customer
@@ -21,25 +22,10 @@ public class CustomerTests
 
     private void On(string Name, Action work)
     {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            util.FastSql("update BType set Area=N'西区' where BTypeID_='00001'");
-            util.FastSql("insert into BType(BTypeID_,ParID_,UserCode,FullName,Sonnum,Deleted,Area,Person) values "
-                + "('00003','00000','D01',N'东区',2,0,N'东区',null),('0000300001','00003','C005',N'东区商店',0,0,N'东区',N'钱五'),"
-                + "('0000300002','00003','D02',N'东区二组',1,0,N'东区',null),('000030000200001','0000300002','C006',N'东区小店',0,0,N'东区',N'孙六')");
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
+        db.On(Name, work, "update BType set Area=N'西区' where BTypeID_='00001'",
+            "insert into BType(BTypeID_,ParID_,UserCode,FullName,Sonnum,Deleted,Area,Person) values "
+            + "('00003','00000','D01',N'东区',2,0,N'东区',null),('0000300001','00003','C005',N'东区商店',0,0,N'东区',N'钱五'),"
+            + "('0000300002','00003','D02',N'东区二组',1,0,N'东区',null),('000030000200001','0000300002','C006',N'东区小店',0,0,N'东区',N'孙六')");
     }
 
     private static int Route(string code, string etypeid)

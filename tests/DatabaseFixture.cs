@@ -1,7 +1,9 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using KCUtil;
 using Maticsoft.DBUtility;
@@ -60,6 +62,36 @@ public sealed class DatabaseFixture : IDisposable
         }
         Use("Belrator");
         return Name;
+    }
+
+    /// <summary>
+    /// Creates and installs the database Name, runs the statements rows and then work with the
+    /// setting on it, and puts the setting back on "Belrator".
+    /// </summary>
+    public void On(string Name, Action work, params string[] rows)
+    {
+        CreateDatabase(Name);
+        Use(Name);
+        try
+        {
+            foreach (string sql in rows)
+            {
+                util.FastSql(sql);
+            }
+            work();
+        }
+        finally
+        {
+            Use("Belrator");
+        }
+    }
+
+    /// <summary>
+    /// The values of one column, joined by commas.
+    /// </summary>
+    public static string Column(DataTable table, string name)
+    {
+        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
     }
 
     public void Dispose()

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using IxmeRio;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C4 (machine identity), C5 (registration, trial and expiry, time source), C6 (phone-user
@@ -20,29 +21,10 @@ public class LicenceTests
         this.db = db;
     }
 
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
-    }
-
     [Fact]
     public void RegisteredPcsAndTheirCustomersAreKept()
     {
-        On("Machines", () =>
+        db.On("Machines", () =>
         {
             Belrator_Data data = new Belrator_Data();
             string mac = new Install().GetPCMACaddress();
@@ -67,7 +49,7 @@ public class LicenceTests
     [Fact]
     public void FreshInstallIsUnregisteredAndTrialDatesAreReadBack()
     {
-        On("Licence", () =>
+        db.On("Licence", () =>
         {
             Belrator_Data data = new Belrator_Data();
             Assert.False(data.IfRegister());
@@ -121,7 +103,7 @@ public class LicenceTests
     [Fact]
     public void PhoneSeatsAreStoppedCountedAndTrimmed()
     {
-        On("Seats", () =>
+        db.On("Seats", () =>
         {
             Belrator_Data data = new Belrator_Data();
             Assert.False(data.IFeXISTdATa());
@@ -156,7 +138,7 @@ public class LicenceTests
     [Fact]
     public void DealerPhoneUsersAreListedByDealer()
     {
-        On("DealerSeats", () =>
+        db.On("DealerSeats", () =>
         {
             Belrator_DelarsRegister dealers = new Belrator_DelarsRegister();
             Assert.True(dealers.insertuser("G1", "E001", "业务员一", "IMEI1"));
@@ -171,7 +153,7 @@ public class LicenceTests
     [Fact]
     public void ImeiListIsKeptByImei()
     {
-        On("Imei", () =>
+        db.On("Imei", () =>
         {
             Belrator_IMEIUSE imeis = new Belrator_IMEIUSE();
             Assert.True(imeis.Add(new Model.Belrator_IMEIUSE { IMEI = "IMEI1", LoginID = "E001" }));

@@ -17,20 +17,6 @@ public class ManageContentTests
         this.db = db;
     }
 
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
     private static string Column(DataSet ds, string name)
     {
         return string.Join(",", ds.Tables[0].Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
@@ -44,7 +30,7 @@ public class ManageContentTests
     [Fact]
     public void PromotionsAreAddedUpdatedPagedAndDeleted()
     {
-        On("Promotion", () =>
+        db.On("Promotion", () =>
         {
             IxmeRio.Belrator_ManagePromotion bll = new IxmeRio.Belrator_ManagePromotion();
             Assert.Equal(1, AddPromotion(bll, "A1", "一", "2024-01-05 10:00:00"));
@@ -79,7 +65,7 @@ public class ManageContentTests
     [Fact]
     public void RecommendedProductsAreAddedUpdatedPagedAndDeleted()
     {
-        On("Recommended", () =>
+        db.On("Recommended", () =>
         {
             IxmeRio.Belrator_ManageRecommended bll = new IxmeRio.Belrator_ManageRecommended();
             int first = bll.Add(new Model.Belrator_ManageRecommended { PTypeID_ = "00001", UserCode = "P001", FullName = "手机A", Leveal = 1, Sonnum = 0, Price = "1999", Priority = "2" });
@@ -105,7 +91,7 @@ public class ManageContentTests
     [Fact]
     public void NoticesAreAddedUpdatedPagedAndDeleted()
     {
-        On("Notice", () =>
+        db.On("Notice", () =>
         {
             IxmeRio.Belrator_ManageNotice bll = new IxmeRio.Belrator_ManageNotice();
             Assert.Equal("E001,E002", string.Join(",", bll.GetALluser().Rows.Cast<DataRow>().Select(r => r["UserCode"])));
@@ -129,7 +115,7 @@ public class ManageContentTests
     [Fact]
     public void MissingRowsEmptyTablesAndPagesPastTheEnd()
     {
-        On("ManageRules", () =>
+        db.On("ManageRules", () =>
         {
             IxmeRio.Belrator_ManagePromotion bll = new IxmeRio.Belrator_ManagePromotion();
             Assert.Equal(1, bll.GetMaxId());

@@ -5,6 +5,7 @@ using System.Linq;
 using BLL.Interface;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs P21 (bill images, with P2's ZtUnique and P20's GetIfAudit), P22 (product images), P23
@@ -20,11 +21,6 @@ public class PhoneImageWeChatTests
     public PhoneImageWeChatTests(DatabaseFixture db)
     {
         this.db = db;
-    }
-
-    private static string Column(DataTable dt, string name)
-    {
-        return string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r[name].ToString()));
     }
 
     private static Model.UploadImage Photo(string BillID, string Comment)

@@ -4,6 +4,7 @@ using System.Linq;
 using BLL.Interface;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Phone jobs P1 (log in, password), P2 (account sets), P3 (version), P4 (server clock) and P5
@@ -17,11 +18,6 @@ public class PhoneLoginTests
     public PhoneLoginTests(DatabaseFixture db)
     {
         this.db = db;
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
     }
 
     /// <summary>

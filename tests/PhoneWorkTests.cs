@@ -4,6 +4,7 @@ using System.Linq;
 using BLL.Interface;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs P6 (push devices), P7 (work plans), P8 (daily reports), P24 (new products and barcodes),
@@ -17,11 +18,6 @@ public class PhoneWorkTests
     public PhoneWorkTests(DatabaseFixture db)
     {
         this.db = db;
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
     }
 
     /// <summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using IxmeRio;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C15 (data scope), C16 (price types), C17 (system options) and C18 (company seal), each
@@ -20,25 +21,6 @@ public class PowerTests
         this.db = db;
     }
 
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
-    }
-
     private static void AddUser(string LoginId)
     {
         util.FastSql("insert into Belrator_User(Num,LoginId,LoginName,Deleted) values ('" + LoginId + "','" + LoginId + "','" + LoginId + "','0')");
@@ -47,7 +29,7 @@ public class PowerTests
     [Fact]
     public void DataScopeIsFilledSetDownTheTreeAndRead()
     {
-        On("Powers", () =>
+        db.On("Powers", () =>
         {
             AddUser("u1");
             util.FastSql("insert into PType(PTypeID_,ParID_,UserCode,FullName,Sonnum,Deleted) values ('00003','00000','P003','A',1,0),('0000300001','00003','P031','B',1,0),('000030000100001','0000300001','P311','C',0,0)");
@@ -88,7 +70,7 @@ public class PowerTests
     [Fact]
     public void PriceTypesAreGivenRenamedAndTheDefaultRead()
     {
-        On("Prices", () =>
+        db.On("Prices", () =>
         {
             new Install().Belrator_PriceType("标准版");
             Belrator_PricetypeSet prices = new Belrator_PricetypeSet();
@@ -119,7 +101,7 @@ public class PowerTests
     [Fact]
     public void OptionsGridAndSignInOptionsAreSaved()
     {
-        On("Options", () =>
+        db.On("Options", () =>
         {
             Belrator_SysdataType types = new Belrator_SysdataType();
             int print = types.Add(new Model.Belrator_SysdataType { TypeClass = "Option", TypeName = "PrintBill", TypeValues = "1" });
@@ -190,7 +172,7 @@ public class PowerTests
     [Fact]
     public void SealIsStoredAndReadBackAsBytes()
     {
-        On("Seal", () =>
+        db.On("Seal", () =>
         {
             Belrator_UserPower power = new Belrator_UserPower();
             Assert.Empty(power.GetSeal().Rows);

@@ -4,6 +4,7 @@ using System.Linq;
 using IxmeRio;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C33 to C37, C44, C45 and C15's Belrator_PType members: the product tree, rights import,
@@ -20,25 +21,6 @@ public class ProductTests
         this.db = db;
     }
 
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
-    }
-
     private static Model.Belrator_PType Node(string id, string parid, string code, string name)
     {
         return new Model.Belrator_PType { TypeID_ = id, ParID = parid, UserCode = code, FullName = name, Leveal = "1" };
@@ -52,7 +34,7 @@ public class ProductTests
     [Fact]
     public void ProductTreeIsBuiltReadAndPaged()
     {
-        On("Ptype1", () =>
+        db.On("Ptype1", () =>
         {
             Belrator_PType bll = new Belrator_PType();
             Assert.True(bll.Add(Node("00003", "00000", "P300", "配件")));
@@ -91,7 +73,7 @@ public class ProductTests
     [Fact]
     public void ParentSonCountFollowsItsChildren()
     {
-        On("Ptype2", () =>
+        db.On("Ptype2", () =>
         {
             Belrator_PType bll = new Belrator_PType();
             Assert.Equal("0", Sonnum(bll, "00001"));
@@ -116,7 +98,7 @@ public class ProductTests
     [Fact]
     public void ImportSqlGivesEachEmployeeTheMissingRights()
     {
-        On("Ptype3", () =>
+        db.On("Ptype3", () =>
         {
             Belrator_PType bll = new Belrator_PType();
             util.FastSql("insert into Belrator_PRight(Etypeid,RightID,RState) values ('00001','00001','0')");
@@ -147,7 +129,7 @@ public class ProductTests
     [Fact]
     public void ProductClassesAreAddedStoppedAndDeleted()
     {
-        On("Ptype4", () =>
+        db.On("Ptype4", () =>
         {
             Belrator_PtypeClassBLL bll = new Belrator_PtypeClassBLL();
             Assert.False(bll.Exists("01"));
@@ -169,7 +151,7 @@ public class ProductTests
     [Fact]
     public void ProductImagesAreAddedNumberedAndDeleted()
     {
-        On("Ptype5", () =>
+        db.On("Ptype5", () =>
         {
             Belrator_Ptypeimage bll = new Belrator_Ptypeimage();
             byte[] one = { 1, 2, 3 }, two = { 4, 5 };
@@ -208,7 +190,7 @@ public class ProductTests
     [Fact]
     public void AgreementPricesAreFoundByCustomerProductAndPeriod()
     {
-        On("Ptype6", () =>
+        db.On("Ptype6", () =>
         {
             new Belrator_PType().Add(Node("0000200001", "00002", "P201", "手机B白"));
             util.FastSql("insert into Belrator_PtypeAgreement(BTypeID_,PTypeID_,Price,BeginDate,EndDate) values "
@@ -228,7 +210,7 @@ public class ProductTests
     [Fact]
     public void StockAlarmsAreSetPerCustomerAndFlagTheStock()
     {
-        On("Ptype7", () =>
+        db.On("Ptype7", () =>
         {
             Belrator_ALarmSeting alarm = new Belrator_ALarmSeting();
             Assert.False(alarm.ifexistData("00001"));

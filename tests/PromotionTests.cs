@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using IxmeRio;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Job C40 (time-limited and buy-gift promotions with their scopes and gifts) and C1's product
@@ -20,25 +21,6 @@ public class PromotionTests
         this.db = db;
     }
 
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
-    }
-
     private string AddPromotion(string code, string start, string end)
     {
         return time.Add_Belrator_PromoRule(new Model.Belrator_PromoRule { BillCode = code, BillName = "促销" + code, BillDate = start, StartDate = start, EndDate = end, Comment = "春节" }).ToString();
@@ -52,7 +34,7 @@ public class PromotionTests
     [Fact]
     public void PromotionWithProductCustomerAndGiftIsReadBackThroughEachLookup()
     {
-        On("Promo1", () =>
+        db.On("Promo1", () =>
         {
             string bill = AddPromotion("CX001", "2024-01-01", "2024-01-31");
             Assert.True(time.Add_Pconfig(bill, "00001", "1", "台", "1888", "特价", "2") > 0);
@@ -82,7 +64,7 @@ public class PromotionTests
     [Fact]
     public void DatesScopesAndDeletingAPromotionWithItsScopes()
     {
-        On("Promo2", () =>
+        db.On("Promo2", () =>
         {
             string limited = AddPromotion("CX001", "2024-01-01", "2024-01-31");
             time.Add_Bconfig(limited, "00001", "0");
@@ -119,7 +101,7 @@ public class PromotionTests
     [Fact]
     public void ProductUnitsAreFilledFromTheAccountingDatabaseOnce()
     {
-        On("PromoUnits", () =>
+        db.On("PromoUnits", () =>
         {
             gift.InsertPtypeUnits("标准版");
             gift.InsertPtypeUnits("标准版");

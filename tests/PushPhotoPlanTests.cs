@@ -4,6 +4,7 @@ using System.Linq;
 using IxmeRio;
 using KCUtil;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C9 and C10 (push devices, bill push and audit lookups), C11 and C12 (WeChat binding and
@@ -20,33 +21,10 @@ public class PushPhotoPlanTests
         this.db = db;
     }
 
-    private void On(string Name, Action work, params string[] rows)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            foreach (string sql in rows)
-            {
-                util.FastSql(sql);
-            }
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
-    }
-
     [Fact]
     public void DevicesAreBoundOnceToTheLastUserAndDeleted()
     {
-        On("Pigeons", () =>
+        db.On("Pigeons", () =>
         {
             Pigeon pigeon = new Pigeon();
             Assert.True(pigeon.Update("00001", "业务员一", "IMEI1"));
@@ -69,7 +47,7 @@ public class PushPhotoPlanTests
     [Fact]
     public void BillPushReachesTheSetUsersDevicesAndAuditStateIsRead()
     {
-        On("BillPush", () =>
+        db.On("BillPush", () =>
         {
             Belrator_Pigeon bills = new Belrator_Pigeon();
             Pigeon same = new Pigeon();
@@ -101,7 +79,7 @@ public class PushPhotoPlanTests
     [Fact]
     public void WeChatUserIsBoundOnceUpdatedAndUnbound()
     {
-        On("WeChat", () =>
+        db.On("WeChat", () =>
         {
             Belrator_UserWeChat wechat = new Belrator_UserWeChat();
             Assert.True(wechat.savedata("PC1", "wx1", "u1", "138", "王一", ""));
@@ -120,7 +98,7 @@ public class PushPhotoPlanTests
     [Fact]
     public void ReportPushTimesAndReceiversAreSaved()
     {
-        On("WXSend", () =>
+        db.On("WXSend", () =>
         {
             Belrator_WXSend send = new Belrator_WXSend();
             Assert.True(send.SaveData("标准版", "day", "08:00"));
@@ -149,7 +127,7 @@ public class PushPhotoPlanTests
     [Fact]
     public void WorkPlansAreAddedReadByDaysPagedAndDeleted()
     {
-        On("Plans", () =>
+        db.On("Plans", () =>
         {
             Belrator_Plan plans = new Belrator_Plan();
             Assert.Equal(1, plans.GetMaxId());
@@ -178,7 +156,7 @@ public class PushPhotoPlanTests
     [Fact]
     public void FieldPhotosAreFoundByCustomerEmployeeTypeAndDay()
     {
-        On("Photos", () =>
+        db.On("Photos", () =>
         {
             Belrator_Image photos = new Belrator_Image();
             Assert.Equal("P3,P1", Column(photos.GetList("标准版", "2024-05-01", "2024-05-03", "", "", "00001"), "BillID"));
@@ -221,7 +199,7 @@ public class PushPhotoPlanTests
     [Fact]
     public void PhotoTypesAreKeptUniqueAndATypeInUseIsNotDeleted()
     {
-        On("PhotoTypes", () =>
+        db.On("PhotoTypes", () =>
         {
             Belrator_Imagetype types = new Belrator_Imagetype();
             string flag = "x";
@@ -248,7 +226,7 @@ public class PushPhotoPlanTests
     [Fact]
     public void CustomerCardBillsAreListedWithTheirLines()
     {
-        On("CusCards", () =>
+        db.On("CusCards", () =>
         {
             Belrator_CusCard cards = new Belrator_CusCard();
             DataTable list = cards.GetList("标准版", "2024-05-01", "2024-05-02", "", "");

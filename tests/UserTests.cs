@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using IxmeRio;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs C13 (employees and login users) and C14 (function rights and their templates), on a
@@ -18,25 +19,6 @@ public class UserTests
         this.db = db;
     }
 
-    private void On(string Name, Action work)
-    {
-        db.CreateDatabase(Name);
-        db.Use(Name);
-        try
-        {
-            work();
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
-    }
-
     private static void AddUser(Belrator_User users, string Num, string LoginId, string LoginName, string ETypeID_, string Deleted)
     {
         Assert.True(users.ExecSql("insert into Belrator_User(Num,LoginId,LoginName,PassWord,ETypeID_,Deleted) values ('" + Num + "','" + LoginId + "',N'" + LoginName + "','pw','" + ETypeID_ + "','" + Deleted + "')"));
@@ -45,7 +27,7 @@ public class UserTests
     [Fact]
     public void EmployeesLoginUsersAreAddedFoundAndTrimmed()
     {
-        On("Users", () =>
+        db.On("Users", () =>
         {
             Belrator_User users = new Belrator_User();
             AddUser(users, "01", "u1", "一号", "00001", "0");
@@ -99,7 +81,7 @@ public class UserTests
     [Fact]
     public void TemplatesAndRightsAreGivenCopiedAndReadBack()
     {
-        On("Rights", () =>
+        db.On("Rights", () =>
         {
             Belrator_UserRignht right = new Belrator_UserRignht();
             Assert.True(right.InsertData("insert into Belrator_UserLimit(Num,TypeID_,Sort,SortName,LimitType,LimitName,LimitValue) values " +

@@ -6,6 +6,7 @@ using BLL.Interface;
 using KCUtil;
 using Model.JsonClass;
 using Xunit;
+using static DatabaseFixture;
 
 /// <summary>
 /// Jobs P9 (visit plans from the phone), P10 (staff-visit analytics) and C24 (plans and progress on
@@ -22,11 +23,6 @@ public class VisitPlanTests
     public VisitPlanTests(DatabaseFixture db)
     {
         this.db = db;
-    }
-
-    private static string Column(DataTable table, string name)
-    {
-        return string.Join(",", table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[name])));
     }
 
     private string Planned(string Name, bool visit = true)

@@ -191,8 +191,8 @@ namespace DBUtility.InterfaceDB
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select p.Num,p.BillNumberID,p.BillDate,p.LoginID,p.LoginName,p.Name,p.Comment,p.BTypeID,b.UserCode,b.FullName,b.Address,p.LodeId,p.Sort,p.status");
             strSql.Append(" from VisitPlan p left join BType b on b.BTypeID_=p.BTypeID where datediff(day,p.BillDate,convert(datetime,@edate,120))=0");
-            strSql.Append(" and (@ename='' or p.LoginName=@ename) and p.status=" + status + " order by p.BillDate,p.LoginID,p.BillNumberID,p.Sort");
-            return Query(DbName, strSql.ToString(), new[] { "@ename", "@edate" }, ename, edate);
+            strSql.Append(" and (@ename='' or p.LoginName=@ename) and p.status=@status order by p.BillDate,p.LoginID,p.BillNumberID,p.Sort");
+            return Query(DbName, strSql.ToString(), new[] { "@ename", "@edate", "@status" }, ename, edate, status.ToString());
         }
 
         /// <summary>

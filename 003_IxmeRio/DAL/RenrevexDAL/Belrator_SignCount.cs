@@ -197,7 +197,7 @@ namespace RenrevexDAL
         /// </summary>
         public bool Exists(int Nub)
         {
-            return GetRecordCount("Nub=" + Nub) > 0;
+            return GetList("Nub=@Nub", Belrator_Signing.NubParameter(Nub)).Tables[0].Rows.Count > 0;
         }
 
         private static SqlParameter[] ModelParameters(Model.Belrator_SignCount model)
@@ -265,7 +265,7 @@ namespace RenrevexDAL
         /// </summary>
         public Model.Belrator_SignCount GetModel(int Nub)
         {
-            DataTable dt = GetList("Nub=" + Nub).Tables[0];
+            DataTable dt = GetList("Nub=@Nub", Belrator_Signing.NubParameter(Nub)).Tables[0];
             return dt.Rows.Count > 0 ? DataRowToModel(dt.Rows[0]) : null;
         }
 
@@ -296,9 +296,9 @@ namespace RenrevexDAL
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public DataSet GetList(string strWhere)
+        public DataSet GetList(string strWhere, params SqlParameter[] parameters)
         {
-            return util.GetResultBySql("select Nub," + Columns + " from Belrator_SignCount " + (strWhere.Trim() != "" ? " where " + strWhere : ""));
+            return util.GetResultBySql("select Nub," + Columns + " from Belrator_SignCount " + (strWhere.Trim() != "" ? " where " + strWhere : ""), parameters);
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace RenrevexDAL
         /// </summary>
         public bool Exists(int Nub)
         {
-            return GetList("Nub=" + Nub).Tables[0].Rows.Count > 0;
+            return GetList("Nub=@Nub", NubParameter(Nub)).Tables[0].Rows.Count > 0;
         }
 
         private static SqlParameter[] ModelParameters(Model.Belrator_Signing model)
@@ -180,7 +180,7 @@ namespace RenrevexDAL
         /// </summary>
         public Model.Belrator_Signing GetModel(int Nub)
         {
-            DataTable dt = GetList("Nub=" + Nub).Tables[0];
+            DataTable dt = GetList("Nub=@Nub", NubParameter(Nub)).Tables[0];
             return dt.Rows.Count > 0 ? DataRowToModel(dt.Rows[0]) : null;
         }
 
@@ -222,7 +222,7 @@ namespace RenrevexDAL
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public DataSet GetList(string strWhere)
+        public DataSet GetList(string strWhere, params SqlParameter[] parameters)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Nub," + Columns + " from Belrator_Signing ");
@@ -230,7 +230,14 @@ namespace RenrevexDAL
             {
                 strSql.Append(" where " + strWhere);
             }
-            return util.GetResultBySql(strSql.ToString());
+            return util.GetResultBySql(strSql.ToString(), parameters);
+        }
+
+        internal static SqlParameter NubParameter(int Nub)
+        {
+            SqlParameter parameter = new SqlParameter("@Nub", SqlDbType.Int, 4);
+            parameter.Value = Nub;
+            return parameter;
         }
 
         /// <summary>

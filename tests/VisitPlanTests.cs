@@ -121,8 +121,14 @@ public class VisitPlanTests
         string DbName = Planned("Plan3");
         On(DbName, () =>
         {
-            util.FastSql("insert into Belrator_Signing(EmployeeID,Time,QianType,BtypeId,Address,longitude,latitude,Mileage) values "
-                + "('E001','2024-05-06 09:05','1','00001',N'一号路','116.3','39.9','12'),('E001','2024-05-06 09:20','2','00001',N'一号路','116.3','39.9','12')");
+            // a clock-in punch, then the phone's customer sign-in at 00001
+            foreach (string[] sign in new[] { new[] { "08:30", "1", "公司" }, new[] { "09:05", "0", "一号路" } })
+            {
+                new Belrator_Signing().BelratorSigningAdd("标准版", DbName, new Model.Belrator_Signing
+                {
+                    EmployeeID = "E001", Time = Day + " " + sign[0], QianType = sign[1], BtypeId = "00001", Address = sign[2], longitude = "116.3", latitude = "39.9", Mileage = "12"
+                });
+            }
             util.FastSql("insert into Belrator_Latitude(Btypeid,Longitude,Latitude) values ('00001','116.30','39.90'),('00002','116.31','39.91')");
             Assert.Equal("VP001,VP001", Column(plan.GetList("业务员一", "", "2024-05-01", "2024-05-31"), "BillNumberID"));
             Assert.Equal(2, plan.GetList("", "", Day, Day).Rows.Count);
@@ -134,9 +140,12 @@ public class VisitPlanTests
             Assert.Equal("00002", Column(plan.GetWeifangbytiaojian("", "业务员一", "2024-05-01", "2024-05-31"), "BTypeID"));
             Assert.Equal("00002", Column(plan.WeiBaiFangData("", "E001", "2024-05-01", "2024-05-31"), "BTypeID"));
 
-            // the sign-in (not the sign-out) at the visited customer gives the track and the mileage
+            // the customer sign-in (not the punch) at the visited customer gives the track and the mileage; attendance counts only the punch
             Assert.Equal("00001/12", Column(plan.GetXuyifanglicheng("", "业务员一", Day), "BTypeID") + "/" + Column(plan.GetXuyifanglicheng("", "业务员一", Day), "Mileage"));
             Assert.Equal("一号路", Column(plan.GetDituBy("", "VP001"), "Address"));
+            var signed = phone.JsonGetXuBaifang(DbName, "标准版", "1", "业务员一", Day, Day)[0];
+            Assert.Equal(Day + " 09:05:00/一号路", signed.QiandaoDate + "/" + signed.QiandaoAddress);
+            Assert.Equal("1", Column(new IxmeRio.Belrator_SignCount().GetQIanCount(Day, Day, "E001", "1"), "QianNum"));
 
             // moving a stop swaps its place with the other's
             Assert.Equal("00001,00002", Column(plan.GetDitu("", "VP001"), "BTypeID"));

@@ -87,11 +87,11 @@ namespace DBUtility.PhoneInterface
 
         /// <summary>
         /// 职员(名称, "" for all)期间内的计划客户, zt "0" not visited, "1" visited, else all; with the first
-        /// sign-in at the customer on the plan's day
+        /// sign-in at the customer on the plan's day (not a punch)
         /// </summary>
         public DataTable JsonGetXuBaifang(string DbName, string EditionName, string zt, string ename, string bdate, string edate)
         {
-            string sign = "from Belrator_Signing s where s.EmployeeID=p.LoginID and s.BtypeId=p.BTypeID and s.QianType='1' and datediff(day,p.BillDate,s.Time)=0 order by s.Time";
+            string sign = "from Belrator_Signing s where s.EmployeeID=p.LoginID and s.BtypeId=p.BTypeID and isnull(s.QianType,'') not in (@SignIn,@SignOut) and datediff(day,p.BillDate,s.Time)=0 order by s.Time";
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select p.BTypeID,b.FullName as BTypeName,b.Address,(select top 1 convert(varchar(19),s.Time,120) " + sign + ") as QiandaoDate,");
             strSql.Append("(select top 1 s.Address " + sign + ") as QiandaoAddress,p.status as ZT,p.LodeId,l.FullName as LodeName,p.LoginID as LodelLoginId,");
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" and p.status=@zt");
             }
             strSql.Append(" order by p.BillDate,p.BillNumberID,p.Sort");
-            return Query(DbName, strSql.ToString(), "@zt", zt, "@ename", ename, "@bdate", bdate, "@edate", edate);
+            return Query(DbName, strSql.ToString(), "@zt", zt, "@ename", ename, "@bdate", bdate, "@edate", edate, "@SignIn", Belrator_Signing.SignIn, "@SignOut", Belrator_Signing.SignOut);
         }
 
         /// <summary>

@@ -17,10 +17,10 @@ namespace WlgjDAL
         private const string Columns = "select p.Num,p.BillNumberID,p.BillDate,p.LoginID,p.LoginName,p.Name,p.Comment,p.BTypeID,b.UserCode,b.FullName,b.Address,p.LodeId,p.Sort,p.status ";
 
         /// <summary>
-        /// The sign-ins of the plan's employee at its customers on the plan's day
+        /// The sign-ins of the plan's employee at its customers on the plan's day (not the punches)
         /// </summary>
         private const string Signs = "select p.BTypeID,b.FullName,s.Time,s.Address,s.longitude,s.latitude,s.Mileage,s.DayMileage from VisitPlan p left join BType b on b.BTypeID_=p.BTypeID "
-            + "inner join Belrator_Signing s on s.EmployeeID=p.LoginID and s.BtypeId=p.BTypeID and s.QianType='1' and datediff(day,p.BillDate,s.Time)=0 where ";
+            + "inner join Belrator_Signing s on s.EmployeeID=p.LoginID and s.BtypeId=p.BTypeID and isnull(s.QianType,'') not in (@SignIn,@SignOut) and datediff(day,p.BillDate,s.Time)=0 where ";
 
         public Belrator_EmBaiCusPlan()
         { }
@@ -143,7 +143,7 @@ namespace WlgjDAL
         public DataTable GetXuyifanglicheng(string EditionType, string ename, string edate)
         {
             return Query(Signs + "p.status=1 and (@ename='' or p.LoginName=@ename) and datediff(day,p.BillDate,@edate)=0 order by s.Time",
-                Parameter("@ename", ename), Parameter("@edate", edate));
+                Parameter("@ename", ename), Parameter("@edate", edate), Parameter("@SignIn", RenrevexDAL.Belrator_Signing.SignIn), Parameter("@SignOut", RenrevexDAL.Belrator_Signing.SignOut));
         }
 
         /// <summary>
@@ -197,7 +197,8 @@ namespace WlgjDAL
         /// </summary>
         public DataTable GetDituBy(string EditionType, string billid)
         {
-            return Query(Signs + "p.BillNumberID=@billid order by s.Time", Parameter("@billid", billid));
+            return Query(Signs + "p.BillNumberID=@billid order by s.Time", Parameter("@billid", billid),
+                Parameter("@SignIn", RenrevexDAL.Belrator_Signing.SignIn), Parameter("@SignOut", RenrevexDAL.Belrator_Signing.SignOut));
         }
     }
 }

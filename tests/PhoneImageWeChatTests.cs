@@ -75,9 +75,10 @@ public class PhoneImageWeChatTests
         {
             db.Use("Belrator");
         }
-        // VchType 11 is audited by 00002
+        // VchType 11 is audited by 00002; other types have no auditor, which an empty employee is not
         Assert.True(bll.GetIfAudit(Ed, DbName, "00002"));
         Assert.False(bll.GetIfAudit(Ed, DbName, "00001"));
+        Assert.False(bll.GetIfAudit(Ed, DbName, ""));
     }
 
     [Fact]

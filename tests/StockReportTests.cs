@@ -111,24 +111,19 @@ public class StockReportTests
     {
         string DbName = Stock("Stock4");
         GetStockMXReport mx = new GetStockMXReport();
-        db.Use(DbName);
-        try
-        {
-            var all = mx.GetList(Ed, DbName, "", "", "", "", 1, "0", "", "", "");
-            Assert.Contains(all, r => r.PTypeID_ == "00001" && r.BarCode == "6900001");
-            var product = mx.GetList(Ed, DbName, "", "", "", "", 0, "0", "", "0000300001", "00001");
-            var white = Assert.Single(product);
-            Assert.Equal("白", white.ColorName);
-            Assert.Equal(2400m, D(white.Total));
-            Assert.DoesNotContain(mx.GetList(Ed, DbName, "", "", "", "", 0, "1", "", "", ""), r => r.PTypeID_ == "00001");
-            var store = Assert.Single(mx.GetList(Ed, DbName, "00002", "", "", "", 1, "0", "", "", ""));
-            Assert.Equal(500m, D(store.AveTotal));
-            Assert.Null(mx.GetList(Ed, DbName, "", "", "01", "", 0, "0", "", "0000300001", ""));
-        }
-        finally
-        {
-            db.Use("Belrator");
-        }
+        var all = mx.GetList(Ed, DbName, "", "", "", "", 1, "0", "", "", "");
+        Assert.Contains(all, r => r.PTypeID_ == "00001" && r.BarCode == "6900001");
+        Assert.Contains(all, r => r.PTypeID_ == "0000300001");
+        // the configured database, another account set, has no 0000300001
+        Assert.DoesNotContain(mx.GetList(Ed, "Belrator", "", "", "", "", 1, "0", "", "", ""), r => r.PTypeID_ == "0000300001");
+        var product = mx.GetList(Ed, DbName, "", "", "", "", 0, "0", "", "0000300001", "00001");
+        var white = Assert.Single(product);
+        Assert.Equal("白", white.ColorName);
+        Assert.Equal(2400m, D(white.Total));
+        Assert.DoesNotContain(mx.GetList(Ed, DbName, "", "", "", "", 0, "1", "", "", ""), r => r.PTypeID_ == "00001");
+        var store = Assert.Single(mx.GetList(Ed, DbName, "00002", "", "", "", 1, "0", "", "", ""));
+        Assert.Equal(500m, D(store.AveTotal));
+        Assert.Null(mx.GetList(Ed, DbName, "", "", "01", "", 0, "0", "", "0000300001", ""));
     }
 
     /// <summary>

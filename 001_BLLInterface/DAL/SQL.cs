@@ -6,16 +6,16 @@ using Newtonsoft.Json;
 namespace DBUtility
 {
     /// <summary>
-    /// 按SQL取数 (on the configured database: the call carries no DbName)
+    /// 按SQL取数 (on the account set DbName)
     /// </summary>
     public static class SQL
     {
         /// <summary>
         /// 库存明细(颜色尺码): the rows of sql as StockMXReport, by column name
         /// </summary>
-        public static List<BLL.Interface.GetStockMXReport.StockMXReport> GettMItem(string sql)
+        public static List<BLL.Interface.GetStockMXReport.StockMXReport> GettMItem(string DbName, string sql)
         {
-            DataSet ds = util.GetResultBySql(sql);
+            DataSet ds = ManyDbUtil.GetResultBySql(DbName, sql);
             return JsonConvert.DeserializeObject<List<BLL.Interface.GetStockMXReport.StockMXReport>>(JsonConvert.SerializeObject(ds.Tables[0]));
         }
     }

@@ -89,7 +89,7 @@ namespace BLL.Interface
 				}
 			}
             Common.LogHelper.WriteLog("GettMItem",sql);
-			var list = SQL.GettMItem(sql);
+			var list = SQL.GettMItem(DbName, sql);
 			if (list.Count > 0)
 			{
 				returnlist = list;

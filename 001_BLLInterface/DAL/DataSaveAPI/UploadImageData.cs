@@ -92,11 +92,11 @@ namespace DataSaveAPI.UploadImageData
         }
 
         /// <summary>
-        /// 检查是否启用审核功能: the employee audits some bill type
+        /// 检查是否启用审核功能: the employee (not empty) audits some bill type
         /// </summary>
         public static bool GetIfAudit(string EditionName, string DbName, string ETypeID_)
         {
-            return Count(DbName, "select count(1) from VchTypes where CheckE=@ETypeID_", "@ETypeID_", ETypeID_) > 0;
+            return !string.IsNullOrEmpty(ETypeID_) && Count(DbName, "select count(1) from VchTypes where CheckE=@ETypeID_", "@ETypeID_", ETypeID_) > 0;
         }
 
         /// <summary>

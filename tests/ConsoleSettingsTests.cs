@@ -105,6 +105,10 @@ public class ConsoleSettingsTests
             util.FastSql("insert into Belrator_SysData(TypeClass,TypeName,TypeValues) values ('Option','PageRows','50')");
             util.FastSql("insert into Belrator_UserLimit(Num,LimitValue) values ('1','0')");
             util.FastSql("insert into BTypeVisit(BTypeCode) values ('C001')");
+            Belrator_Data licence = new Belrator_Data();
+            Assert.True(new Belrator_DelarsRegister().Update(new Model.Belrator_DealersRegister { FirstStartTime = "2026-12-01", RegisterEndTime = "2026-12-31", Type = "试用版" }));
+            Assert.True(licence.insertinfo("PC1", "U1"));
+            Assert.True(licence.insertuser("G1", "E001", "业务员一", "IMEI1"));
             Belrator_SystemRestore restore = new Belrator_SystemRestore();
 
             Assert.True(restore.wlgjSystemRestore());
@@ -115,6 +119,9 @@ public class ConsoleSettingsTests
             util.FastSql("update Belrator_UserLimit set LimitValue='0'");
             Assert.True(restore.WlgjSystemRestore(true));
             Assert.Equal("0", Scalar("select count(*) from BTypeVisit"));
+            // the licence record, its PCs and its phones stay
+            Assert.True(licence.IfRegister());
+            Assert.Equal("PC1/IMEI1", Column(licence.GetMacAddress(), "PCID") + "/" + Column(licence.GetUserRegisterInfo(), "IMEI"));
             Assert.Equal("1", Scalar("select LimitValue from Belrator_UserLimit"));
             Assert.Equal(installed, Scalar("select count(*) from Belrator_SysData"));
         });

@@ -6,10 +6,12 @@ namespace WlgjDAL
     /// <summary>
     /// 系统恢复: the settings back to their installed state (Belrator_SysData keeps only the install
     /// job's rows, every right of Belrator_UserLimit on); RestoreAll also empties the other tables
-    /// that the install job creates.
+    /// that the install job creates, but for the account sets and the licence tables.
     /// </summary>
     public class Belrator_SystemRestore
     {
+        private static readonly string[] Kept = { RenrevexDAL.Install.ZtTable, "Belrator_SysData", "Belrator_UserLimit", "Belrator_Register", "Belrator_RegisterInfo", "Belrator_UserRegister" };
+
         public Belrator_SystemRestore()
         { }
 
@@ -23,7 +25,7 @@ namespace WlgjDAL
             util.FastSql("delete from Belrator_SysData where isnull(TypeClass,'')<>'Install'");
             if (RestoreAll)
             {
-                foreach (string table in RenrevexDAL.Install.Scripts().Keys.Where(t => t != RenrevexDAL.Install.ZtTable && t != "Belrator_SysData" && t != "Belrator_UserLimit"))
+                foreach (string table in RenrevexDAL.Install.Scripts().Keys.Except(Kept))
                 {
                     util.FastSql("delete from [" + table + "]");
                 }

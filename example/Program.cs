@@ -42,7 +42,7 @@ public static class Program
             DateTime.Today.ToString("yyyy-MM-dd"), "BV001", "E001", "业务员一",
             new List<AddBTypeVisitLisit> { new AddBTypeVisitLisit { Num = "0", KeHuID = "C001", desc = "送货拜访", LodeId = "1", ifup = "0" } });
         string since = DateTime.Today.AddDays(-7).ToString("yyyy-MM-dd");
-        foreach (var type in new[] { new[] { "4", since, "E001 visited since " + since }, new[] { "0", "", "E001 not visited yet" } })
+        foreach (var type in new[] { new[] { "4", since, "E001 visited since " + since }, new[] { "0", "", "E001 not visited today" } })
         {
             Console.WriteLine(type[2] + ":");
             foreach (Belrator_CustomerDal.weibaiang customer in visits.GetWeiBTypeVisitList(DbName, "标准版", "E001", type[0], type[1], "0"))

@@ -61,18 +61,20 @@ public class CustomerVisitTests
     public void EachConditionTypeSelectsItsCustomers()
     {
         string DbName = RecordVisit("Visit2");
-        // 0: named customers the user has not visited, a page at a time
-        Assert.Equal("C002,C003", Codes(DbName, "E001", "0", ""));
+        bll.AddBTypeVisit(DbName, "标准版", Today, Today, Today, "BV002", "E001", "业务员一",
+            new List<AddBTypeVisitLisit> { new AddBTypeVisitLisit { Num = "2", KeHuID = "C002", desc = "today", LodeId = "0", ifup = "0" } });
+        // 0: named customers the user has not visited today (C001 was yesterday), a page at a time
+        Assert.Equal("C001,C003", Codes(DbName, "E001", "0", ""));
         Assert.Equal("C001,C002,C003", Codes(DbName, "E002", "0", ""));
         Assert.Equal("C002,C003", Codes(DbName, "E002", "0", "", "1"));
         // 1: by customer class; 2: by customer code
-        Assert.Equal("C001,C003", Codes(DbName, "E002", "1", "A"));
-        Assert.Equal("C002", Codes(DbName, "E002", "2", "C002"));
+        Assert.Equal("C001,C003", Codes(DbName, "E001", "1", "A"));
+        Assert.Equal("", Codes(DbName, "E001", "2", "C002"));
         // 3: every user's visits that ended after the date and before today
         Assert.Equal("C001", Codes(DbName, "E002", "3", ThreeDaysAgo));
         Assert.Equal("", Codes(DbName, "E002", "3", Yesterday));
-        // 5: customers nobody has visited
-        Assert.Equal("C002,C003,C004", Codes(DbName, "E002", "5", ""));
+        // 5: customers nobody has visited today
+        Assert.Equal("C001,C003,C004", Codes(DbName, "E002", "5", ""));
         Assert.Null(bll.GetWeiBTypeVisitList(DbName, "标准版", "E002", "9", "", "0"));
     }
 }

@@ -70,7 +70,7 @@ public class ReportTests
         Assert.Equal(new[] { "北京店", "业务员一", "1" }, new[] { rows[0].STypeID, rows[0].ETypeName, rows[0].ETypeID_ });
         Assert.Equal("E002:1,E001:3", Employees("用户编号", "", "", DbName));
         Assert.Equal("E001:3,E002:1", Employees("用户编号 asc,数量", "", "", DbName));
-        Assert.Equal("E002:1", Employees(null, "0000100002", "", DbName));
+        Assert.Equal("E002:1", Employees("", "0000100002", "", DbName));
         Assert.Equal("E001:3", Employees(null, "", "00001", DbName));
         Assert.Equal(0, Convert.ToInt32(util.GetResultBySql("select count(*) from sysobjects where name like 'ES%'").Tables[0].Rows[0][0]));
     }
@@ -106,10 +106,10 @@ public class ReportTests
         Assert.Equal("FY-102,FY-101,CG-102,CG-101,XS-102,XS-101", Bills(DbName, null));
         Assert.Equal("XS-102,XS-101", Bills(DbName, "BillDate;drop table BillIndex", BillType: "4"));
         Assert.Equal("XS-102,XS-101,FY-102,FY-101,CG-102,CG-101", Bills(DbName, "BillCode"));
-        Assert.Equal("CG-102,XS-102", Bills(DbName, null, BTypeID: "00002"));
+        Assert.Equal("CG-102,XS-102", Bills(DbName, "", BTypeID: "00002"));
         Assert.Equal("FY-101,CG-101,XS-101", Bills(DbName, null, ETypeID: "00001"));
         Assert.Equal("FY-102,CG-102,XS-102", Bills(DbName, null, STypeID: "0000100002"));
-        Assert.Equal("CG-102,CG-101", Bills(DbName, null, BillType: "13", Dealer: true));
+        Assert.Equal("CG-102,CG-101", Bills(DbName, "", BillType: "13", Dealer: true));
     }
 
     [Fact]

@@ -36,7 +36,7 @@ namespace BLL.Interface
                     {
                         StringBuilder strSql = new StringBuilder();
                         strSql.Append(" select rtrim(a.BTypeCode) as BTypeCode,a.BTypeName ,rtrim(a.Person) as Person,a.Tel  ,rtrim(a.MoPhone) as MoPhone ,rtrim(a.Address) as Address,a.Longitude,a.Latitude,''as Comment,0 as LodeId  from Customer a ");
-                        strSql.AppendFormat("  where IsNull(a.BTypeName,'')<>'' and a.BTypeCode not in( select BTypeCode from BTypeVisit where BTypeVisit.AddUser=@LoginID and datediff(day,convert(datetime ,@Today ,120),dateadd(day,1,convert(datetime ,@Today ,120)))>0 ) initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize ", pageStart);
+                        strSql.AppendFormat("  where IsNull(a.BTypeName,'')<>'' and a.BTypeCode not in( select BTypeCode from BTypeVisit where BTypeVisit.AddUser=@LoginID and datediff(day,convert(datetime ,@Today ,120),VisitEndDate)=0 ) initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize ", pageStart);
                         sv_method om = new sv_method("", "", new string[] { "0" });
                         DataSet DS = om.ExecuteSql(DbName, strSql.ToString(), DataType.DataSet, parameters) as DataSet;
                         return JsonConvert.DeserializeObject<List<weibaiang>>(JsonConvert.SerializeObject(DS.Tables[0]));
@@ -46,7 +46,7 @@ namespace BLL.Interface
 
                         StringBuilder strSql = new StringBuilder();
                         strSql.Append(" select rtrim(a.BTypeCode) as BTypeCode,a.BTypeName ,rtrim(a.Person) as Person,a.Tel  ,rtrim(a.MoPhone) as MoPhone ,rtrim(a.Address) as Address,a.Longitude,a.Latitude,''as Comment,0 as LodeId  from Customer a ");
-                        strSql.AppendFormat("  where BTypeCode in(select BTypeCode from BTypeType where BTypeType in(@Condition)) and a.BTypeCode not in( select BTypeCode from BTypeVisit where BTypeVisit.AddUser=@LoginID and datediff(day,convert(datetime ,@Today ,120),dateadd(day,1,convert(datetime ,@Today ,120)))>0)  initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize", pageStart);
+                        strSql.AppendFormat("  where BTypeCode in(select BTypeCode from BTypeType where BTypeType in(@Condition)) and a.BTypeCode not in( select BTypeCode from BTypeVisit where BTypeVisit.AddUser=@LoginID and datediff(day,convert(datetime ,@Today ,120),VisitEndDate)=0)  initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize", pageStart);
                         sv_method om = new sv_method("", "", new string[] { "0" });
                         DataSet DS = om.ExecuteSql(DbName, strSql.ToString(), DataType.DataSet, parameters) as DataSet;
                         return JsonConvert.DeserializeObject<List<weibaiang>>(JsonConvert.SerializeObject(DS.Tables[0]));
@@ -55,7 +55,7 @@ namespace BLL.Interface
                     {
                         StringBuilder strSql = new StringBuilder();
                         strSql.Append(" select rtrim(a.BTypeCode) as BTypeCode,a.BTypeName ,rtrim(a.Person) as Person,a.Tel  ,rtrim(a.MoPhone) as MoPhone ,rtrim(a.Address) as Address,a.Longitude,a.Latitude,''as Comment,0 as LodeId  from Customer a ");
-                        strSql.AppendFormat("  where BTypeCode= ( @Condition ) and a.BTypeCode not in( select BTypeCode from BTypeVisit where BTypeVisit.AddUser=@LoginID and datediff(day,convert(datetime ,@Today ,120),dateadd(day,1,convert(datetime ,@Today ,120)))>0)  initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize ", pageStart);
+                        strSql.AppendFormat("  where BTypeCode= ( @Condition ) and a.BTypeCode not in( select BTypeCode from BTypeVisit where BTypeVisit.AddUser=@LoginID and datediff(day,convert(datetime ,@Today ,120),VisitEndDate)=0)  initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize ", pageStart);
                         sv_method om = new sv_method("", "", new string[] { "0" });
                         DataSet DS = om.ExecuteSql(DbName, strSql.ToString(), DataType.DataSet, parameters) as DataSet;
                         return JsonConvert.DeserializeObject<List<weibaiang>>(JsonConvert.SerializeObject(DS.Tables[0]));
@@ -86,7 +86,7 @@ namespace BLL.Interface
 
                         StringBuilder strSql = new StringBuilder();
                         strSql.Append(" select rtrim(a.BTypeCode) as BTypeCode,a.BTypeName ,rtrim(a.Person) as Person,a.Tel  ,rtrim(a.MoPhone) as MoPhone ,rtrim(a.Address) as Address,a.Longitude,a.Latitude,''as Comment,0 as LodeId  from Customer a ");
-                        strSql.AppendFormat(" where a.BTypeCode not in( select BTypeCode from BTypeVisit where datediff(day,convert(datetime ,@Today ,120),dateadd(day,1,convert(datetime ,@Today ,120)))>0) initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize", pageStart);
+                        strSql.AppendFormat(" where a.BTypeCode not in( select BTypeCode from BTypeVisit where datediff(day,convert(datetime ,@Today ,120),VisitEndDate)=0) initemtotal by BTypeCode itemorder by BTypeCode limit {0},pagesize", pageStart);
                         sv_method om = new sv_method("", "", new string[] { "0" });
                         DataSet DS = om.ExecuteSql(DbName, strSql.ToString(), DataType.DataSet, parameters) as DataSet;
                         return JsonConvert.DeserializeObject<List<weibaiang>>(JsonConvert.SerializeObject(DS.Tables[0]));

@@ -19,7 +19,7 @@ namespace BLL.Interface
         {
             // SortID is pasted into the ORDER BY text below, so only letters, digits and '_' are
             // accepted; anything else, including null or an empty string, falls back to BillDate.
-            string sortColumn = SortID != null && SortID.All(c => char.IsLetterOrDigit(c) || c == '_') ? SortID : "BillDate";
+            string sortColumn = !string.IsNullOrEmpty(SortID) && SortID.All(c => char.IsLetterOrDigit(c) || c == '_') ? SortID : "BillDate";
             // Two data-access objects: one supplies the bill list, the other supplies the type
             // tree and the Bsales switch.
             DBUtility.InterfaceDB.GetBusinessInReport dal = new DBUtility.InterfaceDB.GetBusinessInReport();
@@ -174,7 +174,7 @@ namespace BLL.Interface
 		{
 			// Same identifier check as GetList: only letters, digits and '_' reach the ORDER BY;
 			// otherwise BillDate is used.
-			string sortColumn = SortID != null && SortID.All(c => char.IsLetterOrDigit(c) || c == '_') ? SortID : "BillDate";
+			string sortColumn = !string.IsNullOrEmpty(SortID) && SortID.All(c => char.IsLetterOrDigit(c) || c == '_') ? SortID : "BillDate";
 			DBUtility.InterfaceDB.GetBusinessInReport dal = new DBUtility.InterfaceDB.GetBusinessInReport();
 			DBUtility.InterfaceDB.GetBusiness getbuss = new DBUtility.InterfaceDB.GetBusiness();
 			DataSet ds = dal.DealersGetList(EditionName, SortID, STypeID_, IsBusiness, BTypeID_, ETypeID_, ETypeID2_, KTypeID_, DTypeID_, BillCode, BillType, Comment, BeginDate, EndDate, JHBeginDate, JHEndDate, ZT, DJTQ, CountNub, UserID, PTypeID_, DbName);

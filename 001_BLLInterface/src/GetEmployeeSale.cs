@@ -16,7 +16,7 @@ namespace BLL.Interface
         {
             // The default sort is 数量, the Qty alias in the select below. SortID is pasted into
             // ORDER BY, so only letters, digits and '_' are accepted.
-            string sortColumn = SortID != null && SortID.All(c => char.IsLetterOrDigit(c) || c == '_') ? SortID : "数量";
+            string sortColumn = !string.IsNullOrEmpty(SortID) && SortID.All(c => char.IsLetterOrDigit(c) || c == '_') ? SortID : "数量";
             DBUtility.InterfaceDB.GetEmployeeSale dal = new DBUtility.InterfaceDB.GetEmployeeSale();
             DataSet ds = dal.GetList(EditionName, SortID, STypeID_, BeginDate, EndDate, PTypeID_, ETypeID, BTypeID_, KTypeID_, CountNub, UserId, j, PNum, BNum, KNum, ENum, DbName);
 

@@ -38,8 +38,7 @@ namespace BLL.Interface
                 " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SeedPTypeTemp.PriceCost ,SLPTypeAndMeter.ScalePrice)) as CostTotal" +
                " FROM SeedPTypeTemp LEFT JOIN  SLPTypeAndMeter ON SeedPTypeTemp.PTypeID_ = SLPTypeAndMeter.PTypeID_ " +
                " LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_  INNER JOIN PTypeAndPType3 ON SeedPTypeTemp.PTypeID_ = PTypeAndPType3.PTypeID_ " +
-               " LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品' AND SeedPTypeTemp.PTypeID_ = '{0}'",
-               PTypeID_
+               " LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品' AND SeedPTypeTemp.PTypeID_ = @PTypeID_"
              );
                 }
                 else if (ETypeID != null)
@@ -55,14 +54,13 @@ namespace BLL.Interface
                    " sum(dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SeedPTypeTemp.PriceCost ,SLPTypeAndMeter.ScalePrice)) as CostTotal" +
              " FROM SeedPTypeTemp LEFT JOIN  SLPTypeAndMeter ON SeedPTypeTemp.PTypeID_ = SLPTypeAndMeter.PTypeID_ " +
              " LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_  INNER JOIN PTypeAndPType3 ON SeedPTypeTemp.PTypeID_ = PTypeAndPType3.PTypeID_ " +
-             " LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品' AND SeedPTypeTemp.UserID_ = '{0}'",
-             ETypeID
+             " LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品' AND SeedPTypeTemp.UserID_ = @ETypeID"
            );
                   
                 }
                   if (strsql.Length > 0 && !string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
                     {
-                        strsql.AppendFormat("AND Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+                        strsql.Append(" AND Date_ BETWEEN @BeginDate AND @EndDate");
                     }
 
                 if (strsql.Length > 0) strsql.Append(" GROUP BY SeedPTypeTemp.PTypeID_,PType.ParID_,PType.UserCode,PType.Name, PType.Typestandard, " +
@@ -78,7 +76,7 @@ namespace BLL.Interface
 " From SeedPTypeTemp  INNER JOIN SLPTypeAndMeter ON SLPTypeAndMeter.PTypeID_ = SeedPTypeTemp.PTypeID_ AND SLPTypeAndMeter.mLevel = 1  " +
  "INNER JOIN PTypeAndPType3 ON PTypeAndPType3.PTypeID_ = SeedPTypeTemp.PTypeID_ INNER JOIN PType On PTypeAndPType3.PTypeID_ = PType.PTypeID_  " +
 " INNER JOIN Meter ON Meter.MeterID_ = SLPTypeAndMeter.MeterID_ WHERE PType.HasChild_ = 0 And PType.Type = '商品'" +
-(string.IsNullOrEmpty(sortid) ? "" : string.Format(" AND PTypeAndPType3.TreeCode LIKE '{0}%'", sortid)) +
+(string.IsNullOrEmpty(sortid) ? "" : " AND PTypeAndPType3.TreeCode LIKE @SortID + '%'") +
 " )  " +
 " select*from A where rowNumber > (@j-1) * @CountNub And rowNumber <= @j * @CountNub; " +
 
@@ -92,7 +90,8 @@ $"dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale,SLPTypeAndMeter.ScalePrice) 
  "dbo.f_SquareRound(SeedPTypeTemp.Qty * Meter.Scale * SeedPTypeTemp.PriceCost ,SLPTypeAndMeter.ScalePrice) as CostTotal  " +
 $" From SeedPTypeTemp  INNER JOIN SLPTypeAndMeter ON SLPTypeAndMeter.PTypeID_ = SeedPTypeTemp.PTypeID_ AND SLPTypeAndMeter.mLevel = 1  " +
 $" INNER JOIN PTypeAndPType3 ON PTypeAndPType3.PTypeID_ = SeedPTypeTemp.PTypeID_ INNER JOIN PType On PTypeAndPType3.PTypeID_ = PType.PTypeID_  " +
-$" INNER JOIN Meter ON Meter.MeterID_ = SLPTypeAndMeter.MeterID_ WHERE PType.HasChild_ = 0 And PType.Type = '商品' ) " +
+$" INNER JOIN Meter ON Meter.MeterID_ = SLPTypeAndMeter.MeterID_ WHERE PType.HasChild_ = 0 And PType.Type = '商品'" +
+(string.IsNullOrEmpty(sortid) ? "" : " AND PTypeAndPType3.TreeCode LIKE @SortID + '%'") + " ) " +
 $" select count(*) from B; ");
             }
             else
@@ -117,8 +116,8 @@ $" select count(*) from B; ");
                 "  KType ON Store.KTypeID_ = KType.KTypeID_ " +
                "WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') " +
                   " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品'" +
-                  "AND Store.KTypeID_ = '{0}' GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
-                "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_",KTypeID_
+                  "AND Store.KTypeID_ = @KTypeID_ GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
+                "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_"
              );
             }
             else
@@ -141,13 +140,13 @@ $" select count(*) from B; ");
                 "  KType ON Store.KTypeID_ = KType.KTypeID_ " +
                "WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') " +
                   " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品'" +
-                  "AND Store.KTypeID_ = '{0}' And Store.PTypeID_ = '{1}' GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
-                "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_",KTypeID_, PTypeID_
+                  "AND Store.KTypeID_ = @KTypeID_ And Store.PTypeID_ = @PTypeID_ GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num, PType.Name, PType.Typestandard, PType.TypeClass, " +
+                "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_"
              );
                 }
             if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
             {
-                    strsql.Insert(strsql.ToString().IndexOf(" GROUP BY"), string.Format(" And Store.Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate));
+                    strsql.Insert(strsql.ToString().IndexOf(" GROUP BY"), " And Store.Date_ BETWEEN @BeginDate AND @EndDate");
             }
 
             strsql.AppendFormat(";WITH A AS ( SELECT " +
@@ -180,12 +179,12 @@ $" select count(*) from B; ");
                 "sum(dbo.f_SquareRound(Store.Qty * Meter.Scale,ScalePrice)) as SQty, PType.ParID_,PType.Num as Sonnum,PType.UserCode " +
                 "            FROM Store LEFT JOIN  SLPTypeAndMeter ON Store.PTypeID_ = SLPTypeAndMeter.PTypeID_ LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_" +
                 "          INNER JOIN PTypeAndPType3 ON Store.PTypeID_ = PTypeAndPType3.PTypeID_ LEFT JOIN PType ON PTypeAndPType3.PTypeID_ = PType.PTypeID_ LEFT JOIN KType ON Store.KTypeID_ = KType.KTypeID_" +
-                "            WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品' GROUP BY Store.PTypeID_,PType.TypeClass,PType.Typestandard,PType.Name,Meter.Scale,Meter.Name,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Store.KTypeID_,PType.ParID_,PType.Num,PType.UserCode) ",
-                string.IsNullOrEmpty(sortid) ? "" : string.Format(" AND PTypeAndPType3.TreeCode LIKE '{0}%'", sortid));
+                "            WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品'{0} GROUP BY Store.PTypeID_,PType.TypeClass,PType.Typestandard,PType.Name,Meter.Scale,Meter.Name,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,Store.KTypeID_,PType.ParID_,PType.Num,PType.UserCode) ",
+                string.IsNullOrEmpty(sortid) ? "" : " AND PTypeAndPType3.TreeCode LIKE @SortID + '%' ");
             strsql.AppendFormat("SELECT count(*)  from B");
             }
             List<PTypeSaleReport> list = new List<PTypeSaleReport>();
-            foreach (System.Data.DataRow row in Run(DbName, strsql, j, CountNub).Rows)
+            foreach (System.Data.DataRow row in Run(DbName, strsql, j, CountNub, sortid, PTypeID_, ETypeID, KTypeID_, BeginDate, EndDate).Rows)
             {
                 list.Add(new PTypeSaleReport
                 {
@@ -233,11 +232,11 @@ $" select count(*) from B; ");
                   " LEFT JOIN Meter ON SLPTypeAndMeter.MeterID_ = Meter.MeterID_ " +
                   " INNER JOIN PTypeAndPType3 ON PType.PTypeID_  = PTypeAndPType3.PTypeID_  LEFT JOIN  PBegin ON PType.PTypeID_  = PBegin.PTypeID_  " +
                   " WHERE PType.HasChild_ = 0 AND SLPTypeAndMeter.mLevel = 1  AND Type = '商品'{0} ",
-                  string.IsNullOrEmpty(SortID) ? "" : string.Format(" AND PTypeAndPType3.TreeCode LIKE '{0}%'", SortID)
+                  string.IsNullOrEmpty(SortID) ? "" : " AND PTypeAndPType3.TreeCode LIKE @SortID + '%'"
                 );
                 if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
                 {
-                    strsql.AppendFormat("AND TDate BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+                    strsql.Append(" AND TDate BETWEEN @BeginDate AND @EndDate");
                 }
                 strsql.Append(" GROUP BY PType.PTypeID_,PType.ParID_,PType.UserCode,PType.Name, PType.Typestandard, " +
                 "PType.TypeClass,Meter.Scale ,Meter.Name,SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,ScalePrice,PType.Num,PType.TypeParID_,PType.Name");
@@ -266,17 +265,17 @@ $" select count(*) from B; ");
                 "  KType ON Store.KTypeID_ = KType.KTypeID_ " +
                "WHERE(PType.HasChild_ = 0) AND(Store.TWaterMode = '+') " +
                   " AND(SLPTypeAndMeter.mLevel = 1) And PType.Type = '商品'" +
-                  "AND Store.KTypeID_ = '{0}'",KTypeID_
+                  "AND Store.KTypeID_ = @KTypeID_ "
              );
                 if (!string.IsNullOrEmpty(BeginDate) && !string.IsNullOrEmpty(EndDate))
                 {
-                    strsql.AppendFormat("AND Store.Date_ BETWEEN '{0}'AND '{1}'", BeginDate, EndDate);
+                    strsql.Append("AND Store.Date_ BETWEEN @BeginDate AND @EndDate ");
                 }
                 strsql.Append("GROUP BY Store.PTypeID_, PType.ParID_,PType.UserCode,PType.Num ,PType.TypeParID_,PType.Name, PType.Typestandard, PType.TypeClass, " +
                  "Meter.Scale,Meter.Name, SLPTypeAndMeter.Unit,SLPTypeAndMeter.Price,PBegin.BPrice,PBegin.SBProcur,PBegin.BProcur,ScalePrice,Store.KTypeID_");
             }
             List<KTypeSaleReport> list = new List<KTypeSaleReport>();
-            foreach (System.Data.DataRow row in Run(DbName, strsql, j, CountNub).Rows)
+            foreach (System.Data.DataRow row in Run(DbName, strsql, j, CountNub, SortID, PTypeID_, ETypeID, KTypeID_, BeginDate, EndDate).Rows)
             {
                 list.Add(new KTypeSaleReport
                 {
@@ -288,14 +287,17 @@ $" select count(*) from B; ");
         }
 
         /// <summary>
-        /// 执行报表语句 (页码 @j, 每页条数 @CountNub), 返回第一个结果
+        /// 执行报表语句 (页码 @j, 每页条数 @CountNub, 条件 @SortID @PTypeID_ @ETypeID @KTypeID_ @BeginDate @EndDate), 返回第一个结果
         /// </summary>
-        private static System.Data.DataTable Run(string DbName, StringBuilder strsql, int j, string CountNub)
+        private static System.Data.DataTable Run(string DbName, StringBuilder strsql, int j, string CountNub, string SortID, string PTypeID_, string ETypeID, string KTypeID_, string BeginDate, string EndDate)
         {
             int countNub;
             int.TryParse(CountNub, out countNub);
             return KCUtil.ManyDbUtil.GetResultBySql(DbName, strsql.ToString(), new System.Data.SqlClient.SqlParameter("@j", j),
-                new System.Data.SqlClient.SqlParameter("@CountNub", countNub)).Tables[0];
+                new System.Data.SqlClient.SqlParameter("@CountNub", countNub), new System.Data.SqlClient.SqlParameter("@SortID", SortID),
+                new System.Data.SqlClient.SqlParameter("@PTypeID_", PTypeID_), new System.Data.SqlClient.SqlParameter("@ETypeID", ETypeID),
+                new System.Data.SqlClient.SqlParameter("@KTypeID_", KTypeID_), new System.Data.SqlClient.SqlParameter("@BeginDate", BeginDate),
+                new System.Data.SqlClient.SqlParameter("@EndDate", EndDate)).Tables[0];
         }
 
         private static string Field(System.Data.DataRow row, string name)

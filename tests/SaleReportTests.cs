@@ -76,7 +76,7 @@ public class SaleReportTests
         Assert.Equal(N("2"), N(Assert.Single(bll.GetList("标准版", null, null, "2024-05-01", "2024-05-31", null, "00001", null, null, 1, "10", null, null, null, null, null, "Belrator")).Qty));
         var byEmployee = bll.GetList("标准版", null, null, null, null, null, null, "00001", null, 1, "10", null, null, null, null, null, "Belrator");
         Assert.Equal(N("2", "3", "600.01"), N(byEmployee.OrderBy(r => r.PTypeID_).Select(r => r.Qty).Concat(new[] { byEmployee.Max(r => r.Total) }).ToArray()));
-        var page2 = bll.GetList("标准版", "0", null, "2024-05-01", "2024-05-31", null, null, null, null, 2, "2", null, null, null, null, null, "Belrator");
+        var page2 = bll.GetList("标准版", null, null, "2024-05-01", "2024-05-31", null, null, null, null, 2, "2", null, null, null, null, null, "Belrator");
         Assert.Equal("00002", Assert.Single(page2).PTypeID_);
         Assert.Equal("00002", Assert.Single(bll.GetList("标准版", "02", null, null, null, null, null, null, null, 1, "10", null, null, null, null, null, "Belrator")).PTypeID_);
         var store = bll.GetList("标准版", null, null, "2024-05-01", "2024-05-31", "00001", null, null, null, 1, "10", null, null, null, null, null, "Belrator");

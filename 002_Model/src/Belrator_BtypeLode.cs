@@ -19,56 +19,56 @@ namespace Model
             set { _num = value; }
         }
 
-        private string _UserCode;
+        private string _FullName;
         /// <summary>
         /// 名称  职务名称
         /// </summary>
         public string FullName
         {
-            set { _UserCode = value; }
-            get { return _UserCode; }
+            set { _FullName = value; }
+            get { return _FullName; }
         }
 
 
-        private string _FullName;
+        private string _Comment;
         /// <summary>
         /// 备注
         /// </summary>
         public string Comment
         {
-            set { _FullName = value; }
-            get { return _FullName; }
-        }
-
-        private string _Comment;
-        public string ETypeId
-        {
             set { _Comment = value; }
             get { return _Comment; }
         }
 
-
         private string _ETypeId;
-        public string Date
+        public string ETypeId
         {
             set { _ETypeId = value; }
             get { return _ETypeId; }
         }
 
-        private string _Date;
 
-        public string xiwamaxtime
+        private string _Date;
+        public string Date
         {
             set { _Date = value; }
             get { return _Date; }
         }
 
-
         private string _xiwamaxtime;
-        public string UserCode
+
+        public string xiwamaxtime
         {
             set { _xiwamaxtime = value; }
             get { return _xiwamaxtime; }
+        }
+
+
+        private string _UserCode;
+        public string UserCode
+        {
+            set { _UserCode = value; }
+            get { return _UserCode; }
         }
     }
 }

@@ -16,12 +16,8 @@ namespace Model
         /// <summary>
         /// 行号
         /// </summary>
-        private string _roeindex;
-        /// <summary>
-        /// The backing field is spelled _roeindex while the property is RowIndex; only the property
-        /// name is visible to callers.
-        /// </summary>
-        public string RowIndex { set { _roeindex = value; } get { return _roeindex; } }
+        private string _rowindex;
+        public string RowIndex { set { _rowindex = value; } get { return _rowindex; } }
         /// <summary>
         /// 2.系统类别
         /// </summary>

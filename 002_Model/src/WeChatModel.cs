@@ -15,10 +15,7 @@ namespace Model
             private string typeid;
             private string parid;
             private string leveal;
-            /// <summary>
-            /// The field is spelled ssonnum while the property is Sonnum; they are the same value.
-            /// </summary>
-            private string ssonnum;
+            private string sonnum;
             private string soncount;
             private string usercode;
             private string fullname;
@@ -47,8 +44,8 @@ namespace Model
 
             public string Sonnum
             {
-                get { return ssonnum; }
-                set { ssonnum = value; }
+                get { return sonnum; }
+                set { sonnum = value; }
             }
 
             public string Soncount

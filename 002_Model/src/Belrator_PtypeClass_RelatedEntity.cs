@@ -57,8 +57,8 @@ namespace Model
         /// </summary>
         public string Deleted
         {
-            // A string here, unlike the int? Deleted in the other classes, so checks compare text
-            // such as "1", not numbers.
+            // A string here, unlike the int? Deleted of Belrator_SysdataType, EditionList and
+            // EditionType, so checks compare text such as "1", not numbers.
             set { _deleted = value; }
             get { return _deleted; }
         }

@@ -3,8 +3,8 @@ namespace Model
     using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// Unlike the other records, this class is not marked [Serializable]. Putting it in a graph
-    /// that is written by the runtime binary serializer throws a SerializationException.
+    /// This class is not marked [Serializable]. Putting it in a graph that is written by the
+    /// runtime binary serializer throws a SerializationException.
     /// </summary>
     public class Belrator_PtypeControlFieldEntity
     {

@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             {
                 string value = (string)Property(columns[i]).GetValue(model);
                 parameters[i] = IsDate(columns[i]) ? new SqlParameter("@" + columns[i], SqlDbType.DateTime) : new SqlParameter("@" + columns[i], SqlDbType.NVarChar);
-                parameters[i].Value = string.IsNullOrEmpty(value) ? (object)DBNull.Value : IsDate(columns[i]) ? (object)DateTime.Parse(value) : value;
+                parameters[i].Value = string.IsNullOrEmpty(value) ? DBNull.Value : IsDate(columns[i]) ? (object)DateTime.Parse(value) : value;
             }
             parameters[columns.Length] = NubParameter((int)Property("Nub").GetValue(model))[0];
             return parameters;

@@ -248,12 +248,12 @@ namespace DBUtility.InterfaceDB
         /// </summary>
         private static DataSet BTypeDetail(string DbName, string column, int sign, string STypeID_, string BeginDate, string EndDate, string BTypeID_)
         {
-            string x = sign + "*isnull(i." + column + ",0)";
+            string amount = sign + "*isnull(i." + column + ",0)";
             string before = "(select isnull(sum(" + sign + "*o." + column + "),0) from BillIndex o where o.BTypeID_=i.BTypeID_ and o.Draft=0 and (@STypeID_='' or o.STypeID_ like @STypeID_+'%')";
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select i.Vchcode as BillNumberId,convert(varchar(10),i.Date_,120) as BillDate,i.STypeID_ as STypeID,b.UserCode,b.FullName,i.Number as BillCode,");
-            strSql.Append("i.VchType as BillType,v.VchName as BillName,i.Summary as Comment,i.BTypeID_ as BtypeId,case when " + x + ">0 then " + x + " else 0 end as Addtotal,");
-            strSql.Append("case when " + x + "<0 then -(" + x + ") else 0 end as Rectotal," + before + " and (datediff(day,o.Date_,i.Date_)>0 or datediff(day,o.Date_,i.Date_)=0 and o.Vchcode<=i.Vchcode)) as Nystotal,");
+            strSql.Append("i.VchType as BillType,v.VchName as BillName,i.Summary as Comment,i.BTypeID_ as BtypeId,case when " + amount + ">0 then " + amount + " else 0 end as Addtotal,");
+            strSql.Append("case when " + amount + "<0 then -(" + amount + ") else 0 end as Rectotal," + before + " and (datediff(day,o.Date_,i.Date_)>0 or datediff(day,o.Date_,i.Date_)=0 and o.Vchcode<=i.Vchcode)) as Nystotal,");
             strSql.Append(before + " and @BeginDate<>'' and datediff(day,o.Date_,convert(datetime,@BeginDate,120))>0) as BeforeData");
             strSql.Append(" from BillIndex i inner join BType b on b.BTypeID_=i.BTypeID_ left join VchTypes v on v.VchType=i.VchType");
             strSql.Append(" where i.Draft=0 and i.BTypeID_=@BTypeID_ and isnull(i." + column + ",0)<>0 and (@STypeID_='' or i.STypeID_ like @STypeID_+'%')");

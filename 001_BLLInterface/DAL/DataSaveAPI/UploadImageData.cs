@@ -11,7 +11,7 @@ namespace DataSaveAPI.UploadImageData
     /// <summary>
     /// 数据访问类: 单据图片 (UploadImage, one a bill BillID) and its images (UploadImage_list),
     /// the notices, promotions and recommended goods of the console, and the account set's code
-    /// and audit switch. Every call works on the account-set database DbName.
+    /// and audit switch. Every call but ZtUnique works on the account-set database DbName.
     /// </summary>
     public static class Datas
     {

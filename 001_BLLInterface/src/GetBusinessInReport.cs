@@ -113,7 +113,7 @@ namespace BLL.Interface
                             new SqlParameter("@zt", ZT),
                             new SqlParameter("@comment", Comment)
                                           };
-				int al = KCUtil.util.FastPro("v_getbusiness2", 0, parameters0);
+				KCUtil.util.FastPro("v_getbusiness2", 0, parameters0);
 				// The result is appended, so after this block the DataSet can hold four tables.
 				DataSet ds2 = KCUtil.util.GetResultBySql("select BillDate,BillNumberID,BillCode,BillTypeID,BillType,isnull(BillDate,'') as BillDate,BTypeCode,BTypeName,ETypeCode,ETypeName,KTypeCode,KTypeName,STypeCode,STypeName,DTypeCode,DTypeName,UserName,Summary,Total,BillCode,jhdate  from " + ds.Tables[2].TableName + " order by " + sortColumn + " desc");
 				if (ds2 != null && ds2.Tables.Count > 0)
@@ -149,7 +149,7 @@ namespace BLL.Interface
             ds.Merge(ds.Tables[0]);
             if (ds.Tables.Count == 2)
             {
-                KCUtil.util.FastSql1("DROP TABLE " + ds.Tables[1].TableName + "");
+                KCUtil.util.FastSql1("DROP TABLE " + ds.Tables[1].TableName);
             }
 			// Tables[2] must exist here; the duplicated table in the else branch above guarantees
 			// it when no read-back ran.
@@ -249,7 +249,7 @@ namespace BLL.Interface
                             new SqlParameter("@comment", Comment)
                                           };
 				// The stored procedure runs on DbName through ManyDbUtil.
-				int al = KCUtil.ManyDbUtil.FastPro(DbName, "v_getbusiness2", 0, parameters0);
+				KCUtil.ManyDbUtil.FastPro(DbName, "v_getbusiness2", 0, parameters0);
 				DataSet ds2 = KCUtil.ManyDbUtil.GetResultBySql(DbName, "select BillDate,BillNumberID,BillCode,BillTypeID,BillType,isnull(BillDate,'') as BillDate,BTypeCode,BTypeName,ETypeCode,ETypeName,KTypeCode,KTypeName,STypeCode,STypeName,DTypeCode,DTypeName,UserName,Summary,Total,BillCode,jhdate  from " + ds.Tables[2].TableName + " order by " + sortColumn + " desc");
 				if (ds2 != null && ds2.Tables.Count > 0)
 				{
@@ -279,7 +279,7 @@ namespace BLL.Interface
 			ds.Merge(ds.Tables[0]);
 			if (ds.Tables.Count == 2)
 			{
-				KCUtil.ManyDbUtil.FastSql(DbName, "DROP TABLE " + ds.Tables[1].TableName + "");
+				KCUtil.ManyDbUtil.FastSql(DbName, "DROP TABLE " + ds.Tables[1].TableName);
 			}
 			// Cleanup is scoped to DbName and the table name at index 2.
 			var parr = new List<SqlParameter>();

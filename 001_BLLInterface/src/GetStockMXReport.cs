@@ -61,7 +61,6 @@ namespace BLL.Interface
 			PNum = EscapeSql(PNum);
 			int countNub;
 			CountNub = int.TryParse(CountNub, out countNub) ? countNub.ToString() : "0";
-			List<StockMXReport> returnlist = new List<StockMXReport>();
 			string sql = "";
 			if (string.IsNullOrEmpty(KTypeID_))
 			{
@@ -92,8 +91,7 @@ namespace BLL.Interface
 			var list = SQL.GettMItem(DbName, sql);
 			if (list.Count > 0)
 			{
-				returnlist = list;
-				return returnlist;
+				return list;
 
             }
 			else

@@ -10,9 +10,7 @@ namespace BLL.Interface
 
         public DataTable GetPtypeCollection(string DbName, string EditionName, string strWhere)
         {
-            DBUtility.PhoneInterface.PtypeCollection BaseInstancePtypeCollectionAcccess = new DBUtility.PhoneInterface.PtypeCollection();
-
-            return BaseInstancePtypeCollectionAcccess.GetPtypeCollection(DbName, EditionName, strWhere);
+            return new DBUtility.PhoneInterface.PtypeCollection().GetPtypeCollection(DbName, EditionName, strWhere);
 
         }
 

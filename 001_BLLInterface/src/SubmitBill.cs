@@ -153,9 +153,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public string GerVchcodeById(string DbName, string billnumberid)
         {
-            string VchCode = dal.GerVchcodeById(DbName, billnumberid);
-
-            return VchCode;
+            return dal.GerVchcodeById(DbName, billnumberid);
         }
 
 

@@ -56,8 +56,7 @@ namespace BLL.Interface
         }
         /// <summary>
         /// UploadImageExists and UploadImageDelete work on the bill's image record; the
-        /// UpLoadImagelist pair below works on the image list, and each pair must be called as a
-        /// pair.
+        /// UpLoadImagelist pair below works on the image list.
         /// </summary>
         public bool UploadImageExists(string EditionName, string DbName, string BillNumberID)
         {

@@ -52,18 +52,18 @@ using System.Data;
             return dal.AddnoSeal(TypeId_, fullname,comment);
         }
         /// <summary>
-        /// Replaces name, comment and image for the given ptypeid in one call.
+        /// Replaces name, comment and image for the given TypeId_ in one call.
         /// </summary>
-        public int UpdateSeal(string fullname, string comment, string ptypeid,byte[] imageBytes)
+        public int UpdateSeal(string fullname, string comment, string TypeId_,byte[] imageBytes)
         { 
-            return dal.UpdateSeal(fullname,comment, ptypeid,imageBytes);
+            return dal.UpdateSeal(fullname,comment, TypeId_,imageBytes);
         }
         /// <summary>
         /// Updates name and comment only, leaving the stored image as it is.
         /// </summary>
-        public int UpdateSeal2(string fullname, string comment, string ptypeid)
+        public int UpdateSeal2(string fullname, string comment, string TypeId_)
         {
-            return dal.UpdateSeal2(fullname, comment, ptypeid);
+            return dal.UpdateSeal2(fullname, comment, TypeId_);
         }
 
         public DataTable GetoneData(string id)

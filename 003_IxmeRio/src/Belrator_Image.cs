@@ -20,12 +20,9 @@ namespace IxmeRio
         {
            return dal.GetImageType();
         }
-        /// <summary>
-        /// The bilid spelling is used as it stands and is passed unchanged.
-        /// </summary>
-        public DataTable GetAllImage(string bilid,string ImageTypeID)
+        public DataTable GetAllImage(string billid,string ImageTypeID)
         {
-            return dal.GetAllImage(bilid,ImageTypeID);
+            return dal.GetAllImage(billid,ImageTypeID);
         }
         /// <summary>
         /// Returns the data layer's existence result for the given type id without changing it.

@@ -97,9 +97,9 @@ namespace IxmeRio
 
 
 
-        public DataTable GetBtypeZT(string ptypeid)
+        public DataTable GetBtypeZT(string btypeid)
         {
-            return dal.GetBtypeZT(ptypeid);
+            return dal.GetBtypeZT(btypeid);
         }
         public DataTable GetIfRalmevelBtype(string etypeid, string Btypeid)
         {
@@ -121,13 +121,13 @@ namespace IxmeRio
         {
             return dal.GetIfRalmevelKtype(etypeid, Ktypeid);
         }
-        public DataTable GetAtypeZT(string Ktypeid)
+        public DataTable GetAtypeZT(string atypeid)
         {
-            return dal.GetAtypeZT(Ktypeid);
+            return dal.GetAtypeZT(atypeid);
         }
-        public DataTable GetIfRalmevelAtype(string etypeid, string Ktypeid)
+        public DataTable GetIfRalmevelAtype(string etypeid, string atypeid)
         {
-            return dal.GetIfRalmevelAtype(etypeid, Ktypeid);
+            return dal.GetIfRalmevelAtype(etypeid, atypeid);
         }
     }
 }

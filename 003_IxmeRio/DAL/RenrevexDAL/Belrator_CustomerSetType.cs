@@ -57,16 +57,16 @@ namespace RenrevexDAL
                 Customer.Parameter("@TypeId_", TypeId_), Customer.Parameter("@FullName", fullname), Customer.Parameter("@Comment", comment));
         }
 
-        public int UpdateSeal(string fullname, string comment, string ptypeid, byte[] imageBytes)
+        public int UpdateSeal(string fullname, string comment, string TypeId_, byte[] imageBytes)
         {
             return util.FastSql("update Belrator_CustomerSetType set FullName=@FullName,Comment=@Comment,Image=@Image where TypeId_=@TypeId_",
-                Customer.Parameter("@FullName", fullname), Customer.Parameter("@Comment", comment), Customer.Parameter("@TypeId_", ptypeid), Image(imageBytes));
+                Customer.Parameter("@FullName", fullname), Customer.Parameter("@Comment", comment), Customer.Parameter("@TypeId_", TypeId_), Image(imageBytes));
         }
 
-        public int UpdateSeal2(string fullname, string comment, string ptypeid)
+        public int UpdateSeal2(string fullname, string comment, string TypeId_)
         {
             return util.FastSql("update Belrator_CustomerSetType set FullName=@FullName,Comment=@Comment where TypeId_=@TypeId_",
-                Customer.Parameter("@FullName", fullname), Customer.Parameter("@Comment", comment), Customer.Parameter("@TypeId_", ptypeid));
+                Customer.Parameter("@FullName", fullname), Customer.Parameter("@Comment", comment), Customer.Parameter("@TypeId_", TypeId_));
         }
 
         public DataTable GetoneData(string id)

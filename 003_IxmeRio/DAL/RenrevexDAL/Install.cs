@@ -331,9 +331,9 @@ namespace RenrevexDAL
             return util.GetResultBySql("select Etypeid,RightID,RState from " + table + " where Etypeid=@Etypeid and RightID=@RightID", parameters).Tables[0];
         }
 
-        public DataTable GetBtypeZT(string ptypeid)
+        public DataTable GetBtypeZT(string btypeid)
         {
-            return GetTypeZT("BType", ptypeid);
+            return GetTypeZT("BType", btypeid);
         }
         public DataTable GetIfRalmevelBtype(string etypeid, string Btypeid)
         {
@@ -355,13 +355,13 @@ namespace RenrevexDAL
         {
             return GetIfRalmevel("Belrator_KRight", etypeid, Ktypeid);
         }
-        public DataTable GetAtypeZT(string Ktypeid)
+        public DataTable GetAtypeZT(string atypeid)
         {
-            return GetTypeZT("AType", Ktypeid);
+            return GetTypeZT("AType", atypeid);
         }
-        public DataTable GetIfRalmevelAtype(string etypeid, string Ktypeid)
+        public DataTable GetIfRalmevelAtype(string etypeid, string atypeid)
         {
-            return GetIfRalmevel("Belrator_ARight", etypeid, Ktypeid);
+            return GetIfRalmevel("Belrator_ARight", etypeid, atypeid);
         }
     }
 }

@@ -52,9 +52,9 @@ namespace WlgjDAL
         /// <summary>
         /// 照片单的图片
         /// </summary>
-        public DataTable GetAllImage(string bilid, string ImageTypeID)
+        public DataTable GetAllImage(string billid, string ImageTypeID)
         {
-            return Detail("l.BillID=@id", bilid, ImageTypeID);
+            return Detail("l.BillID=@id", billid, ImageTypeID);
         }
 
         /// <summary>

@@ -20,12 +20,12 @@ namespace RenrevexDAL
         { }
 
         /// <summary>
-        /// The day of a date (plus AddDays) as a datetime parameter
+        /// The day of a date (plus days) as a datetime parameter
         /// </summary>
-        internal static SqlParameter Day(string name, string date, int AddDays)
+        internal static SqlParameter Day(string name, string date, int days)
         {
             SqlParameter parameter = new SqlParameter(name, SqlDbType.DateTime);
-            parameter.Value = DateTime.Parse(date).Date.AddDays(AddDays);
+            parameter.Value = DateTime.Parse(date).Date.AddDays(days);
             return parameter;
         }
 

@@ -210,9 +210,9 @@ namespace WlgjDAL
             return AreaByLode(strWhere, loginid, BtypeLode, "=");
         }
 
-        private static bool AreaByLode(string strWhere, string loginid, string BtypeLode, string lode)
+        private static bool AreaByLode(string strWhere, string loginid, string BtypeLode, string comparison)
         {
-            string where = " and b.BTypeID_ in (select c.Btypeid from Belrator_BtypeCusLode c inner join Belrator_BtypeLode l on c.Lodeid=l.Num where l.ETypeId=@ETypeId and l.Num" + lode + "@Lodeid)";
+            string where = " and b.BTypeID_ in (select c.Btypeid from Belrator_BtypeCusLode c inner join Belrator_BtypeLode l on c.Lodeid=l.Num where l.ETypeId=@ETypeId and l.Num" + comparison + "@Lodeid)";
             return Query("select b.BTypeID_ from BType b where b.Sonnum=0" + (strWhere.Trim() != "" ? " and " + strWhere : "") + where,
                 Parameter("@ETypeId", loginid), Parameter("@Lodeid", BtypeLode)).Rows.Count > 0;
         }

@@ -24,10 +24,10 @@ namespace WlgjDAL
             return parameter;
         }
 
-        private static SqlParameter Day(string name, string date, int AddDays)
+        private static SqlParameter Day(string name, string date, int days)
         {
             SqlParameter parameter = new SqlParameter(name, SqlDbType.DateTime);
-            parameter.Value = DateTime.Parse(date).Date.AddDays(AddDays);
+            parameter.Value = DateTime.Parse(date).Date.AddDays(days);
             return parameter;
         }
 

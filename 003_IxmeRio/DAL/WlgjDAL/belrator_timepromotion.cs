@@ -32,9 +32,9 @@ namespace WlgjDAL
             return util.FastSql("delete from " + table + " where Nub=@Nub", Parameter("@Nub", SqlDbType.Int, Nub)) > 0;
         }
 
-        private static int AddScope(string table, string type, string id, string typeid, string kind)
+        private static int AddScope(string table, string column, string id, string typeid, string kind)
         {
-            return Insert("insert into " + table + "(BillNumberID," + type + ",Type) values (@BillNumberID,@TypeID,@Type)",
+            return Insert("insert into " + table + "(BillNumberID," + column + ",Type) values (@BillNumberID,@TypeID,@Type)",
                 Parameter("@BillNumberID", SqlDbType.Int, id), Text("@TypeID", typeid), Text("@Type", kind));
         }
 

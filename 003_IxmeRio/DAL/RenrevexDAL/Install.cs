@@ -197,8 +197,6 @@ namespace RenrevexDAL
             parameters[1].Value = TypeValues;
             if (util.FastSql(strSql.ToString(), parameters) == 0)
             {
-                parameters[0].Value = TypeName;
-                parameters[1].Value = TypeValues;
                 util.FastSql("insert into Belrator_SysData(TypeClass,TypeName,FullName,TypeValues) values ('Install',@TypeName,@TypeName,@TypeValues)", parameters);
             }
         }

@@ -42,16 +42,14 @@ namespace IxmeRio
         }
 
         /// <summary>
-        /// Parameter order matters here: the old id comes before the new id, and swapping them
-        /// reverses the move.
+        /// 计划billid中两个客户交换位置 (上移)
         /// </summary>
         public bool UpdateSort(string oldbtypeid,string newbtypeid,string billid)
         {
             return dal.UpdateSort(oldbtypeid,newbtypeid,billid);
         }
         /// <summary>
-        /// Takes the same three arguments in the same order as UpdateSort; callers choose between
-        /// the two methods.
+        /// 计划billid中两个客户交换位置 (下移)
         /// </summary>
         public bool UpdateDoenSort(string oldbtypeid,string newbtypeid,string billid)
         {

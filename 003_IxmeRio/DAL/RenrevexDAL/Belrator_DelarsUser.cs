@@ -2,7 +2,7 @@ namespace RenrevexDAL
 {
     /// <summary>
     /// 数据访问类:Belrator_DelarsUser, the dealer edition's login users: those of
-    /// WlgjDAL.Belrator_User, with the members only its callers use.
+    /// WlgjDAL.Belrator_User.
     /// </summary>
     public class Belrator_DelarsUser : WlgjDAL.Belrator_User
     {

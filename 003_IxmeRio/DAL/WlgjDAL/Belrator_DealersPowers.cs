@@ -3,8 +3,7 @@ using System.Data;
 namespace WlgjDAL
 {
     /// <summary>
-    /// 数据访问类:Belrator_DealersPowers, the dealer edition's data scope: that of Belrator_Powers,
-    /// with the members only its callers use.
+    /// 数据访问类:Belrator_DealersPowers, the dealer edition's data scope: that of Belrator_Powers.
     /// </summary>
     public class Belrator_DealersPowers : Belrator_Powers
     {
